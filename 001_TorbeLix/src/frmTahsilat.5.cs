@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+
+namespace TorbeLix
+{
+    public partial class frmTahsilat : Form
+    {
+    }
+}
