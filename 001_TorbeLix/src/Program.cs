@@ -26,6 +26,7 @@ namespace TorbeLix
                  MessageBox.Show("Program zaten çalışıyor...");
                  programCalisiyormu = true;
                  Application.Exit();
+                 return;
              }
 
              regionalSettingsAyarlari();

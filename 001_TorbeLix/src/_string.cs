@@ -165,4 +165,43 @@ namespace TorbeLix
     class _string : _String
     {
     }
+
+    /// <summary>
+    /// The name the document transfers use for _float.
+    /// </summary>
+    class @float : _float
+    {
+    }
+
+    /// <summary>
+    /// Integer parsing that also reads a bit column's text ("True"/"False") as 1/0.
+    /// </summary>
+    class INTEGER
+    {
+        public static int Parse(string str)
+        {
+            bool deger;
+            if (bool.TryParse(str, out deger))
+            {
+                return deger ? 1 : 0;
+            }
+            return int.Parse(str);
+        }
+    }
+
+    class DOUBLE
+    {
+        public static double Parse(string str)
+        {
+            return double.Parse(str);
+        }
+    }
+
+    class DATETIME
+    {
+        public static DateTime Parse(string str)
+        {
+            return DateTime.Parse(str);
+        }
+    }
 }

@@ -682,7 +682,7 @@ namespace TorbeLix
                 }
                 if (versiyon < 2104)
                 {
-                    if (!clsIslemler.tabloKolonVarMi("DETDETAY", "KDVTOPLAMI"))
+                    if (!clsIslemler.tabloKolonVarMi("DATDETAY", "KDVTOPLAMI"))
                     {
                         clsIslemler.tabloKolonOlustur("DATDETAY", "KDVTOPLAMI", " FLOAT  NULL");
                     }
@@ -1054,10 +1054,9 @@ namespace TorbeLix
                 }
                 if (versiyon < 2130)
                 {
-                    // This block drops URETIMTERMINAL and creates it again inside a test for the
-                    // table being absent. The second definition adds IEEVRAKSERI, IEEVRAKSIRA and
-                    // DEPOKODU.
-                    if (!clsIslemler.tabloVarMi("URETIMTERMINAL"))
+                    // This block drops URETIMTERMINAL and creates it again. The second definition
+                    // adds IEEVRAKSERI, IEEVRAKSIRA and DEPOKODU.
+                    if (clsIslemler.tabloVarMi("URETIMTERMINAL"))
                     {
                         clsIslemler.sqlCalistir("DROP TABLE URETIMTERMINAL",false);
 

@@ -3,14 +3,7 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using System.Xml.Serialization;
 using System.Net.Sockets;
-using Bluebird.Camera;
-using Bluebird.Printer;
-using Bluebird.Printer.PrinterLanguage;
-using FugenBasla01;
 using System.Data.SqlClient;
-using BluetoothLibNet;
-using Pidion.DSCamera;
-using Pidion.BCSDK;
 using Microsoft.WindowsCE.Forms;
 
 namespace TorbeLix

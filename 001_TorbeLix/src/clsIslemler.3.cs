@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;//MsgBox
 using System.Data.SqlServerCe;
 using TorbeLix.WS;
-using Pidion.DCC;
 
 
 namespace TorbeLix

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using System.Resources;
-using PidionCC35;
 using System.Data.SqlClient;
 using TorbeLix.WS;
-using mobilc;
-using SerialFunc;
-using TemParControl;
 namespace TorbeLix
 {
     partial class clsIslemler

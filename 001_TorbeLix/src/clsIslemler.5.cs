@@ -176,11 +176,6 @@ namespace TorbeLix
             return cikti;
         }
 
-        private static string tirnakKacir(string deger)
-        {
-            return deger.Replace("'", "''");
-        }
-
         public void ziyaterAktarHepsi()
         {
             SqlCeConnection SatisDB = new SqlCeConnection(frmGiris.ceConnStringSirket);

@@ -46,7 +46,7 @@ namespace TorbeLix
                         sqlMetni(((oku["OKUMAMIKTARI"])).ToString()) + "','" + sqlMetni(((oku["KASAMIKTARI"])).ToString()) + "')";
 
                     bool donenCevap = false;
-                    if (TorbeLix.frmGiris.PlasiyerBilgileri.aktarimTipi == "RDA" || TorbeLix.frmGiris.PlasiyerBilgileri.aktarimTipi == "WS")
+                    if (TorbeLix.PlasiyerBilgileri.aktarimTipi == "RDA" || TorbeLix.PlasiyerBilgileri.aktarimTipi == "WS")
                     {
                         rda.SubmitSql(sqlcommand,frmGiris.connStringSirket);
 
@@ -140,7 +140,7 @@ namespace TorbeLix
                     sqlcommand = "SET DATEFORMAT ymd INSERT INTO IRSALIYEMASTER2(EVRAKSERI,EVRAKSIRA,IRSALIYESERI,IRSALIYENO,MUSTERIKODU,ADRESNO,TIPI,FISNO,TARIH,TESLIMTARIHI,ODEMETARIHI,MALFAZLASIKDV,MUSTERIISKONTOTOPLAMI,EVRAKISKONTOTOPLAMI,URUNISKONTOSUTOPLAMI,ARATOPLAM,KDVTUTARI,GENELTOPLAM,ISKONTOSUZARATOPLAM,ISKONTOSUZKDVTUTARI,ISKONTOSUZGENELTOPLAM,SHARATOPLAM,SHKDVTUTARI,SHGENELTOPLAM,ACIKLAMA,DOVIZTIPI,DOVIZKURU,DOVIZTUTARI,AKTARILDI,IPTAL,KDV1,KDV1TOPLAM,KDV2,KDV2TOPLAM,KDV3,KDV3TOPLAM,KDV4,KDV4TOPLAM,KDV5,KDV5TOPLAM,DEPOKODU,HEDEFDEPOKODU,OZELKOD,ODEMETIPI,EVRAKTIPI,PLASIYERKODU,ZAMAN,ISARETKOY,TERMINALID)" +
                         "VALUES ('" + sqlMetni(((oku["EVRAKSERI"])).ToString().ToUpper().Trim()) + "','" + sqlMetni(((oku["EVRAKSIRA"])).ToString().ToUpper().Trim()) + "','" + sqlMetni(((oku["EVRAKSERI"])).ToString().ToUpper().Trim()) + "','" + sqlMetni(oku["EVRAKSIRA"].ToString().ToUpper().Trim()) + "','" + sqlMetni(((oku["MUSTERIKODU"])).ToString()) + "',0,'ALIS','" + sqlMetni(((oku["FISNO"])).ToString()) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", oku["TARIH"]) + "','" + String.Format("{0:yyyy-MM-dd}", oku["TARIH"]) + "','" +
                         string.Format("{0:yyyy-MM-dd}", oku["TARIH"]) + "',0,0,0,0,'" + @float.ParseStr((oku["ARATOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr((oku["KDVTOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr(oku["GENELTOPLAM"]).Replace(",", ".") + "','" + @float.ParseStr((oku["ARATOPLAM"])).Replace(",", ".") + "','" +
-                        @float.ParseStr((oku["KDVTOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr(oku["GENELTOPLAM"]).Replace(",", ".") + "','" + @float.ParseStr((oku["ARATOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr((oku["KDVTOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr(oku["GENELTOPLAM"]).Replace(",", ".") + "','" + @float.ParseStr((oku["ARATOPLAM"])).Replace(",", ".") + "','" +
+                        @float.ParseStr((oku["KDVTOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr(oku["GENELTOPLAM"]).Replace(",", ".") + "','" + @float.ParseStr((oku["ARATOPLAM"])).Replace(",", ".") + "','" +
                         @float.ParseStr((oku["KDVTOPLAM"])).Replace(",", ".") + "','" + @float.ParseStr(oku["GENELTOPLAM"]).Replace(",", ".") + "','" + sqlMetni(((oku["ACIKLAMA"])).ToString()) + "','" + sqlMetni(musteriDovizTipi) + "',1,'" +
                         @float.ParseStr((oku["GENELTOPLAM"])).Replace(",", ".") + "',0,0,1,'" + @float.ParseStr(clsEvrakTek.siparisKDVToplamiOranaGore("0", ((oku["EVRAKSERI"])).ToString(), ((oku["EVRAKSIRA"])).ToString(), 1, "DATDETAY", "DATMASTER")).Replace(",", ".") +
                         "',8,'" + @float.ParseStr(clsEvrakTek.siparisKDVToplamiOranaGore("0", ((oku["EVRAKSERI"])).ToString(), ((oku["EVRAKSIRA"])).ToString(), 8, "DATDETAY", "DATMASTER")).Replace(",", ".") +
@@ -151,7 +151,7 @@ namespace TorbeLix
 
                     bool donenCevap = false;
 
-                    if (TorbeLix.frmGiris.PlasiyerBilgileri.aktarimTipi == "RDA" || TorbeLix.frmGiris.PlasiyerBilgileri.aktarimTipi == "WS")
+                    if (TorbeLix.PlasiyerBilgileri.aktarimTipi == "RDA" || TorbeLix.PlasiyerBilgileri.aktarimTipi == "WS")
                     {
                     rda.SubmitSql(sqlcommand,frmGiris.connStringSirket);
                     donenCevap = true;
@@ -289,7 +289,7 @@ namespace TorbeLix
 
                     bool donenCevap = false;
 
-                    if (TorbeLix.frmGiris.PlasiyerBilgileri.aktarimTipi == "RDA")
+                    if (TorbeLix.PlasiyerBilgileri.aktarimTipi == "RDA")
                     {
                     rda.SubmitSql(sqlcommand,frmGiris.connStringSirket);
                     donenCevap = true;

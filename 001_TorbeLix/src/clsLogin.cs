@@ -547,7 +547,9 @@ namespace TorbeLix
             EPSONTMU295,
             ZEBRAMZ320,
             WOOSIM,
-            QSPRINTER
+            QSPRINTER,
+            STANDART,
+            JCM37W
         }
 
 

@@ -1075,10 +1075,10 @@ namespace TorbeLix
 
                                 //satirlar dizilere aktariliyor
                                 dongu = maxSatir;
-                                SqlCeConnection Baglanti2 = new SqlCeConnection(frmGiris.ceConnStringSirket);
+                                SqlCeConnection BaglantiSatir = new SqlCeConnection(frmGiris.ceConnStringSirket);
                                 try
                                 {
-                                    Baglanti2.Open();
+                                    BaglantiSatir.Open();
                                     String Sorgu = "";
 
                                     if (tabloMasterAdi != "DATMASTER")
@@ -1090,7 +1090,7 @@ namespace TorbeLix
                                     {
                                         Sorgu = "SELECT SH.STOKKODU,S.STOKADI,S.OZELKOD1,SH.MIKTAR,SH.MIKTAR AS MIKTAR2,SH.FIYAT,SH.BIRIMFIYAT,(SH.MIKTAR*SH.FIYAT)AS TUTAR,(SH.MIKTAR*SH.BIRIMFIYAT) AS ISKONTOSUZTUTAR,SH.ISKONTOSUZARATOPLAM,SH.BIRIMKODU,'' AS BIRIMTIPI,SH.ISKONTO1,SH.ISKONTO2,SH.ISKONTO3,SH.ISKONTO4,SH.ISKONTOM,SH.ISKONTO1TUTAR,SH.ISKONTO2TUTAR,SH.ISKONTO3TUTAR,SH.ISKONTO4TUTAR,SH.ISKONTOMTUTAR,SH.ISKONTOTOPLAMI,SH.KDVORANI,SH.ARATOPLAM,'' AS ACIKLAMA,(SH.ARATOPLAM/SH.MIKTAR) AS SATIRNETFIYAT,SH.BIRIMKODU AS BIRIMKODU2,SH.KDVORANI FROM DATDETAY SH, ARACSTOK S WHERE S.STOKKODU=SH.STOKKODU AND SH.EVRAKSERI=@evrakSeri AND SH.EVRAKSIRA=@evrakSira AND SH.TIPI='SATIS' ORDER BY SH.SIRANO";
                                     }
-                                    SqlCeCommand Komut2 = new SqlCeCommand(Sorgu, Baglanti2);
+                                    SqlCeCommand Komut2 = new SqlCeCommand(Sorgu, BaglantiSatir);
                                     Komut2.Parameters.AddWithValue("@evrakSeri", evrakSeri ?? "");
                                     Komut2.Parameters.AddWithValue("@evrakSira", evrakSira ?? "");
                                     if (tabloMasterAdi != "DATMASTER")
@@ -1168,12 +1168,12 @@ namespace TorbeLix
                                         sayici++;
                                     }
                                     Okuyucu2.Close();
-                                    Baglanti2.Close();
+                                    BaglantiSatir.Close();
 
                                 }
                                 catch
                                 {
-                                    Baglanti2.Close();
+                                    BaglantiSatir.Close();
                                 }
                                 // The row pattern is not the @Dinamik line itself but the template
                                 // line right after it. It is read again here because the header

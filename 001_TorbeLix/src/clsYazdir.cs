@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
 using System.Data.SqlServerCe;
-using A_CFtp;
 
 namespace TorbeLix
 {

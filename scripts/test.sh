@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Builds everything and runs the tests under Mono with a virtual display.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build 001_TorbeLix/tests/TorbeLix.Tests.csproj -v q -nologo
+dotnet build stubs/Server/Server.csproj -v q -nologo
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+export MONO_IOMAP=all
+status=0
+xvfb-run -a mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee /tmp/torbelix-test.log || status=$?
+# One plain closing line: passed, failed and skipped counts from the runner's summary.
+grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/torbelix-test.log | tail -1 |
+  awk -F'[:,] *' '{ printf "%d passed, %d failed, %d skipped\n", $2 - $4 - $6 - $8, $4 + $6, $8 }'
+exit $status

@@ -1,0 +1,26 @@
+// Stand-in for Microsoft.WindowsCE.Forms.InputPanel, the handheld's soft keyboard (a device).
+// A desktop has a real keyboard, so showing or hiding the panel only records the state.
+using System.ComponentModel;
+
+namespace Microsoft.WindowsCE.Forms
+{
+    public class InputPanel : Component
+    {
+        private bool enabled;
+
+        public InputPanel()
+        {
+        }
+
+        public InputPanel(IContainer container)
+        {
+            container.Add(this);
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; }
+        }
+    }
+}
