@@ -549,7 +549,7 @@ namespace TorbeLix
 		private void cmbSirketler_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			frmGiris.ceSirket = cmbSirketler.Text + ".sdf";
-			frmGiris.ceConnStringSirket = frmGiris.ceSirketDbYol + frmGiris.ceSirket;
+			frmGiris.ceConnStringSirket = "Data Source=" + frmGiris.ceSirketDbYol + frmGiris.ceSirket;
 		}
 
 		private void btnCikis_Click(object sender, System.EventArgs e)

@@ -9,7 +9,8 @@ namespace TorbeLix.Tests
     /// </summary>
     static class TestVeritabani
     {
-        public static string Kur(string sirket)
+        /// Points the program's database folders at a new, empty temporary folder.
+        public static string Klasor()
         {
             string dizin = Path.Combine(Path.GetTempPath(), "torbelix-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dizin);
@@ -17,6 +18,12 @@ namespace TorbeLix.Tests
             frmGiris.norveliaDBPath = dizin + "Norvelia.sdf";
             frmGiris.ceConnStringNorvelia = "Data Source=" + frmGiris.norveliaDBPath;
             frmGiris.ceSirketDbYol = dizin;
+            return dizin;
+        }
+
+        public static string Kur(string sirket)
+        {
+            string dizin = Klasor();
             frmGiris.sirketSec(sirket);
             new SqlCeEngine(frmGiris.ceConnStringNorvelia).CreateDatabase();
             new SqlCeEngine(frmGiris.ceConnStringSirket).CreateDatabase();

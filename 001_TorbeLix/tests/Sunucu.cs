@@ -1,0 +1,55 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace TorbeLix.Tests
+{
+    /// <summary>
+    /// Starts the server stand-in (stubs/Server) on a free port for the tests that need it, and
+    /// points the program's settings at it.
+    /// </summary>
+    public class Sunucu : IDisposable
+    {
+        private readonly Process surec;
+        public readonly int Port;
+
+        public Sunucu()
+        {
+            TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
+            dinleyici.Start();
+            Port = ((IPEndPoint)dinleyici.LocalEndpoint).Port;
+            dinleyici.Stop();
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Server/bin/Debug/net48/Server.exe"));
+            surec = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            surec.BeginErrorReadLine();
+            string satir = surec.StandardOutput.ReadLine();
+            if (satir == null || !satir.StartsWith("listening"))
+            {
+                throw new InvalidOperationException("server stand-in did not start");
+            }
+        }
+
+        public string Cesa { get { return "http://127.0.0.1:" + Port + "/sqlcesa35.dll"; } }
+
+        /// Reads Norvelia.ini as the program does, then aims the agent URLs at this server.
+        public void AyarlariYukle()
+        {
+            new frmGiris().iniOku();
+            frmGiris.uzakCesa = frmGiris.localCesa = frmGiris.kullanilacakCesa = Cesa;
+        }
+
+        public void Dispose()
+        {
+            surec.Kill();
+            surec.WaitForExit();
+        }
+    }
+
+    [CollectionDefinition("Sunucu")]
+    public class SunucuKoleksiyonu : ICollectionFixture<Sunucu>
+    {
+    }
+}
