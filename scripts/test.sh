@@ -6,9 +6,12 @@ dotnet build 001_TorbeLix/tests/TorbeLix.Tests.csproj -v q -nologo
 dotnet build stubs/Server/Server.csproj -v q -nologo
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
+# A temporary folder of this run's own: the tests' databases, the server stand-in's files and the
+# single-copy lock of the program stay apart from any other run or a running program.
+export TMPDIR=$(mktemp -d)
 status=0
-xvfb-run -a mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee /tmp/torbelix-test.log || status=$?
+xvfb-run -a mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee "$TMPDIR/test.log" || status=$?
 # One plain closing line: passed, failed and skipped counts from the runner's summary.
-grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/torbelix-test.log | tail -1 |
+grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$TMPDIR/test.log" | tail -1 |
   awk -F'[:,] *' '{ printf "%d passed, %d failed, %d skipped\n", $2 - $4 - $6 - $8, $4 + $6, $8 }'
 exit $status
