@@ -15,5 +15,6 @@ for port in com1 com2; do
 done
 sleep 2
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$PWD/scripts/fonts.conf"
 cd "$bin"
 if [ -n "${DISPLAY:-}" ]; then mono TorbeLix.exe; else xvfb-run -a mono TorbeLix.exe; fi

@@ -343,12 +343,25 @@ namespace TorbeLix
 				frmKurulum.ShowDialog();
 				if (!File.Exists(norveliaDBPath))
 				{
-					this.Close();
-					return;
+					Application.Exit();
 				}
+				programKapandiysaCik();
 			}
 			sirketleriListele();
 			hatirlananKullaniciyiYukle();
+		}
+
+		/// <summary>
+		/// Açılan bir ekran Application.Exit ile programı kapattıysa (bu form da kapanmıştır)
+		/// süreci bitirir: Mono, iç içe açılmış bir pencereden çağrılan Application.Exit ile ana
+		/// döngüyü bitirmez.
+		/// </summary>
+		private void programKapandiysaCik()
+		{
+			if (this.IsDisposed)
+			{
+				Environment.Exit(0);
+			}
 		}
 
 		private void sirketleriListele()
@@ -548,6 +561,7 @@ namespace TorbeLix
 			}
 			frmMaintenanceMode frmMaintenanceMode = new frmMaintenanceMode();
 			frmMaintenanceMode.ShowDialog();
+			programKapandiysaCik();
 		}
 
 		private void btnCikis_Click(object sender, System.EventArgs e)
