@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using Microsoft.WindowsCE.Forms;
 using System.Data.SqlClient;
-using BluetoothLibNet;
 
 namespace TorbeLix
 {

@@ -334,11 +334,13 @@ using System.Data.SqlServerCe;
             }
             else if (((pBox)sender).Text == "EVRAKLARIM")
             {
+#if false // frmEvrakListe is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmEvrakListe _frm = new frmEvrakListe();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "DEPOLAR ARASI TRANSFER")
             {
@@ -374,14 +376,17 @@ using System.Data.SqlServerCe;
             }
             else if (((pBox)sender).Text == "SIPARIS KONTROL")
             {
+#if false // frmBekleyenSiparisListesiBaslangic is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmBekleyenSiparisListesiBaslangic _frm = new frmBekleyenSiparisListesiBaslangic();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "ARAC YUKLEME")
             {
+#if false // frmAracYukleme is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 // frmAracYukleme serves both vehicle loading and order delivery; the static
                 // islemTipi set here, before construction, selects which one.
@@ -390,9 +395,11 @@ using System.Data.SqlServerCe;
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "SIPARIS TESLIMAT")
             {
+#if false // frmAracYukleme is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 // Same form as ARAC YUKLEME, opened in delivery mode.
                 frmAracYukleme.islemTipi = "SIPARIS TESLIMAT";
@@ -400,31 +407,38 @@ using System.Data.SqlServerCe;
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "SATIS NOKTASI ISLEMLERI")
             {
+#if false // frmSatisNoktasiIslemleri is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmSatisNoktasiIslemleri _frm = new frmSatisNoktasiIslemleri();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "ALIS IRSALIYESI")
             {
+#if false // frmSatisNoktasiIslemleri is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 // This tile opens the same sales-point form as SATIS NOKTASI ISLEMLERI.
                 frmSatisNoktasiIslemleri _frm = new frmSatisNoktasiIslemleri();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "ARAC IRSALIYESI")
             {
+#if false // frmIrsaliyeBasma is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmIrsaliyeBasma _frm = new frmIrsaliyeBasma();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
+#endif
             }
             else if (((pBox)sender).Text == "AKTARMA")
             {

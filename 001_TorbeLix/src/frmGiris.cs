@@ -518,6 +518,15 @@ namespace TorbeLix
 		/// </summary>
 		private void acilisEkraniniAc()
 		{
+			if (plasiyerAcilisMenu == "DEPO")
+			{
+				frmDepoIslemleri frmDepoIslemleri = new frmDepoIslemleri();
+				frmDepoIslemleri.ShowDialog();
+			}
+			else
+			{
+				// Satış noktası açılışı (frmAcilis, frmSatisNoktasiIslemleri).
+			}
 		}
 
 		private void txtSifre_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

@@ -154,7 +154,8 @@ namespace TorbeLix
 		{
 			try
 			{
-				string dest				= "\\Program Files\\TorbeLix";
+				// The program's own folder (on the handheld \Program Files\TorbeLix).
+				string dest				= AppDomain.CurrentDomain.BaseDirectory;
 				string internetPath		= frmGiris.url;
 			
 				program					= new System.IO.FileStream(dest + @"\TorbeLix.exe", System.IO.FileMode.Open, System.IO.FileAccess.Read);
