@@ -94,5 +94,86 @@ namespace TorbeLix.Tests
             Assert.Equal(2, Convert.ToInt32(oku("SELECT COUNT(*) FROM SUNUCUDAT WHERE DEPOKODU='D01' AND HEDEFDEPO='A01'")));
             Assert.Equal(new[] { "Seçili ürünü silmek istediğinizden eminmisiniz ?" }, MesajKutusu.Metinler);
         }
+
+        [Fact]
+        public void SarfCikisiYalnizKaynakDepodanDuserBosEvrakVeBilinmeyenBarkodReddedilir()
+        {
+            depocuGirer();
+            double s002 = Convert.ToDouble(oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S002' AND DEPOKODU='D01'"));
+            frmDat dat = datAc();
+            Ekran.Kontrol<RadioButton>(dat, "radioSarfCikisi").Checked = true;
+            Ekran.Kontrol<TextBox>(dat, "txtEvrakSeri").Text = "SC";
+            Ekran.Tikla(dat, "btnToplamKaydet_Click");
+            barkodOkut(dat, "123");
+            barkodOkut(dat, "8690000002002");
+            Ekran.Tikla(dat, "btnToplamKaydet_Click");
+
+            Assert.Equal(new[] { "Evrakta ürün olmadığı için kaydedilemez!", "123 Kodlu ürün sistemde kayitli degildir. Lütfen Güncelleme yapiniz" }, MesajKutusu.Metinler);
+            Assert.Equal("", oku("SELECT GIRISDEPO FROM DATMASTER WHERE EVRAKSERI='SC' AND EVRAKTIPI='SARFCIKISI' AND CIKISDEPO='D01'"));
+            Assert.Equal(s002 - 24, Convert.ToDouble(oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S002' AND DEPOKODU='D01'")));
+        }
+
+        [Fact]
+        public void SayimKaydedilirVeAktarmaIleSunucuyaGider()
+        {
+            depocuGirer();
+            frmSayim sayim = new frmSayim();
+            Ekran.Tikla(sayim, "frmSayim_Load");
+            Assert.Equal("DSY", Ekran.Kontrol<TextBox>(sayim, "txtEvrakSeri").Text);
+            foreach (string barkod in new[] { "8690000001001", "8690000004002", "8690000005001" })
+            {
+                Ekran.Kontrol<TextBox>(sayim, "txtBarkod").Text = barkod;
+                typeof(frmSayim).GetMethod("txtBarkod_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sayim, new object[] { sayim, new KeyEventArgs(Keys.Enter) });
+                Ekran.Kontrol<TextBox>(sayim, "txtMiktar").Text = "7";
+                Ekran.Tikla(sayim, "btnEkle_Click");
+            }
+            Ekran.Tikla(sayim, "btnKaydet_Click");
+            Assert.Equal("1", oku("SELECT EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='SAYIM'"));
+
+            Ekran.Tikla(new frmAktarma(), "btnSayimGonder_Click");
+            new clsIslemler().TabloCekSirket("SUNUCUSAYIM", "SELECT * FROM SAYIM WHERE EVRAKSERI='DSY' AND FISNO='1' AND DEPOKODU='D01' AND MIKTAR=7");
+            Assert.Equal(3, Convert.ToInt32(oku("SELECT COUNT(*) FROM SUNUCUSAYIM")));
+            Assert.Equal("KOLI", oku("SELECT BIRIMKODU FROM SUNUCUSAYIM WHERE STOKKODU='S004'"));
+        }
+
+        [Fact]
+        public void StokKartiBarkodVeAdlaBulunur()
+        {
+            depocuGirer();
+            frmStokDetay kart = new frmStokDetay();
+            TextBox ara = Ekran.Kontrol<TextBox>(kart, "txtAra");
+            ara.Text = "8690000003002";
+            Ekran.Tikla(kart, "btnBarkod_Click");
+            Assert.Equal("S003 SUTLU CIKOLATA 80 GR", Ekran.Kontrol<Label>(kart, "lblStokAdi").Text);
+            ListView birimler = Ekran.Kontrol<ListView>(kart, "lvBirimler");
+            Assert.Equal(new[] { "ADET", "KOLI" }, birimler.Items.Cast<ListViewItem>().Select(b => b.Text));
+            Assert.Equal("20/1", birimler.Items[1].SubItems[1].Text);
+            Assert.Equal("D01", Ekran.Kontrol<ListView>(kart, "lvDepolar").Items[0].Text);
+
+            ara.Text = "deterjan";
+            Ekran.Tikla(kart, "btnAdi_Click");
+            Assert.Equal("S004 TOZ DETERJAN 3 KG", Ekran.Kontrol<Label>(kart, "lblStokAdi").Text);
+        }
+
+        [Fact]
+        public void YeniSurumIndirilirAyniSurumIndirilmez()
+        {
+            MesajKutusu.Yanitla(true);
+            string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorbeLix.exe");
+            string yayin = Path.Combine(Path.GetTempPath(), "torbelix-server-" + sunucu.Port, "guncelleme");
+            Directory.CreateDirectory(yayin);
+            frmGiris.url = "http://127.0.0.1:" + sunucu.Port + "/guncelleme/TorbeLix.exe";
+            MethodInfo indir = typeof(frmGuncelle).GetMethod("Download", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            File.Copy(program, Path.Combine(yayin, "TorbeLix.exe"), true);
+            indir.Invoke(new frmGuncelle(), new object[] { 0 });
+            Assert.StartsWith("En güncel versiyonu kullanıyorsunuz", MesajKutusu.Metinler.Single());
+
+            byte[] yeni = File.ReadAllBytes(program).Concat(new byte[] { 1, 2, 3 }).ToArray();
+            File.WriteAllBytes(Path.Combine(yayin, "TorbeLix.exe"), yeni);
+            indir.Invoke(new frmGuncelle(), new object[] { 0 });
+            Assert.Equal(yeni, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorbeLix_.exe")));
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorbeLix_.exe"));
+        }
     }
 }
