@@ -535,6 +535,7 @@ namespace TorbeLix
 			{
 				frmDepoIslemleri frmDepoIslemleri = new frmDepoIslemleri();
 				frmDepoIslemleri.ShowDialog();
+				programKapandiysaCik();
 			}
 			else
 			{
