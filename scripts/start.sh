@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
 # Builds and starts TorbeLix with its stand-ins: the server (RDA agent, SOAP service) on
-# 127.0.0.1:8741 and two serial printers on pseudo-terminals whose output goes to Yazici/.
-# Without a display it runs under Xvfb.
+# 127.0.0.1:8741 and the serial printers on pseudo-terminals whose output goes to Yazici/: the
+# two printer ports of Norvelia.ini and COM6, the serial port of the Bluetooth printer route.
+# Mono's SerialPort opens a pseudo-terminal only with stubs/ptyserial preloaded. Without a
+# display it runs under Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build 001_TorbeLix/TorbeLix.csproj -v q -nologo
@@ -11,9 +13,11 @@ mkdir -p "$bin/Yazici"
 trap 'kill $(jobs -p) 2>/dev/null || true' EXIT
 mono stubs/Server/bin/Debug/net48/Server.exe 8741 &
 for port in com1 com2; do
-  socat PTY,link=/tmp/torbelix-$port,raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &
+  socat -u PTY,link=/tmp/torbelix-$port,raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &
 done
+socat -u PTY,link="$bin/COM6",raw,echo=0 OPEN:"$bin/Yazici/COM6.txt",creat,append &
 sleep 2
 export MONO_IOMAP=all
 cd "$bin"
-if [ -n "${DISPLAY:-}" ]; then mono TorbeLix.exe; else xvfb-run -a mono TorbeLix.exe; fi
+preload="LD_PRELOAD=$PWD/libptyserial.so"
+if [ -n "${DISPLAY:-}" ]; then env "$preload" mono TorbeLix.exe; else xvfb-run -a env "$preload" mono TorbeLix.exe; fi

@@ -10,7 +10,10 @@ export MONO_IOMAP=all
 # single-copy lock of the program stay apart from any other run or a running program.
 export TMPDIR=$(mktemp -d)
 status=0
-xvfb-run -a mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee "$TMPDIR/test.log" || status=$?
+# The serial printers of the tests are socat pseudo-terminals, which Mono's SerialPort opens only
+# with stubs/ptyserial preloaded.
+xvfb-run -a env LD_PRELOAD="$PWD/001_TorbeLix/tests/bin/Debug/libptyserial.so" \
+  mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee "$TMPDIR/test.log" || status=$?
 # One plain closing line: passed, failed and skipped counts from the runner's summary.
 grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$TMPDIR/test.log" | tail -1 |
   awk -F'[:,] *' '{ printf "%d passed, %d failed, %d skipped\n", $2 - $4 - $6 - $8, $4 + $6, $8 }'

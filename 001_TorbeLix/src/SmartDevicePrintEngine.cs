@@ -2,10 +2,8 @@
 // port because its source was missing. It keeps one page of text in memory: CreatePage makes a
 // blank page of fixed columns and rows, WriteToLogicalPage puts text at a 1-based column and
 // row, and Print sends the page line by line to the serial port named by Port ("COM5:" style,
-// the trailing colon is dropped; on Linux the name is the path of a socat pseudo-terminal,
-// which is written as a plain file when Mono's SerialPort cannot open it).
+// the trailing colon is dropped; on Linux the name is the path of a socat pseudo-terminal).
 using System;
-using System.IO;
 using System.Text;
 
 namespace TorbeLix
@@ -80,10 +78,9 @@ namespace TorbeLix
         /// <summary>
         /// Sends the page to the printer: opens the serial port (9600 baud, no parity, 8 data
         /// bits, one stop bit), writes every line without its trailing spaces followed by "\r\n",
-        /// and closes the port. A port given as the path of a device file (Linux) that SerialPort
-        /// cannot open is written as a file instead. The page is then blank again, ready for the
-        /// next page of the same size, so Print can be called once per page. A port that cannot be
-        /// opened or written throws, as the callers expect, and the page is kept.
+        /// and closes the port. The page is then blank again, ready for the next page of the same
+        /// size, so Print can be called once per page. A port that cannot be opened or written
+        /// throws, as the callers expect, and the page is kept.
         /// </summary>
         public void Print()
         {
@@ -116,13 +113,6 @@ namespace TorbeLix
                 seriPort.Open();
                 seriPort.Write(metin.ToString());
             }
-            catch (IOException) when (DosyaYoluMu(portAdi))
-            {
-                // Mono's SerialPort cannot open a pseudo-terminal on newer Linux kernels (it sets
-                // the DTR and RTS lines, which a pseudo-terminal refuses). The port is then
-                // written as a plain file, with the encoding SerialPort would have used.
-                DosyayaYaz(portAdi, seriPort.Encoding.GetBytes(metin.ToString()));
-            }
             finally
             {
                 if (seriPort.IsOpen)
@@ -142,27 +132,6 @@ namespace TorbeLix
         {
             sayfa = null;
             sutunSayisi = 0;
-        }
-
-        /// <summary>
-        /// True for a port given as the full path of an existing device file, as on Linux
-        /// ("/tmp/ttyV0"), and false for Windows names such as "COM1".
-        /// </summary>
-        private static bool DosyaYoluMu(string portAdi)
-        {
-            return portAdi.StartsWith("/") && File.Exists(portAdi);
-        }
-
-        /// <summary>
-        /// Writes the bytes to the device file in one go.
-        /// </summary>
-        private static void DosyayaYaz(string portAdi, byte[] veri)
-        {
-            using (FileStream cihaz = new FileStream(portAdi, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
-            {
-                cihaz.Write(veri, 0, veri.Length);
-                cihaz.Flush();
-            }
         }
 
         /// <summary>
