@@ -77,7 +77,7 @@ namespace System.Data.SqlServerCe
             affected = -1;
             try
             {
-                var statements = SqlTranslator.Translate(text, connection.IsBitColumn);
+                var statements = SqlTranslator.Translate(text, connection.IsColumnOfType);
                 for (int i = 0; i < statements.Count; i++)
                 {
                     var st = statements[i];

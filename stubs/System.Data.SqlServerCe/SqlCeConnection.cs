@@ -114,8 +114,9 @@ namespace System.Data.SqlServerCe
             infoSchema = true;
         }
 
-        /// <summary>Is the named column a bit column in some table (null when no table has it)?</summary>
-        internal bool? IsBitColumn(string column)
+        /// <summary>Is the named column of the given base type ("bit", "datetime") in some table (null when
+        /// no table has it)?</summary>
+        internal bool? IsColumnOfType(string column, string type)
         {
             long version = Convert.ToInt64(SchemaSupport.Query(Inner, "PRAGMA schema_version")[0][0]);
             if (columnTypes == null || version != columnTypesVersion)
@@ -125,7 +126,7 @@ namespace System.Data.SqlServerCe
             }
             HashSet<string> types;
             if (!columnTypes.TryGetValue(column, out types)) return null;
-            return types.Contains("bit");
+            return types.Contains(type);
         }
 
         // ---------------------------------------------------------------- paths

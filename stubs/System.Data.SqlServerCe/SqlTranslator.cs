@@ -62,15 +62,15 @@ namespace System.Data.SqlServerCe
     {
         const string Now = "datetime('now','localtime')";
 
-        /// <summary>Splits and translates a command text. isBit answers whether a column name is a bit
-        /// column (true), another type (false) or unknown (null); it is only asked for 'True'/'False'
-        /// literals compared with a column.</summary>
-        public static List<Stmt> Translate(string sql, Func<string, bool?> isBit)
+        /// <summary>Splits and translates a command text. isType answers whether a column name is of a
+        /// base type ("bit", "datetime") (true), of another type (false) or unknown (null); it is only
+        /// asked for 'True'/'False' and date literals compared with a column.</summary>
+        public static List<Stmt> Translate(string sql, Func<string, string, bool?> isType)
         {
             var result = new List<Stmt>();
             foreach (var nodes in Split(Nest(Tokenize(sql ?? ""))))
             {
-                var st = TranslateOne(nodes, isBit);
+                var st = TranslateOne(nodes, isType);
                 if (st != null) result.Add(st);
             }
             return result;
@@ -307,7 +307,7 @@ namespace System.Data.SqlServerCe
             return all;
         }
 
-        static Stmt TranslateOne(List<Node> nodes, Func<string, bool?> isBit)
+        static Stmt TranslateOne(List<Node> nodes, Func<string, string, bool?> isType)
         {
             var sig = SigOnly(nodes);
             if (sig.Count == 0) return null;
@@ -315,7 +315,7 @@ namespace System.Data.SqlServerCe
             if (sig[0].Is("SET")) { st.Kind = StmtKind.Skip; return st; }
 
             CollectParams(nodes, st.Params);
-            Rewrite(nodes, st, isBit);
+            Rewrite(nodes, st, isType);
             sig = SigOnly(nodes);
 
             if (sig[0].Is("CREATE") && sig.Count > 3 && sig[1].Is("TABLE"))
@@ -400,9 +400,9 @@ namespace System.Data.SqlServerCe
 
         // ---------------------------------------------------------------- expressions
 
-        static void Rewrite(List<Node> l, Stmt st, Func<string, bool?> isBit)
+        static void Rewrite(List<Node> l, Stmt st, Func<string, string, bool?> isType)
         {
-            foreach (var n in l) if (n.Kind == TK.Group) Rewrite(n.Kids, st, isBit);
+            foreach (var n in l) if (n.Kind == TK.Group) Rewrite(n.Kids, st, isType);
             Concat(l);
             Functions(l);
             Top(l);
@@ -420,24 +420,43 @@ namespace System.Data.SqlServerCe
                     l[i + 1].Text = "";
                     st.InfoSchema = true;
                 }
-                else if (n.Kind == TK.Str) BitLiteral(l, i, isBit);
+                else if (n.Kind == TK.Str) { BitLiteral(l, i, isType); DateLiteral(l, i, isType); }
             }
         }
 
         /// <summary>'True'/'False' compared with a bit column become 1/0, as CE converts them.</summary>
-        static void BitLiteral(List<Node> l, int i, Func<string, bool?> isBit)
+        static void BitLiteral(List<Node> l, int i, Func<string, string, bool?> isType)
         {
             string v = StrValue(l[i].Text).Trim();
             bool t = v.Equals("true", StringComparison.OrdinalIgnoreCase);
             if (!t && !v.Equals("false", StringComparison.OrdinalIgnoreCase)) return;
+            string col = ComparedColumn(l, i);
+            if (col == null) return;
+            if (isType != null && isType(col, "bit") == false) return;
+            l[i] = new Node(TK.Num, t ? "1" : "0");
+        }
+
+        /// <summary>A date text compared with a datetime column ('2024-03-05') becomes the stored form of
+        /// that date ('2024-03-05 00:00:00'), as CE converts the text to a datetime first.</summary>
+        static void DateLiteral(List<Node> l, int i, Func<string, string, bool?> isType)
+        {
+            DateTime d;
+            if (l[i].Kind != TK.Str || !CeFunctions.TryParseDate(StrValue(l[i].Text), out d)) return;
+            string col = ComparedColumn(l, i);
+            if (col == null || isType == null || isType(col, "datetime") != true) return;
+            l[i] = new Node(TK.Str, "'" + CeFunctions.Format(d) + "'");
+        }
+
+        /// <summary>The column a literal is compared with by =, &lt;&gt; or != (on either side), or null.</summary>
+        static string ComparedColumn(List<Node> l, int i)
+        {
             int op = PrevSig(l, i), col = op < 0 ? -1 : PrevSig(l, op);
             if (op < 0 || !IsCompare(l[op]) || col < 0 || !l[col].IsIdent)
             {
                 op = NextSig(l, i); col = op < 0 ? -1 : NextSig(l, op);
-                if (op < 0 || !IsCompare(l[op]) || col < 0 || !l[col].IsIdent) return;
+                if (op < 0 || !IsCompare(l[op]) || col < 0 || !l[col].IsIdent) return null;
             }
-            if (isBit != null && isBit(l[col].Name) == false) return;
-            l[i] = new Node(TK.Num, t ? "1" : "0");
+            return l[col].Name;
         }
 
         static bool IsCompare(Node n)
