@@ -1906,7 +1906,7 @@ namespace TorbeLix
                                     print1300.PrintTextLine(satir, Printer.Options.Left);
                                 }
                                 yazdirmaSirasi++;
-                                if (yazdirmaSirasi == yazdirmaSatiri)
+                                if (yazdirmaSirasi > yazdirmaSatiri)
                                 {
                                     break;
                                 }

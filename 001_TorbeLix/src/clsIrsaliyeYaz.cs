@@ -27,12 +27,12 @@ namespace TorbeLix
         }
         #region sayıyı yazıya çeviren deyişkenler
         //sayi yazıya cevirmenin tablolarını veren array
-        private static string[,] sayilar = new string[3, 10]
+        internal static string[,] sayilar = new string[3, 10]
                      {{"", "Bir",    "İki",    "Üç",   "Dört",   "Beş",   "Altı",   "Yedi",   "Sekiz",   "Dokuz"},
                       {"", "On",     "Yirmi",  "Otuz",  "Kırk",   "Elli",  "Altmış",  "Yetmiş",  "Seksen",  "Doksan"},
                       {"", "Yüz", "İkiYüz", "ÜçYüz", "DörtYüz", "BeşYüz", "AltıYüz", "YediYüz", "SekizYüz", "DokuzYüz"}};
         //basamaklar dizini
-        private static string[] basamaklar = { "", "", "Bin", "Milyon", "Milyar", "Trilyon", "Kattrilyon"};
+        internal static string[] basamaklar = { "", "", "Bin", "Milyon", "Milyar", "Trilyon", "Kattrilyon"};
         /// <summary>
         /// Spells a string of digits in Turkish, with no spaces between words. The digits are
         /// left-padded with zeros to a multiple of three and read in groups of three from the left,
@@ -224,7 +224,7 @@ namespace TorbeLix
                     if(dr["DEGISKEN"].ToString()=="unvan1")
                         deger.ustBilgiUzunluk.unvan1Length = uzunluk;
                     else if (dr["DEGISKEN"].ToString() == "unvan2")
-                        deger.ustBilgiUzunluk.unvan1Length = uzunluk;
+                        deger.ustBilgiUzunluk.unvan2Length = uzunluk;
                     else if (dr["DEGISKEN"].ToString() == "adres1")
                         deger.ustBilgiUzunluk.adres1Length = uzunluk;
                     else if (dr["DEGISKEN"].ToString() == "adres2")
@@ -539,7 +539,7 @@ namespace TorbeLix
         /// Writes the stock of PlasiyerBilgileri.plasiyerCikisDepo page by page into
         /// Evraklar\&lt;tabloAdi&gt;\AracIrsaliyesi.txt from the template
         /// Sablonlar\&lt;evrakSablonAdi&gt;.txt. It then sends the file according to
-        /// frmGiris.yazdirmaTipi. The output file is overwritten on every run.
+        /// yazdirmaTipi. The output file is overwritten on every run.
         /// </summary>
         public void evrakOlustur(int maxSatir, int maxStun, int maxKacKalem, int uzunKarakterSayisi, int kisaKarakterSayisi, string evrakSeri, string evrakSira, string evrakTipi,
             string musteriKodu, string tabloAdi, string evrakSablonAdi, int ilkSayfaBoslugu, string tabloMasterAdi, string comPort,string yazdirmaTipi)
@@ -914,35 +914,35 @@ namespace TorbeLix
             tw = null;
             clsYazdir yaz = new clsYazdir();
                 
-            // Any frmGiris.yazdirmaTipi other than "0" to "6" leaves the file written but not
+            // Any yazdirmaTipi other than "0" to "6" leaves the file written but not
             // printed.
-            if (frmGiris.yazdirmaTipi == "0")
+            if (yazdirmaTipi == "0")
             {
                 yaz.direkYazdir0(comPort, ilk, maxStun);
             }
-            else if (frmGiris.yazdirmaTipi == "1")
+            else if (yazdirmaTipi == "1")
             {
                 yaz.direkYazdir1(comPort, ilk,maxStun);                
             }
-            else if (frmGiris.yazdirmaTipi == "2")
+            else if (yazdirmaTipi == "2")
             {
                 yaz.direkYazdir2(comPort,ilk, maxStun, 65);
             }
-            else if (frmGiris.yazdirmaTipi == "3")
+            else if (yazdirmaTipi == "3")
             {
                 yaz.YazdirCasio(ilk, comPort);
             }
-            else if (frmGiris.yazdirmaTipi == "4")
+            else if (yazdirmaTipi == "4")
             {
                 yaz.direkYazdirTopluTextGonder(comPort, ilk, maxStun);
             }
-            else if (frmGiris.yazdirmaTipi == "5")
+            else if (yazdirmaTipi == "5")
             {
                 yaz.direkYazdirSatirSatir(comPort, ilk, maxStun);
             }
-            else if (frmGiris.yazdirmaTipi == "6")
+            else if (yazdirmaTipi == "6")
             {
-                yaz.direkYazdirMetin(comPort, ilk, maxStun);
+                yaz.direkYazdirMetin(comPort, File.ReadAllText(ilk), maxStun);
             }
         }
             

@@ -30,7 +30,7 @@ namespace TorbeLix
                 // must match the template's field names exactly, including case and leading
                 // digits.
                 deger.ustBilgiUzunluk.unvan1Length  = kacKarakterSetEt(sablon, "unvan1");     
-                deger.ustBilgiUzunluk.unvan1Length  = kacKarakterSetEt(sablon, "unvan2");     
+                deger.ustBilgiUzunluk.unvan2Length  = kacKarakterSetEt(sablon, "unvan2");     
                 deger.ustBilgiUzunluk.adres1Length  = kacKarakterSetEt(sablon, "adres1");     
                 deger.ustBilgiUzunluk.adres2Length  = kacKarakterSetEt(sablon, "adres2");     
                 deger.ustBilgiUzunluk.telefonLength = kacKarakterSetEt(sablon, "telefon");     
@@ -185,9 +185,8 @@ namespace TorbeLix
                 Buffer = Buffer.Replace("Ç", "C");
                 Buffer = Buffer.Replace("Ö", "O");
                 Buffer = Buffer.Replace("ö", "o");
-                // Ý, Þ and Ð are mapped as well. The order matters here. This line runs after the
-                // İ replacement above, so any İ it produces stays in the returned string.
-                Buffer = Buffer.Replace("Ý", "İ");
+                // Ý, Þ and Ð (İ, Ş and Ğ as a Latin-1 code page shows them) are mapped as well.
+                Buffer = Buffer.Replace("Ý", "I");
                 Buffer = Buffer.Replace("Þ", "S");
                 Buffer = Buffer.Replace("Ð", "G");
             }

@@ -9,10 +9,11 @@ namespace TorbeLix
     {
         /// <summary>
         /// Builds one sales document as a text file from the template named evrakSablonAdi, then
-        /// sends it to the printer chosen by yazdirmaTipi. It returns false only when the template
-        /// file is missing. Header fields are filled from the customer, address and master rows.
-        /// Item rows are laid out maxKacKalem per page. Totals, balances and salesperson data
-        /// appear only on the last page; earlier pages show asterisks there, which print as spaces.
+        /// sends it to the printer chosen by yazdirmaTipi. It returns false when the template file
+        /// is missing or the built-in printer of route "4" fails. Header fields are filled from the
+        /// customer, address and master rows. Item rows are laid out maxKacKalem per page. Totals,
+        /// balances and salesperson data appear only on the last page; earlier pages show
+        /// asterisks there, which print as spaces.
         /// </summary>
         public bool evrakOlustur(int maxSatir, int maxStun, int maxKacKalem, int uzunKarakterSayisi, int kisaKarakterSayisi
                                 , string evrakSeri, string evrakSira, string alisSatisTipi, string evrakTipiDetayTablosu, string normalIade
@@ -181,7 +182,7 @@ namespace TorbeLix
                     stVergiDairesi = Okuyucu["VERGIDAIRESI"].ToString();
                     stMusteriOzelKodu = Okuyucu["OZELKODU"].ToString();
                     stMusteriOzelKod1 = Okuyucu["OZELKOD1"].ToString();
-                    stMusteriOzelKod2 = Okuyucu["UNVAN2"].ToString();
+                    stMusteriOzelKod2 = Okuyucu["OZELKOD2"].ToString();
                     stMusteriUnvan2 = Okuyucu["UNVAN2"].ToString();
                     stPostaKodu = Okuyucu["POSTAKODU"].ToString();
                 }
@@ -320,11 +321,11 @@ namespace TorbeLix
 
             string[] alanlar = {
 								   "@MusteriKodu","@unvan1","@adres1","@adres2","@telefon","@ili","@ilce","@vergiDairesi","@vergiNo",
-								   "@fisNo","@evrakSeri","@evrakSira","@duzenlemeSaati","@duzenlemeTarihi","@fiiliSevkTarihi",
+								   "@fisNo","@evrakSeri","@evrakSira","@irsaliyeEvrakSeri","@irsaliyeEvrakSira","@duzenlemeSaati","@duzenlemeTarihi","@fiiliSevkTarihi",
 								   "@yaziileTutar","@dovizTipi","@dovizKuru"
 								   ,"@eskiBorcBakiye","@sonBorcBakiye","@unvan2"
 								   ,"@KaynakDepo","@HedefDepo","@PlasiyerKodu","@PlasiyerAdi"
-								   ,"@KoliAdedi","@ToplamMiktar","@OdemeTipi","@ozelKod"
+								   ,"@KoliAdedi","@ToplamMiktar","@OdemeTipi","@ozelKodAciklama","@2ozelKodAciklama","@ozelKod"
 								   ,"@Aciklama","@sevkAdres1","@sevkAdres2","@sevkIli","@sevkIlce"
 								   ,"@musteriOzelKodu","@musteriOzelKod1","@musteriOzelKod2","@musteriUnvan2"
                                    ,"@postaKodu"
@@ -803,12 +804,12 @@ namespace TorbeLix
                                 if (aa + 1 == sayfaSayisi)
                                 {
                                     ustsatir = birDefaDonenler(alan, stOzelKodAciklama, ustsatir, evrakSablonAdi, false,
-                                                            sablondegerleri.ustBilgiUzunluk.ozelKodLength);
+                                                            sablondegerleri.ustBilgiUzunluk.ozelKodAciklamaLength);
                                 }
                                 else
                                 {
                                     ustsatir = birDefaDonenler(alan, "****************", ustsatir, evrakSablonAdi, false,
-                                                            sablondegerleri.ustBilgiUzunluk.ozelKodLength);
+                                                            sablondegerleri.ustBilgiUzunluk.ozelKodAciklamaLength);
                                 }
                             }
                             else if (alan == "@2ozelKodAciklama")
@@ -816,12 +817,12 @@ namespace TorbeLix
                                 if (aa + 1 == sayfaSayisi)
                                 {
                                     ustsatir = birDefaDonenler(alan, stOzelKodAciklama2, ustsatir, evrakSablonAdi, false,
-                                                            sablondegerleri.ustBilgiUzunluk.ozelKodLength);
+                                                            sablondegerleri.ustBilgiUzunluk.ozelKodAciklama2Length);
                                 }
                                 else
                                 {
                                     ustsatir = birDefaDonenler(alan, "****************", ustsatir, evrakSablonAdi, false,
-                                                            sablondegerleri.ustBilgiUzunluk.ozelKodLength);
+                                                            sablondegerleri.ustBilgiUzunluk.ozelKodAciklama2Length);
                                 }
                             }
                             else if (alan == "@Aciklama")
@@ -977,15 +978,14 @@ namespace TorbeLix
                             ustsatir = ustsatir.Replace("@BrutToplam", "**********");
                             ustsatir = ustsatir.Replace("@SipIskToplam", "**********");
                             ustsatir = ustsatir.Replace("@SatirIskToplam", "**********");
-                            // "@SipIsk1" is replaced before "@SipIsk1Toplam", so on these pages
-                            // the longer token is covered by the shorter one's asterisks plus its
-                            // leftover tail.
-                            ustsatir = ustsatir.Replace("@SipIsk1", "**********");
-                            ustsatir = ustsatir.Replace("@SipIsk2", "**********");
-                            ustsatir = ustsatir.Replace("@SipIsk3", "**********");
+                            // "@SipIsk1Toplam" goes before "@SipIsk1", which would otherwise leave
+                            // its "Toplam" tail behind.
                             ustsatir = ustsatir.Replace("@SipIsk1Toplam", "**********");
                             ustsatir = ustsatir.Replace("@SipIsk2Toplam", "**********");
                             ustsatir = ustsatir.Replace("@SipIsk3Toplam", "**********");
+                            ustsatir = ustsatir.Replace("@SipIsk1", "**********");
+                            ustsatir = ustsatir.Replace("@SipIsk2", "**********");
+                            ustsatir = ustsatir.Replace("@SipIsk3", "**********");
                             ustsatir = ustsatir.Replace("@AraToplam", "**********");
                             ustsatir = ustsatir.Replace("@KdvToplam", "**********");
                             ustsatir = ustsatir.Replace("@GenelToplam", "************");
@@ -1311,6 +1311,9 @@ namespace TorbeLix
                 }
                 dosyaYazici.Close();
                 dosyaYazici = null;
+                // Once the template existed and the file was written, the method reports true
+                // unless the route "4" print below fails.
+                evrakYazdirmaDurum = true;
 
                 // "0" picks a printer from the salesperson's configured printer model. "1" to "4"
                 // pick fixed print routes. Any other value uses the third route with its default
@@ -1354,9 +1357,6 @@ namespace TorbeLix
                 {
                     direkYazdir2(comPort, stDosyaYoluTam, maxStun);
                 }
-                // Once the template existed and the file was written, the method reports true
-                // after the print call returns.
-                evrakYazdirmaDurum = true;
             }
             else
             {

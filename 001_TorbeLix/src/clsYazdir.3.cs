@@ -63,9 +63,8 @@ namespace TorbeLix
                                 }
                                 say++;
                                 // say starts at 1 and grows once per line read, so the loop stops
-                                // after satirSayisi - 1 lines. A 10-line file prints at most its
-                                // first 9 lines.
-                                if (say == satirSayisi)
+                                // after the file's last line.
+                                if (say > satirSayisi)
                                 {
                                     break;
                                 }
@@ -162,7 +161,7 @@ namespace TorbeLix
                             TextReader okunanSatirlar = new StreamReader(dosyayolu, Encoding.UTF8);
                             int say = 1;
                             // Same line rules as the Bluebird path: 32-space runs are removed, '*'
-                            // becomes a space, and at most satirSayisi - 1 lines are printed.
+                            // becomes a space, and the loop stops after the file's last line.
                             for (int i = 0; i < satirSayisi + 1; i++)
                             {
                                 satirTxt = okunanSatirlar.ReadLine().Replace("                                ", "").Replace("*", " ");
@@ -171,7 +170,7 @@ namespace TorbeLix
                                     yazici.PrintTextLine(satirTxt, Pidion.DCC.v35.Printer.Options.None);
                                 }
                                 say++;
-                                if (say == satirSayisi)
+                                if (say > satirSayisi)
                                 {
                                     break;
                                 }
@@ -597,12 +596,12 @@ namespace TorbeLix
                     }
                     Thread.Sleep(100);
                     TextReader oku = new StreamReader(dosyayolu);
-                    // Output ends at the marker line "satirSonu". Each line is padded or aligned
-                    // by soldanOkuSolaDayali to maxStun before being sent.
-                    while (oku.ReadLine() != "satirSonu")
+                    // Output ends at the end of the file or at a marker line "satirSonu". Each line
+                    // is padded or aligned by soldanOkuSolaDayali to maxStun before being sent.
+                    string satirlar;
+                    while ((satirlar = oku.ReadLine()) != null && satirlar != "satirSonu")
                     {
                         Thread.Sleep(100);
-                        string satirlar = oku.ReadLine().Replace("satirSonu", "");
                         satirlar=soldanOkuSolaDayali(satirlar,maxStun);
                         port.WriteLine(satirlar.Replace("*", " "));
                         Thread.Sleep(100);
@@ -709,9 +708,9 @@ namespace TorbeLix
                     }
                     int sayac = 0;
                     TextReader oku = new StreamReader(dosyayolu);
-                    while (oku.ReadLine().Contains("satirSonu") == false)
+                    string satirlar;
+                    while ((satirlar = oku.ReadLine()) != null && satirlar.Contains("satirSonu") == false)
                     {
-                        string satirlar = oku.ReadLine().Replace("satirSonu", "");
                         satirlar=soldanOkuSolaDayali(satirlar, maxStun);
                         port.WriteLine(satirlar.Replace("*", " "));
                         // Only for the Epson printer type is there a paper-change prompt, and only
@@ -807,9 +806,9 @@ namespace TorbeLix
                     }
                     int sayac = 0;
                     TextReader oku = new StreamReader(dosyayolu);
-                    while (oku.ReadLine().Contains("satirSonu") == false)
+                    string satirlar;
+                    while ((satirlar = oku.ReadLine()) != null && satirlar.Contains("satirSonu") == false)
                     {
-                        string satirlar = oku.ReadLine().Replace("satirSonu", "");
                         // Each line is aligned to maxStun first and converted with turkcelestir
                         // after, then sent with a 50 ms pause.
                         satirlar=turkcelestir(soldanOkuSolaDayali(satirlar, maxStun));
@@ -873,9 +872,9 @@ namespace TorbeLix
                     }
                     int sayac = 0;
                     TextReader oku = new StreamReader(dosyayolu);
-                    while (oku.ReadLine() != null)
+                    string satirlar;
+                    while ((satirlar = oku.ReadLine()) != null)
                     {
-                        string satirlar = oku.ReadLine();
                         satirlar=soldanOkuSolaDayali(satirlar,maxStun);
                         port.WriteLine(satirlar.Replace("*", " "));
                         // The paper-change prompt fires when the line counter equals maxStun times
@@ -917,13 +916,12 @@ namespace TorbeLix
 	        engine.Port = comPort.Replace(":", "") + ":" ;
 	        engine.CreatePage(width, height);
 
-	        // Integer division gives the number of full pages. For example, 95 lines with height
-	        // 40 give 2.
-	        int sayfaSayisi = satirlar.Count / height;
+	        // The page count is rounded up, so a last, partly filled page is printed too. For
+	        // example, 95 lines with height 40 give 3.
+	        int sayfaSayisi = (satirlar.Count + height - 1) / height;
 	        int y = 0;
-	        // The first page is printed without a prompt and needs at least height lines in
-	        // satirlar.
-	        for(int i=0; i<height; i++)
+	        // The first page is printed without a prompt; a shorter file leaves its lower rows blank.
+	        for(int i=0; i<height && i<satirlar.Count; i++)
 	        {
 		        engine.WriteToLogicalPage(1, i+1, satirlar[i]);
 	        }
@@ -937,7 +935,7 @@ namespace TorbeLix
 		        if(y < sayfaSayisi && MessageBox.Show("Yeni Kağıt taktıktan sonra Yes butonuna basınız!!!!\n" + (sayfa+1) + ".Sayfa", "BILGI", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 		        {
 			        Thread.Sleep(100);
-			        for(int i=height * sayfa; i<height*(sayfa+1); i++)
+			        for(int i=height * sayfa; i<height*(sayfa+1) && i<satirlar.Count; i++)
 			        {
 				        // Rows are re-based to 1 for each page. On page 2 with height 40, item 40
 				        // goes to row 1.

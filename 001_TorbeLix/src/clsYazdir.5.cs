@@ -144,7 +144,7 @@ namespace TorbeLix
                     // Lines are placed at column 1, with rows numbered from 1.
                     PrintEngine1.WriteToLogicalPage(1, sayac, okunanSatir);
                     sayac++;
-                    if (sayac == satirSayisi)
+                    if (sayac > satirSayisi)
                         break;
                 }
 
@@ -224,7 +224,7 @@ namespace TorbeLix
                         }
                     }
                     sayac++;
-                    if (sayac == satirSayisi)
+                    if (sayac > satirSayisi)
                         break;
                 }
 

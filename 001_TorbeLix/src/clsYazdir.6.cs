@@ -46,10 +46,8 @@ namespace TorbeLix
             CalibCs.SerialFuncCs.GetCommTimeouts(hPort, ref stCOMTime);
             stCOMTime.ReadIntervalTimeout = 0;
             stCOMTime.ReadTotalTimeoutMultiplier = 0;
-            // This sets the write timeout to RecvTime, and the next step but one overwrites it
-            // with SendTime. The read total timeout constant keeps whatever GetCommTimeouts
-            // returned.
-            stCOMTime.WriteTotalTimeoutConstant = RecvTime;
+            // The read timeout is RecvTime and the write timeout SendTime.
+            stCOMTime.ReadTotalTimeoutConstant = RecvTime;
             stCOMTime.WriteTotalTimeoutMultiplier = 0;
             stCOMTime.WriteTotalTimeoutConstant = SendTime;
             CalibCs.SerialFuncCs.SetCommTimeouts(hPort, ref stCOMTime);
@@ -367,6 +365,7 @@ namespace TorbeLix
         public void cariHareketYazdir(string musteriKodu, string unvan, string dovizTipi, string yazdirmaTipi, DateTime ilkTarih, DateTime sonTarih)
         {
             string dosyayolu = frmGiris.ceSirketDbYol + "\\Evraklar\\CH.txt";
+            Directory.CreateDirectory(frmGiris.ceSirketDbYol + "\\Evraklar");
             // The file name is fixed, so each statement replaces the one before it. The file is
             // deleted first so that nothing from an old, longer file is left over.
             if (File.Exists(dosyayolu)) { File.Delete(dosyayolu); }
@@ -463,6 +462,7 @@ namespace TorbeLix
         public void cariHareketYazdirWOOSIM(string musteriKodu, string unvan, string dovizTipi, string yazdirmaTipi, DateTime ilkTarih, DateTime sonTarih)
         {
             string dosyayolu = frmGiris.ceSirketDbYol + "\\Evraklar\\CH.txt";
+            Directory.CreateDirectory(frmGiris.ceSirketDbYol + "\\Evraklar");
 
             if (File.Exists(dosyayolu)) { File.Delete(dosyayolu); }
 
@@ -543,6 +543,7 @@ namespace TorbeLix
             // There is no backslash before "Evraklar" here, unlike the other two methods, so
             // ceSirketDbYol must end with one for this path to reach the same folder.
             string dosyayolu = frmGiris.ceSirketDbYol + "Evraklar\\CH.txt";
+            Directory.CreateDirectory(frmGiris.ceSirketDbYol + "Evraklar");
 
             if (File.Exists(dosyayolu)) { File.Delete(dosyayolu); }
 

@@ -9,8 +9,8 @@ namespace TorbeLix
 {
     partial class clsYazdir
     {
-        static String[,] sayilar;
-        static string[] basamaklar;
+        static String[,] sayilar = clsIrsaliyeYaz.sayilar;
+        static string[] basamaklar = clsIrsaliyeYaz.basamaklar;
 
         public static bool sablonDegerleriYuklendimi=false;
         public static string yuklenenSablonAdi;
@@ -316,7 +316,7 @@ namespace TorbeLix
                     }
                     else if (oDr1["DEGISKEN"].ToString() == "unvan2")
                     {
-                        deger.ustBilgiUzunluk.unvan1Length = gelenUzunluk;
+                        deger.ustBilgiUzunluk.unvan2Length = gelenUzunluk;
                     }
                     else if (oDr1["DEGISKEN"].ToString() == "adres1")
                     {
