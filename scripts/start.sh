@@ -16,6 +16,13 @@ for port in com1 com2; do
   socat -u PTY,link=/tmp/torbelix-$port,raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &
 done
 socat -u PTY,link="$bin/COM6",raw,echo=0 OPEN:"$bin/Yazici/COM6.txt",creat,append &
+# The internet, for the program's reachability check (clsIslemler.internetVarmi, before setup with a
+# remote link and before an update): a proxy that answers every request with 200 OK. The program's
+# own servers on 127.0.0.1 are reached directly.
+internet=$(mktemp)
+printf 'HTTP/1.0 200 OK\r\nContent-Length: 2\r\n\r\nOK' > "$internet"
+socat TCP-LISTEN:8742,bind=127.0.0.1,fork,reuseaddr SYSTEM:"cat $internet" &
+export http_proxy=http://127.0.0.1:8742 no_proxy=127.0.0.1,localhost
 sleep 2
 export MONO_IOMAP=all
 export FONTCONFIG_FILE="$PWD/scripts/fonts.conf"
