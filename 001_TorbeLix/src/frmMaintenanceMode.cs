@@ -737,8 +737,11 @@ namespace TorbeLix
 				catch
 				{
 					// The second argument is true here, while every other call on this form passes
-					// false.
-					clsIslemler.sqlCalistir(txtSorgu.Text, true);
+					// false. The command goes to the same database as the query.
+					if (rbSirket.Checked)
+						clsIslemler.sqlCalistir(txtSorgu.Text, true);
+					else
+						clsIslemler.sqlCalistirNorvelia(txtSorgu.Text, true);
 				}
 			}
 			catch (SqlCeException ex)
@@ -1051,7 +1054,7 @@ namespace TorbeLix
 			{
 				// This goes through sqlCalistirNorvelia, unlike the other clears, because the
 				// saved logins are in the Norvelia database.
-				clsIslemler.sqlCalistirNorvelia("DELETE FROM BENIHATIRLA", false);
+				clsIslemler.sqlCalistirNorvelia("DELETE FROM KULLANICIHATIRLA", false);
 				lsBilgi.Items.Clear();
 				lsBilgi.Items.Add("BENI HATIRLA BILGILERI TEMIZLENDI");
 			}

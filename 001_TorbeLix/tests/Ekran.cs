@@ -14,9 +14,9 @@ namespace TorbeLix.Tests
             return (T)form.GetType().GetField(ad, Uye).GetValue(form);
         }
 
-        public static void Tikla(object form, string olay)
+        public static void Tikla(object form, string olay, object gonderen = null)
         {
-            form.GetType().GetMethod(olay, Uye).Invoke(form, new object[] { form, System.EventArgs.Empty });
+            form.GetType().GetMethod(olay, Uye).Invoke(form, new object[] { gonderen ?? form, System.EventArgs.Empty });
         }
     }
 }
