@@ -9,8 +9,11 @@ export MONO_IOMAP=all
 # A temporary folder of this run's own: the tests' databases, the server stand-in's files and the
 # single-copy lock of the program stay apart from any other run or a running program.
 export TMPDIR=$(mktemp -d)
+# Mono's SerialPort sets DTR and RTS, which the pseudo-terminals standing in for serial devices
+# refuse: stubs/ptyserial lets those calls pass.
+gcc -shared -fPIC -O2 -o "$TMPDIR/libptyserial.so" stubs/ptyserial/ptyserial.c -ldl
 status=0
-xvfb-run -a mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee "$TMPDIR/test.log" || status=$?
+xvfb-run -a env LD_PRELOAD="$TMPDIR/libptyserial.so" mono "$runner" 001_TorbeLix/tests/bin/Debug/TorbeLix.Tests.dll -noshadow -parallel none "$@" | tee "$TMPDIR/test.log" || status=$?
 # One plain closing line: passed, failed and skipped counts from the runner's summary.
 grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$TMPDIR/test.log" | tail -1 |
   awk -F'[:,] *' '{ printf "%d passed, %d failed, %d skipped\n", $2 - $4 - $6 - $8, $4 + $6, $8 }'
