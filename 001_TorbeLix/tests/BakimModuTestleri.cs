@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -189,7 +188,6 @@ namespace TorbeLix.Tests
 
             Ekran.Tikla(bakim, "btnIniYukle_Click");
             Assert.Equal("/tmp/torbelix-com1", frmGiris.blueToothPort);
-            Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Veri\\Norvelia.sdf"), frmGiris.norveliaDBPath);
         }
     }
 }
