@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
 # Builds and starts TorbeLix with its stand-ins: the server (RDA agent, SOAP service) on
-# 127.0.0.1:8741 and the serial printers on pseudo-terminals whose output goes to Yazici/: the
-# two printer ports of Norvelia.ini and COM6, the serial port of the Bluetooth printer route.
-# Mono's SerialPort opens a pseudo-terminal only with stubs/ptyserial preloaded. Without a
-# display it runs under Xvfb.
+# 127.0.0.1:8741, the serial printers on pseudo-terminals whose output goes to Yazici/ (the two
+# printer ports of Norvelia.ini and COM6, the serial port of the Bluetooth printer route) and a GPS
+# receiver sending NMEA sentences on the pseudo-terminal /tmp/torbelix-gps. Mono's SerialPort
+# opens a pseudo-terminal only with stubs/ptyserial preloaded. Without a display it runs under Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build 001_TorbeLix/TorbeLix.csproj -v q -nologo
@@ -16,6 +16,7 @@ for port in com1 com2; do
   socat -u PTY,link=/tmp/torbelix-$port,raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &
 done
 socat -u PTY,link="$bin/COM6",raw,echo=0 OPEN:"$bin/Yazici/COM6.txt",creat,append &
+bash stubs/GPS/gps.sh /tmp/torbelix-gps &
 # The internet, for the program's reachability check (clsIslemler.internetVarmi, before setup with a
 # remote link and before an update): a proxy that answers every request with 200 OK. The program's
 # own servers on 127.0.0.1 are reached directly.
