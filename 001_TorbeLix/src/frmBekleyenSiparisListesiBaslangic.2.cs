@@ -23,6 +23,11 @@ namespace TorbeLix
         private bool seriOkumaDurumu = PlasiyerBilgileri.seriOkuma;
         private string[] stokBilgileri = new string[13];
         private ComboBox cmbComPort = new ComboBox();
+        private float kontrolMiktar = 0f, eskiSevkEdilenMiktar = 0f, miktar2 = 0f;
+        private bool evrakDegistirildiMi = false;
+        private bool evrakKaydedildiMi = false;
+        private bool evrakYazdirildiMi = false;
+        private int maxSatir = 0, maxStun = 0, maxKacKalem = 0, uzunKarakterSayisi = 0, kisaKarakterSayisi = 0, ilkSayfaBoslugu = 0;
 
         public frmBekleyenSiparisListesiBaslangic()
         {

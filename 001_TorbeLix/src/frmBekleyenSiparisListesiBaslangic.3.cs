@@ -1,15 +1,8 @@
 using System;
 using System.Windows.Forms;
-using nsDSCamera;
 using System.Drawing.Imaging;
 using System.Data.SqlServerCe;
 using Microsoft.WindowsCE.Forms;
-using OpenNETCF.Drawing.Imaging;
-using Pidion.MyControls.Barcode.Linear;
-using Bluebird.Camera;
-using Pidion.MyControls.Barcode.Matrix;
-using com.bluebird.printing.adapter;
-using com.bluebird.printing.interfaces;
 
 
 namespace TorbeLix

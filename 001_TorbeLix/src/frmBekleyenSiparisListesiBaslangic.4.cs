@@ -15,9 +15,7 @@ using System.Data.SqlServerCe;
 
 
 
-using TorbeLix.Enums;
 
-using TorbeLix.Genel;
 
 using System.Data.SqlClient;
 

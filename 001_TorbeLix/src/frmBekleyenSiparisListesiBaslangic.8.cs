@@ -71,8 +71,8 @@ namespace TorbeLix
                 {
                     // With no address selected, the index is -1 and the lookup throws. In that
                     // case the address values default to "0" and empty.
-                    str2 = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value2;
-                    str3 = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value3;
+                    str2 = ((MyComboItem)cmbAdresler.Items[cmbAdresler.SelectedIndex]).Value2;
+                    str3 = ((MyComboItem)cmbAdresler.Items[cmbAdresler.SelectedIndex]).Value3;
                 }
                 catch
                 {
@@ -115,7 +115,7 @@ namespace TorbeLix
             string projeKodu = "0";
             try
             {
-                cmbAdresler_text = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value2;
+                cmbAdresler_text = ((MyComboItem)cmbAdresler.Items[cmbAdresler.SelectedIndex]).Value2;
                 // The selected address's second value must be an integer. No selection or a
                 // non-numeric value falls back to 0.
                 satirSay = int.Parse(cmbAdresler_text);

@@ -311,8 +311,10 @@ namespace TorbeLix
 
         private void button1_Click(object sender, EventArgs e)
         {
+#if false // frmEvrakListe is not in the build yet: this button only closes the form
             frmEvrakListe al = new frmEvrakListe();
             al.ShowDialog();
+#endif
             this.Close();
             return;
         }
@@ -566,7 +568,7 @@ namespace TorbeLix
             clsYazdir yazdir = new clsYazdir();
             yazdir.evrakOlustur(maxSatir, maxStun, maxKacKalem, uzunKarakterSayisi, kisaKarakterSayisi, txtEvrakSeri.Text, txtEvrakSira.Text, alisSatisTipi,
                             cmbDonusecekEvrakTipi.Text, normalIade, secilenMusteriKodu, tabloDetay, cmbSablon.Text, ilkSayfaBoslugu, tabloMaster,
-                            cmbComPort.Text, false, clsEvrakTek.evrakKalemSayisiGruplu(tabloDetay, this.txtEvrakSeri.Text, this.txtEvrakSira.Text, this.cmbDonusecekEvrakTipi.Text, this.alisSatisTipi, this.normalIade), frmGiris.yazdirmaTipi, 0f, 0f, cmbDonusecekEvrakTipi.Text);
+                            cmbComPort.Text, false, clsEvrakTek.evrakKalemSayisiGruplu(tabloDetay, this.txtEvrakSeri.Text, this.txtEvrakSira.Text, this.cmbDonusecekEvrakTipi.Text, alisSatisTipi, normalIade), frmGiris.yazdirmaTipi, 0f, 0f, cmbDonusecekEvrakTipi.Text);
             ((Button)sender).Enabled = true;
             ((Button)sender).Visible = false;
             // Marks the document as printed so a later print asks first. verileriTemizle resets
@@ -722,7 +724,7 @@ namespace TorbeLix
 
                 // Lines are copied into a local table named "ETIKET" + series + number, and the
                 // labels are read from there.
-                String TabloEtiket = "ETIKET" + this.secilenEvrakSeri + this.secilenEvrakSira;
+                String TabloEtiket = "ETIKET" + secilenEvrakSeri + secilenEvrakSira;
                 this.clsIslemler.TabloCekSirketTicariSistem(TabloEtiket, SQLGENEL);
                 
                 SqlCeConnection conn = new SqlCeConnection(frmGiris.ceConnStringSirket);
