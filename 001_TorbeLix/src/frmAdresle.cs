@@ -1183,11 +1183,11 @@ namespace TorbeLix
             A_read.Close();
             conn.Close();
             // If no ADRESLEME row exists, a row with series 'A' and number '1' is inserted and the
-            // method runs again. The screen then shows A and 2. If the insert does not create a
-            // row, the recursion does not end.
+            // method runs again. The screen then shows A and 2. EVRAKTIPI is given ('', as
+            // btnAktar_Click writes it) because the column takes no NULL.
             if (txtEvrakSeri.Text == "")
             {
-                string sql = "INSERT INTO EVRAKSERITAKIP (EVRAKSERI,EVRAKSIRA,TIPI) VALUES ('A','1','ADRESLEME')";
+                string sql = "INSERT INTO EVRAKSERITAKIP (EVRAKSERI,EVRAKSIRA,TIPI,EVRAKTIPI) VALUES ('A','1','ADRESLEME','')";
                 clsIslemler.sqlCalistir(sql, false);
                 evrakNumarasiYukle();
             }

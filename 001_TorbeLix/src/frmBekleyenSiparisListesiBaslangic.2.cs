@@ -293,10 +293,10 @@ namespace TorbeLix
             // The type pickers are locked, and the list is preloaded with that single document.
             if (secilenEvrakSeri != "" && secilenEvrakSira != "" && secilenMusteriKodu != "")
             {
-                // The per-document check tables are named from the series plus the sequence. For
-                // example, "a" and "12" give A12MASTER and A12DETAY.
-                this.tabloKontrolMaster = secilenEvrakSeri.ToUpper() + secilenEvrakSira.ToUpper() + "MASTER";
-                this.tabloKontrolDetay = secilenEvrakSeri.ToUpper() + secilenEvrakSira.ToUpper() + "DETAY";
+                // The per-document check tables are named as btnSecileniEkle_Click made them. For
+                // example, "a" and "12" give MA12MASTER and DA12DETAY.
+                this.tabloKontrolMaster = "M" + secilenEvrakSeri.ToUpper() + secilenEvrakSira.ToUpper() + "MASTER";
+                this.tabloKontrolDetay = "D" + secilenEvrakSeri.ToUpper() + secilenEvrakSira.ToUpper() + "DETAY";
                 this.btnSecileniEkle.Visible = false;
                 this.tabControl1.SelectedIndex = 2;
                 this.cmbEvrakTipi.Enabled = false;

@@ -87,8 +87,7 @@ namespace TorbeLix
                 // units. A zero floatValue1 gives infinity for float division, not an exception.
                 satirBirimCarpimi = payda / pay;
 
-                // The amount already shipped is subtracted here. Line 96 adds it to the left side
-                // again, so it is counted twice against the limit.
+                // The amount already shipped is subtracted here, so only the rest may still go.
                 anaBirimCarpimi = eskiSevkEdilenMiktar;
                 if (okutulanBirim == sevkBirimKodu)//Tırdaki ürün kontrolü yapılıyor
                 {
@@ -105,10 +104,9 @@ namespace TorbeLix
                 //alınan miktar
                 alinanMiktar = (float.Parse(txtMiktar.Text) * payda / pay);
 
-                // The new quantity plus the quantity already shipped must not exceed the allowed
-                // amount. Otherwise nothing is written and the permitted amount is shown to the
-                // user.
-                if (alinanMiktar + eskiSevkEdilenMiktar <= gidebilecekMiktar)//alınan miktar+daha önce teslim edilen miktar, olması gereken miktara eşit olmalı
+                // The new quantity must not exceed what may still go, as in btnEkle_Click.
+                // Otherwise nothing is written and the permitted amount is shown to the user.
+                if (alinanMiktar <= gidebilecekMiktar)//alınan miktar+daha önce teslim edilen miktar, olması gereken miktara eşit olmalı
                 {
                     //****UPDATE Sorgusu
                     float iskonto1 = 0, iskonto2 = 0, iskonto3 = 0, iskonto4 = 0, iskontoM = 0, iskontoToplami;
@@ -490,7 +488,7 @@ namespace TorbeLix
                 baglanti.Open();
                 // The table name is built from the document series and number. It is
                 // bracket-quoted because it cannot be passed as a parameter.
-                sqlSorgu = "SELECT ADRESNO FROM " + tabloAdiSinirla(evrakSeri + evrakSira + "MASTER");
+                sqlSorgu = "SELECT ADRESNO FROM " + tabloAdiSinirla("M" + evrakSeri + evrakSira + "MASTER");
                 System.Data.SqlServerCe.SqlCeCommand komut = new System.Data.SqlServerCe.SqlCeCommand(sqlSorgu, baglanti);
                 System.Data.SqlServerCe.SqlCeDataReader okuyucu = komut.ExecuteReader();
                 if (okuyucu.Read())

@@ -321,7 +321,7 @@ namespace TorbeLix
 
         /// <summary>
         /// Saves the chosen address into the document's local master table so the work can be
-        /// resumed later. The table name is series + number + "MASTER".
+        /// resumed later. The table name is "M" + series + number + "MASTER".
         /// </summary>
         private void btnKaydetDahaSonraDevam_Click(object sender, EventArgs e)
         {
@@ -336,7 +336,7 @@ namespace TorbeLix
             {
             }
 
-            TorbeLix.clsIslemler.sqlCalistir("UPDATE " + secilenEvrakSeri + secilenEvrakSira + "MASTER SET ADRESNO='" + IntAdresNo + "'",false);
+            TorbeLix.clsIslemler.sqlCalistir("UPDATE M" + secilenEvrakSeri + secilenEvrakSira + "MASTER SET ADRESNO='" + IntAdresNo + "'",false);
             MessageBox.Show("Şu Anda Evrağı daha sonra devam etmek için sakladınız.!!!\nDevam etmek istediğiniz zaman Evraklarım Altında Seçip Devam ediniz.");
             this.Close();
 

@@ -236,12 +236,14 @@ namespace TorbeLix
 				new SqlCeParameter("@miktar",txtMiktar.Text.Replace(",",".")),
 				new SqlCeParameter("@plasiyerKodu",Convert.ToString((object)frmGiris.plasiyerKodu)),
 				new SqlCeParameter("@depoKodu",IEDepoKodu ?? ""));
-			// Runs even when the insert failed, so the remaining amount drops without a stored
-			// row. float.Parse uses the device culture while the stored value had its comma
-			// swapped for a point; with a dot-decimal culture "2,5" goes into the table as 2.5 but
-			// parses here as 25 or throws.
-			kalanMiktar-=float.Parse(txtMiktar.Text);
-			lblKalanMiktar.Text=kalanMiktar.ToString();
+			// The remaining amount drops only when the row was stored. float.Parse uses the device
+			// culture while the stored value had its comma swapped for a point; with a dot-decimal
+			// culture "2,5" goes into the table as 2.5 but parses here as 25 or throws.
+			if(sonuc)
+			{
+				kalanMiktar-=float.Parse(txtMiktar.Text);
+				lblKalanMiktar.Text=kalanMiktar.ToString();
+			}
 			return sonuc;
 		}
 
