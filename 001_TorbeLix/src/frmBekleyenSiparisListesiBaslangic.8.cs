@@ -71,8 +71,8 @@ namespace TorbeLix
                 {
                     // With no address selected, the index is -1 and the lookup throws. In that
                     // case the address values default to "0" and empty.
-                    str2 = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value2;
-                    str3 = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value3;
+                    str2 = ((MyComboItem)cmbAdresler.Items[cmbAdresler.SelectedIndex]).Value2;
+                    str3 = ((MyComboItem)cmbAdresler.Items[cmbAdresler.SelectedIndex]).Value3;
                 }
                 catch
                 {
@@ -115,7 +115,7 @@ namespace TorbeLix
             string projeKodu = "0";
             try
             {
-                cmbAdresler_text = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value2;
+                cmbAdresler_text = ((MyComboItem)cmbAdresler.Items[cmbAdresler.SelectedIndex]).Value2;
                 // The selected address's second value must be an integer. No selection or a
                 // non-numeric value falls back to 0.
                 satirSay = int.Parse(cmbAdresler_text);
@@ -399,7 +399,7 @@ namespace TorbeLix
                                 cariAlacak = mastGenelToplam;
                             else if (trBoyutlarMaster == "B")
                                 cariBorc = mastGenelToplam;
-                            clsEvrakTek.evrakMasterKaydet("IRSALIYEMASTER", tabloDetay, txtEvrakSeri.Text, txtEvrakSira.Text, alisSatisTipi, trBoyutlarMaster, evrakTipi, 0f, secilenMusteriKodu, normalIade, detayDonukAraToplam, detayDonukIskontoToplam, detayDonukAraToplamTutar, detayDonuk_Toplam_AraToplam, detayDonuk_Toplam_Kdv, detayDonuk_Toplam_DovizliGenelToplam, mastNetTutar, mastKdvToplami, mastGenelToplam, Iskonto1, Iskonto2, Iskonto3, mastIskontoTutari1, mastIskontoTutari2, mastIskontoTutari3, ToplamSatirIskonto, mastDovizToplam, mastGenelToplamIskonto, dovizTipi, angDovKur, baslamaTarihi, vadeTarihi, sevkTarihi, drMaster["ACIKLAMA"].ToString(), kdvOrani1, mastKdv1Tutari, kdvOrani2, mastKdv2Tutari, kdvOrani3, mastKdv3Tutari, kdvOrani4, mastKdv4Tutari, kdvOrani5, mastKdv5Tutari, mastPlasiyerKodu, mastDepo, mastOdemeTipi, fozelKod, secilenEvrakSeri, secilenEvrakSira, evrakTarihi, false, false, clsIslemler.timeStamp(DateTime.Now), mastKdvDahil, mastSatirSayisi, mastDovEviz, secilenMusteriKodu, satirSay, secilenEvrakTipi, YetkiKodu, projeKodu, strEnlem, strBoylam);
+                            clsEvrakTek.evrakMasterKaydet("IRSALIYEMASTER", tabloDetay, txtEvrakSeri.Text, txtEvrakSira.Text, alisSatisTipi, trBoyutlarMaster, evrakTipi, 0f, secilenMusteriKodu, normalIade, detayDonukAraToplam, detayDonukIskontoToplam, detayDonukAraToplamTutar, detayDonuk_Toplam_AraToplam, detayDonuk_Toplam_Kdv, detayDonuk_Toplam_DovizliGenelToplam, mastNetTutar, mastKdvToplami, mastGenelToplam, Iskonto1, Iskonto2, Iskonto3, mastIskontoTutari1, mastIskontoTutari2, mastIskontoTutari3, ToplamSatirIskonto, mastDovizToplam, mastGenelToplamIskonto, dovizTipi, angDovKur, baslamaTarihi, vadeTarihi, sevkTarihi, drMaster["ACIKLAMA"].ToString(), kdvOrani1, mastKdv1Tutari, kdvOrani2, mastKdv2Tutari, kdvOrani3, mastKdv3Tutari, kdvOrani4, mastKdv4Tutari, kdvOrani5, mastKdv5Tutari, mastPlasiyerKodu, mastDepo, mastOdemeTipi, fozelKod, secilenEvrakSeri, secilenEvrakSira, evrakTarihi, false, false, clsIslemler.timeStamp(DateTime.Now), mastKdvDahil, mastSatirSayisi, mastDovEviz, secilenMusteriKodu, satirSay, secilenEvrakTipi, YetkiKodu, projeKodu, mastEnlem, mastBoylam);
                             // The account amount passed here is the line grand total before header
                             // discounts, divided by the last line's exchange rate.
                             clsEvrakTek.chKaydet(secilenMusteriKodu, baslamaTarihi, 
@@ -411,7 +411,7 @@ namespace TorbeLix
                                 vadeTarihi, "", "", 0, evrakTipi, mastEnlem, mastBoylam,
                                 txtEvrakSeri.Text, txtEvrakSira.Text, normalIade);
                         }
-                        clsEvrakTek.evrakMasterKaydet(tabloMaster, tabloDetay, txtEvrakSeri.Text, txtEvrakSira.Text, alisSatisTipi, trBoyutlarMaster, evrakTipi, 0f, secilenMusteriKodu, normalIade, detayDonukAraToplam, detayDonukIskontoToplam, detayDonukAraToplamTutar, detayDonuk_Toplam_AraToplam, detayDonuk_Toplam_Kdv, detayDonuk_Toplam_DovizliGenelToplam, mastNetTutar, mastKdvToplami, mastGenelToplam, Iskonto1, Iskonto2, Iskonto3, mastIskontoTutari1, mastIskontoTutari2, mastIskontoTutari3, ToplamSatirIskonto, mastDovizToplam, mastGenelToplamIskonto, dovizTipi, angDovKur, baslamaTarihi, vadeTarihi, sevkTarihi, drMaster["ACIKLAMA"].ToString(), kdvOrani1, mastKdv1Tutari, kdvOrani2, mastKdv2Tutari, kdvOrani3, mastKdv3Tutari, kdvOrani4, mastKdv4Tutari, kdvOrani5, mastKdv5Tutari, mastPlasiyerKodu, mastDepo, mastOdemeTipi, fozelKod, secilenEvrakSeri, secilenEvrakSira, evrakTarihi, false, false, clsIslemler.timeStamp(DateTime.Now), mastKdvDahil, mastSatirSayisi, mastDovEviz, secilenMusteriKodu, satirSay, secilenEvrakTipi, YetkiKodu, projeKodu, strEnlem, strBoylam);
+                        clsEvrakTek.evrakMasterKaydet(tabloMaster, tabloDetay, txtEvrakSeri.Text, txtEvrakSira.Text, alisSatisTipi, trBoyutlarMaster, evrakTipi, 0f, secilenMusteriKodu, normalIade, detayDonukAraToplam, detayDonukIskontoToplam, detayDonukAraToplamTutar, detayDonuk_Toplam_AraToplam, detayDonuk_Toplam_Kdv, detayDonuk_Toplam_DovizliGenelToplam, mastNetTutar, mastKdvToplami, mastGenelToplam, Iskonto1, Iskonto2, Iskonto3, mastIskontoTutari1, mastIskontoTutari2, mastIskontoTutari3, ToplamSatirIskonto, mastDovizToplam, mastGenelToplamIskonto, dovizTipi, angDovKur, baslamaTarihi, vadeTarihi, sevkTarihi, drMaster["ACIKLAMA"].ToString(), kdvOrani1, mastKdv1Tutari, kdvOrani2, mastKdv2Tutari, kdvOrani3, mastKdv3Tutari, kdvOrani4, mastKdv4Tutari, kdvOrani5, mastKdv5Tutari, mastPlasiyerKodu, mastDepo, mastOdemeTipi, fozelKod, secilenEvrakSeri, secilenEvrakSira, evrakTarihi, false, false, clsIslemler.timeStamp(DateTime.Now), mastKdvDahil, mastSatirSayisi, mastDovEviz, secilenMusteriKodu, satirSay, secilenEvrakTipi, YetkiKodu, projeKodu, mastEnlem, mastBoylam);
                     }
                     drMaster.Close();
                     drMaster.Dispose();

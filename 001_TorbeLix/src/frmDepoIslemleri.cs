@@ -376,17 +376,14 @@ using System.Data.SqlServerCe;
             }
             else if (((pBox)sender).Text == "SIPARIS KONTROL")
             {
-#if false // frmBekleyenSiparisListesiBaslangic is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmBekleyenSiparisListesiBaslangic _frm = new frmBekleyenSiparisListesiBaslangic();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "ARAC YUKLEME")
             {
-#if false // frmAracYukleme is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 // frmAracYukleme serves both vehicle loading and order delivery; the static
                 // islemTipi set here, before construction, selects which one.
@@ -395,11 +392,9 @@ using System.Data.SqlServerCe;
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "SIPARIS TESLIMAT")
             {
-#if false // frmAracYukleme is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 // Same form as ARAC YUKLEME, opened in delivery mode.
                 frmAracYukleme.islemTipi = "SIPARIS TESLIMAT";
@@ -407,7 +402,6 @@ using System.Data.SqlServerCe;
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "SATIS NOKTASI ISLEMLERI")
             {
@@ -432,13 +426,11 @@ using System.Data.SqlServerCe;
             }
             else if (((pBox)sender).Text == "ARAC IRSALIYESI")
             {
-#if false // frmIrsaliyeBasma is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmIrsaliyeBasma _frm = new frmIrsaliyeBasma();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "AKTARMA")
             {
