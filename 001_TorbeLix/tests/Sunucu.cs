@@ -34,11 +34,12 @@ namespace TorbeLix.Tests
 
         public string Cesa { get { return "http://127.0.0.1:" + Port + "/sqlcesa35.dll"; } }
 
-        /// Reads Norvelia.ini as the program does, then aims the agent URLs at this server.
+        /// Reads Norvelia.ini as the program does, then aims the agent and SOAP service URLs at this server.
         public void AyarlariYukle()
         {
             new frmGiris().iniOku();
             frmGiris.uzakCesa = frmGiris.localCesa = frmGiris.kullanilacakCesa = Cesa;
+            frmGiris.WebServisUrlIc = frmGiris.WebServisUrlDis = frmGiris.kullanilacalWS = "http://127.0.0.1:" + Port + "/ws/service1.asmx";
         }
 
         public void Dispose()

@@ -18,6 +18,7 @@ namespace TorbeLix.Tests
             frmGiris.norveliaDBPath = dizin + "Norvelia.sdf";
             frmGiris.ceConnStringNorvelia = "Data Source=" + frmGiris.norveliaDBPath;
             frmGiris.ceSirketDbYol = dizin;
+            frmGiris.evrakDizin = dizin + "Evraklar\\";
             return dizin;
         }
 

@@ -149,10 +149,13 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>Converts a stored value to the column's type; a value that does not convert is
-        /// returned as stored.</summary>
+        /// returned as stored. An empty text in a number, bit or date column reads as SQL Server
+        /// stores it (0, false, 1900-01-01): the server stand-in keeps the '' of the device's sends.</summary>
         static object Convert(object v, Type t)
         {
             if (v == null || v is DBNull) return DBNull.Value;
+            if (v is string && ((string)v).Trim().Length == 0 && t != typeof(string) && t != typeof(byte[]) && t != typeof(Guid))
+                return t == typeof(DateTime) ? (object)new DateTime(1900, 1, 1) : t == typeof(bool) ? (object)false : System.Convert.ChangeType(0, t);
             try
             {
                 if (t == typeof(string))
