@@ -102,5 +102,97 @@ namespace TorbeLix.Tests
             Assert.Equal(3, Say("SELECT COUNT(*) FROM MUSTERI"));
             Assert.Equal(1, Say("SELECT COUNT(*) FROM CARIHAREKETLER WHERE AKTARILDI=0 AND GELENMI='H'"));
         }
+
+        [Fact]
+        public void HepsiniGonderBekleyenEvraklariSunucuyaYollar()
+        {
+            frmAktarma aktarma = Hazirla();
+            string gpsDb = "Data Source=" + frmGiris.ceSirketDbYol + "GPSDB.sdf";
+            new System.Data.SqlServerCe.SqlCeEngine(gpsDb).CreateDatabase();
+            TestVeritabani.Calistir(gpsDb, "CREATE TABLE GPSTABLE (ID int IDENTITY(1,1) PRIMARY KEY, ENLEM nvarchar(50), BOYLAM nvarchar(50), TERMINAL nvarchar(50), ZAMAN int)");
+            TestVeritabani.Calistir(gpsDb, "INSERT INTO GPSTABLE (ENLEM,BOYLAM,TERMINAL,ZAMAN) VALUES ('40.9','29.1','P01',704)");
+            Ekran.Kontrol<clsIslemler>(aktarma, "clsIslemler").connStrGPS = gpsDb;
+            string sirket = frmGiris.ceConnStringSirket;
+            TestVeritabani.Calistir(sirket, "INSERT INTO FATURAMASTER (EVRAKSERI,EVRAKSIRA,MUSTERIKODU,TARIH,AKTARILDI,PLASIYERKODU,EVRAKTIPI) VALUES ('TF','704','C003',GETDATE(),0,'P01','FATURA')");
+            TestVeritabani.Calistir(sirket, "INSERT INTO STOKHAR (EVRAKSERI,EVRAKSIRA,MUSTERIKODU,STOKKODU,MIKTAR,TARIH,AKTARILDI,PLASIYERKODU,EVRAKTIPI) VALUES ('TF','704','C003','S002',2,GETDATE(),0,'P01','FATURA')");
+            TestVeritabani.Calistir(sirket, "INSERT INTO ZIYARET (TARIH,MUSTERIKODU,PLASIYERKODU,KM,EVRAKSERI,EVRAKSIRA,AKTARILDI) VALUES (GETDATE(),'C003','P01',0,'TZ','704',0)");
+            TestVeritabani.Calistir(sirket, "INSERT INTO SAYIM (STOKKODU,DEPOKODU,MIKTAR,BIRIMKODU,FISNO,PLASIYERKODU,TARIH,AKTARILDI,EVRAKSERI) VALUES ('S003','A01',5,'ADET','TS-1','P01',GETDATE(),0,'TS')");
+            TestVeritabani.Calistir(sirket, "INSERT INTO DATMASTER (EVRAKSERI,EVRAKSIRA,GIRISDEPO,CIKISDEPO,TARIH,AKTARILDI,IPTAL,PLASIYERKODU) VALUES ('TD','704','A01','D01',GETDATE(),0,0,'P01')");
+            TestVeritabani.Calistir(sirket, "INSERT INTO DATDETAY (EVRAKSERI,EVRAKSIRA,STOKKODU,MIKTAR,KAYNAKDEPO,HEDEFDEPO,PLASIYERKODU) VALUES ('TD','704','S004',1,'D01','A01','P01')");
+
+            Ekran.Tikla(aktarma, "btnTumVerileriAktar_Click");
+
+            Assert.Equal(1, SunucudaSay("FATURAMASTER2", "EVRAKSERI='TF' AND EVRAKSIRA='704'"));
+            Assert.Equal(1, SunucudaSay("STOKHAR2", "EVRAKSERI='TF' AND EVRAKSIRA='704' AND STOKKODU='S002'"));
+            Assert.Equal(1, SunucudaSay("ZIYARET", "EVRAKSERI='TZ' AND EVRAKSIRA='704'"));
+            Assert.Equal(1, SunucudaSay("SAYIM", "EVRAKSERI='TS' AND STOKKODU='S003'"));
+            Assert.Equal(1, SunucudaSay("IRSALIYEMASTER2", "EVRAKSERI='TD' AND EVRAKSIRA='704'"));
+            Assert.Equal(1, SunucudaSay("STOKHAR2", "EVRAKSERI='TD' AND EVRAKSIRA='704' AND STOKKODU='S004'"));
+            Assert.Equal(1, SunucudaSay("GPSTABLE", "ZAMAN=704"));
+            Assert.Empty(MesajKutusu.Metinler);
+        }
+
+        [Fact]
+        public void ImzaVeFotoFtpIleGonderilir()
+        {
+            frmAktarma aktarma = Hazirla();
+            Ekran.Tikla(aktarma, "btnParametreCek_Click");
+            string ftpDizin = frmGiris.ceSirketDbYol + "ftp";
+            System.IO.Directory.CreateDirectory(ftpDizin);
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "UPDATE FTPPARAMETRELERI SET PORTNUMARASI=@p0", sunucu.FtpBaslat(ftpDizin));
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO FATURAMASTER (EVRAKSERI,EVRAKSIRA,AKTARILDI) VALUES ('TF','705',1)");
+            System.IO.Directory.CreateDirectory(frmGiris.norveliaDBDir + "imzalar");
+            System.IO.File.WriteAllText(frmGiris.norveliaDBDir + "imzalar/TF705.gif.GIF", "imza");
+            System.IO.File.WriteAllText(frmGiris.norveliaDBDir + "imzalar/TF705_photo.jpg", "foto");
+
+            Ekran.Kontrol<CheckBox>(aktarma, "chkBaglantiDurumu").Checked = true;
+            Ekran.Tikla(aktarma, "btnImzaGonder_Click");
+
+            Assert.Equal("imza", System.IO.File.ReadAllText(ftpDizin + "/TF705.gif"));
+            Assert.Equal("foto", System.IO.File.ReadAllText(ftpDizin + "/TF705_photo.jpg"));
+            Assert.Empty(System.IO.Directory.GetFiles(frmGiris.norveliaDBDir + "imzalar"));
+        }
+
+        [Fact]
+        public void VeritabaniTemizligiSifreyleAcilirAktarilanSiparisleriSiler()
+        {
+            Ekran.Tikla(Hazirla(), "btnParametreCek_Click");
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO SIPARISMASTER (EVRAKSERI,EVRAKSIRA,AKTARILDI,EVRAKTIPI) VALUES ('DT','1',1,'SIPARIS')");
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO SIPARISMASTER (EVRAKSERI,EVRAKSIRA,AKTARILDI,EVRAKTIPI) VALUES ('DT','2',0,'SIPARIS')");
+            frmDbTemizleme temizleme = new frmDbTemizleme();
+            TextBox sifre = Ekran.Kontrol<TextBox>(temizleme, "txtSifre");
+            Button siparisSil = Ekran.Kontrol<Button>(temizleme, "btnSiparisSifirla");
+
+            sifre.Text = "1234";
+            Assert.False(siparisSil.Enabled);
+            sifre.Text = "9999";
+            Assert.True(siparisSil.Enabled);
+            Ekran.Tikla(temizleme, "btnSiparisSifirla_Click");
+
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM SIPARISMASTER WHERE AKTARILDI=0"));
+            Assert.Equal(0, Say("SELECT COUNT(*) FROM SIPARISMASTER WHERE AKTARILDI=1"));
+        }
+
+        [Fact]
+        public void EvrakSerileriSunucudanCekilirDegistirilirGeriGonderilir()
+        {
+            Hazirla();
+            Ekran.Tikla(new frmEvrakSeriCek(), "btnEvrakSeriBilgileriYukle_Click");
+            Assert.Contains("Evrak Bilgileri Yüklendi", MesajKutusu.Metinler);
+            frmEvrakSerileri seriler = new frmEvrakSerileri();
+            seriler.Show();
+            ListView liste = Ekran.Kontrol<ListView>(seriler, "lvSeriler");
+            Assert.True(liste.Items.Count > 0);
+
+            liste.Items[0].Selected = true;
+            Ekran.Kontrol<TextBox>(seriler, "txtEvrakSeri").Text = "z";
+            Ekran.Kontrol<TextBox>(seriler, "txtEvrakSira").Text = "706";
+            Ekran.Tikla(seriler, "btnKaydet_Click");
+            seriler.Close();
+            clsIslemler.evrakSerileriGuncelle();
+
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM EVRAKSERITAKIP WHERE EVRAKSERI='Z' AND EVRAKSIRA='706'"));
+            Assert.Equal(1, SunucudaSay("FISNO", "EVRAKSERI='Z' AND EVRAKSIRA='706' AND KULLANICIKODU='P01'"));
+        }
     }
 }

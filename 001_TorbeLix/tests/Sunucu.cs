@@ -14,14 +14,12 @@ namespace TorbeLix.Tests
     public class Sunucu : IDisposable
     {
         private readonly Process surec;
+        private Process ftp;
         public readonly int Port;
 
         public Sunucu()
         {
-            TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
-            dinleyici.Start();
-            Port = ((IPEndPoint)dinleyici.LocalEndpoint).Port;
-            dinleyici.Stop();
+            Port = BosPort();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Server/bin/Debug/net48/Server.exe"));
             surec = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             surec.BeginErrorReadLine();
@@ -42,10 +40,46 @@ namespace TorbeLix.Tests
             frmGiris.WebServisUrlIc = frmGiris.WebServisUrlDis = frmGiris.kullanilacalWS = "http://127.0.0.1:" + Port + "/ws/service1.asmx";
         }
 
+        /// Starts Debian's pyftpdlib on a free port with the sample FTP user (FTPPARAMETRELERI) writing
+        /// into the given folder; returns the port once it answers.
+        public int FtpBaslat(string dizin)
+        {
+            int port = BosPort();
+            ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u torbelix -P torbelix -w -d \"" + dizin + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            ftp.BeginErrorReadLine();
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    break;
+                }
+                catch (SocketException)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            return port;
+        }
+
+        private static int BosPort()
+        {
+            TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
+            dinleyici.Start();
+            int port = ((IPEndPoint)dinleyici.LocalEndpoint).Port;
+            dinleyici.Stop();
+            return port;
+        }
+
         public void Dispose()
         {
             surec.Kill();
             surec.WaitForExit();
+            if (ftp != null)
+            {
+                ftp.Kill();
+                ftp.WaitForExit();
+            }
         }
     }
 
