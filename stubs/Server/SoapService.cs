@@ -88,7 +88,7 @@ namespace TorbeLix.Server
                 Console.Error.WriteLine("soap " + method + ": ERROR " + ex.Message);
                 Http.Reply(context, 500, "text/xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + SoapNs +
                                                    "\"><soap:Body><soap:Fault><faultcode>soap:Server</faultcode><faultstring>" +
-                                                   System.Security.SecurityElement.Escape(ex.Message) + "</faultstring></soap:Fault></soap:Body></soap:Envelope>");
+                                                   System.Security.SecurityElement.Escape(ex.Message) + "</faultstring><detail /></soap:Fault></soap:Body></soap:Envelope>");
             }
         }
 
