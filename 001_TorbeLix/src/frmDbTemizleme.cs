@@ -148,7 +148,7 @@ namespace TorbeLix
 			{
 				// Runs through sqlCalistirNorvelia rather than sqlCalistir, and ignores the
 				// transfer filter.
-				clsIslemler.sqlCalistirNorvelia("DELETE FROM BENIHATIRLA",false);
+				clsIslemler.sqlCalistirNorvelia("DELETE FROM KULLANICIHATIRLA",false);
 				lsBilgi.Items.Clear();
 				lsBilgi.Items.Add("BENI HATIRLA BILGILERI TEMIZLENDI");
 			}
