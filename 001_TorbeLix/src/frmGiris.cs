@@ -518,6 +518,23 @@ namespace TorbeLix
 		/// </summary>
 		private void acilisEkraniniAc()
 		{
+			if (plasiyerAcilisMenu == "DEPO")
+			{
+				// Depo menüsü (frmDepoIslemleri) buradan açılır.
+				return;
+			}
+			// Satış noktası: gün açılmamışsa önce gün açılışı (km), kaydedince menü gösterilir.
+			frmSatisNoktasiIslemleri menu = new frmSatisNoktasiIslemleri();
+			menu.Closed += delegate { this.Show(); };
+			this.Hide();
+			if (!clsIslemler.acilisYapilmismi())
+			{
+				new frmAcilis(menu).Show();
+			}
+			else
+			{
+				menu.Show();
+			}
 		}
 
 		private void txtSifre_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

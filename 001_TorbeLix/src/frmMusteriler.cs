@@ -298,14 +298,15 @@ namespace TorbeLix
                     // customer is selected, and it is handed an empty title.
                     if (PlasiyerBilgileri.acilisFormu == "BARKOD OKUMA")
                     {
-                        frmBarkodAcilis.musteriKodu = musteriKodu;
-                        frmBarkodAcilis.musteriUnvan = "";
+                        // frmBarkodAcilis (barkodla müşteri ziyareti) derlemeye girince bu satırlar açılır.
+                        //frmBarkodAcilis.musteriKodu = musteriKodu;
+                        //frmBarkodAcilis.musteriUnvan = "";
 
-                        frmBarkodAcilis siparisformu = new frmBarkodAcilis();
+                        //frmBarkodAcilis siparisformu = new frmBarkodAcilis();
 
-                        System.Windows.Forms.Cursor.Current = Cursors.Default;
-                        siparisformu.ShowDialog();
-                        siparisformu = null;
+                        //System.Windows.Forms.Cursor.Current = Cursors.Default;
+                        //siparisformu.ShowDialog();
+                        //siparisformu = null;
                     }
                     else
                     {
@@ -419,19 +420,20 @@ namespace TorbeLix
             // is needed.
             if (musteriKodu != "")
             {
-                frmTahsilat.evrakTipi = "TAHSILAT";
-                frmTahsilat.tipi = "ALIS";
-                frmTahsilat.musteriKodu = musteriKodu;
+                // frmTahsilat (tahsilat ekranı) derlemeye girince bu satırlar açılır.
+                //frmTahsilat.evrakTipi = "TAHSILAT";
+                //frmTahsilat.tipi = "ALIS";
+                //frmTahsilat.musteriKodu = musteriKodu;
 
-                frmTahsilat siparisformu = new frmTahsilat();
+                //frmTahsilat siparisformu = new frmTahsilat();
 
 
-                System.Windows.Forms.Cursor.Current = Cursors.Default;
-                siparisformu.ShowDialog();
-                siparisformu = null;
-                // Clears the selection after the collection, so the other buttons ask for a
-                // customer again until a row is picked anew.
-                musteriKodu = "";
+                //System.Windows.Forms.Cursor.Current = Cursors.Default;
+                //siparisformu.ShowDialog();
+                //siparisformu = null;
+                //// Clears the selection after the collection, so the other buttons ask for a
+                //// customer again until a row is picked anew.
+                //musteriKodu = "";
             }
             else
             {
@@ -458,9 +460,10 @@ namespace TorbeLix
 
         private void btnEvraklar_Click(object sender, EventArgs e)
         {
-            frmEvrakListe frmEvrakListe = new frmEvrakListe();
-            frmEvrakListe.ShowDialog();
-            frmEvrakListe = null;
+            // frmEvrakListe (evrak listesi) derlemeye girince bu satırlar açılır.
+            //frmEvrakListe frmEvrakListe = new frmEvrakListe();
+            //frmEvrakListe.ShowDialog();
+            //frmEvrakListe = null;
         }
     }
 

@@ -1,9 +1,7 @@
 using System;
-using Bluebird.Camera;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using A_CFtp;
 
 namespace TorbeLix
 {

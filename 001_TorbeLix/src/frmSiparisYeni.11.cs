@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Pidion.DSCamera;     // Added camera namespace
 
 using System.Data.SqlServerCe;
 
@@ -252,14 +251,15 @@ namespace TorbeLix
 
         private void btnImza_Click(object sender, EventArgs e)
         {
-            frmImza.musteriKodu = musteriKodu;
-            frmImza.normalIade = normalIade;
-            frmImza.evrakTipi = evrakTipi;
-            frmImza.evrakSeri = evrakSeri;
-            frmImza.evrakSira = evrakSira;
-            frmImza.formAdi = "frmSiparisYeni";
-            frmImza frm = new frmImza();
-            frm.ShowDialog();
+            // frmImza (imza ekranı) derlemeye girince bu satırlar açılır.
+            //frmImza.musteriKodu = musteriKodu;
+            //frmImza.normalIade = normalIade;
+            //frmImza.evrakTipi = evrakTipi;
+            //frmImza.evrakSeri = evrakSeri;
+            //frmImza.evrakSira = evrakSira;
+            //frmImza.formAdi = "frmSiparisYeni";
+            //frmImza frm = new frmImza();
+            //frm.ShowDialog();
         }
 
         private void frmSiparisYeni_Activated(object sender, EventArgs e)

@@ -6,7 +6,6 @@ using System.Media;
 using System.Drawing;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
-using A_CFtp;
 using System.Xml.Serialization;
 
 namespace TorbeLix

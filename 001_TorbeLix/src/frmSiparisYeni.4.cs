@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using Pidion.DCC.WM.v35;
 
 namespace TorbeLix
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 
-using Bluebird.Camera;
 using Bluebird.Printer;
 
 

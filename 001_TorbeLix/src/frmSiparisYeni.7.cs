@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using System.Data.SqlServerCe;
 using Bluebird;
-using BluetoothLibNet;
 using System.Data.Common;
-using A_CFtp;
 
 namespace TorbeLix
 {

@@ -569,6 +569,7 @@ namespace TorbeLix
         private void musteriAdresleriDoldur(string musteriKodu)
         {
             cmbAdresler.Items.Clear();
+            MusteriAdresleri.adresleriYukle(musteriKodu);
 
             try
             {
