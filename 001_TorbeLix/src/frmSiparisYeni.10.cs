@@ -257,7 +257,7 @@ namespace TorbeLix
         private void dgSepet_Click(object sender, EventArgs e)
         {
             // A click on an empty grid is ignored, because CurrentCell has no row to select.
-            if (dgSepet.VisibleRowCount > 0)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0)
             {
                 dgSepet.Select(dgSepet.CurrentCell.RowNumber);
             }
@@ -374,7 +374,7 @@ namespace TorbeLix
         {
             // A confirmation is asked only when the basket has lines and the header was not saved;
             // otherwise the form closes at once.
-            if (dgSepet.VisibleRowCount > 0 && !evrakKaydedildiMi)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0 && !evrakKaydedildiMi)
             {
                 if (MessageBox.Show("Evrağın içerisine ürün eklediniz. Eğer kapatırsanız ürünler silinecek.\nOnaylıyormusunuz ?", "Soru", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
@@ -564,7 +564,7 @@ namespace TorbeLix
 
         private void btnDuzenle_Click(object sender, EventArgs e)
         {
-            if (dgSepet.VisibleRowCount > 0)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0)
             {
                 insertUpdate = "UPDATE";
                 int satirIndex = dgSepet.CurrentCell.RowNumber;

@@ -253,6 +253,9 @@ namespace TorbeLix
                 {
                     ds.Tables["URUNLER"].DefaultView.RowFilter = "(STOKADI LIKE '" + txtStokAra.Text + "%')" + negatif;
                 }
+                // Mono's DataGrid does not redraw a view whose filter went from no rows to some
+                // rows, so the grid is unbound before it is bound again.
+                dgUrunListesi.DataSource = null;
                 dgUrunListesi.DataSource = ds.Tables["URUNLER"];
                 // VisibleRowCount counts the rows shown in the grid, so with an active RowFilter
                 // it reflects the matches.
@@ -283,6 +286,7 @@ namespace TorbeLix
                     // The fallback resolves the barcode to a stock code and filters by exact code.
                     // An empty result leaves no rows, so the search box is cleared.
                     ds.Tables["URUNLER"].DefaultView.RowFilter = "STOKKODU='" + stokRFile + "'" + negatif;
+                    dgUrunListesi.DataSource = null;
                     dgUrunListesi.DataSource = ds.Tables["URUNLER"];
                     if (this.dgUrunListesi.VisibleRowCount > 1)
                     {//arama sonucuna uygun birden fazla kayit varsa arama kutucugundan arama sonuclari kutucuguna gidilir

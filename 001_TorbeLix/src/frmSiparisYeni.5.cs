@@ -531,7 +531,7 @@ namespace TorbeLix
 
             // The header fields stay locked while the basket has rows, so they cannot change under
             // existing lines.
-            if (dgSepet.VisibleRowCount > 0)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0)
             {
                 ustBilgiKilitDurumu(true);
             }

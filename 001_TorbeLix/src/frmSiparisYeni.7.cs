@@ -253,7 +253,7 @@ namespace TorbeLix
         /***** btnSil_Click *****/
         private void btnSil_Click(object sender, EventArgs e)
         {
-            if (dgSepet.VisibleRowCount > 0)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0)
             {
                 // Column 0 of the grid holds the line ID and column 1 holds the stock code.
                 int seciliSira = dgSepet.CurrentCell.RowNumber;
@@ -304,7 +304,7 @@ namespace TorbeLix
 
                     // Once lines exist the header stays locked. When the basket becomes empty the
                     // header is unlocked again.
-                    if (dgSepet.VisibleRowCount > 0)
+                    if (ds.Tables["STOKHAR"].Rows.Count > 0)
                     {
                         ustBilgiKilitDurumu(true);
                     }
@@ -320,7 +320,7 @@ namespace TorbeLix
         /***** btnSil_Click *****/
         private void btnSil_Click_(object sender, EventArgs e)
         {
-            if (dgSepet.VisibleRowCount > 0)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0)
             {
                 int seciliSira = dgSepet.CurrentCell.RowNumber;
                 // The result is thrown away. This line only reads the cell.
@@ -339,7 +339,7 @@ namespace TorbeLix
 
                     ds.Tables["STOKHAR"].AcceptChanges();
 
-                    if (dgSepet.VisibleRowCount > 0)
+                    if (ds.Tables["STOKHAR"].Rows.Count > 0)
                     {
                         ustBilgiKilitDurumu(true);
                     }
@@ -450,9 +450,10 @@ namespace TorbeLix
                 txtStokAra.SelectAll();
                 txtStokAra.Focus();
 
-                // The grid is bound again every time the tab is shown, so it always displays the
-                // STOKHAR table.
-                dgSepet.DataSource = ds.Tables["STOKHAR"];
+                // The grid is bound to the STOKHAR table when it is not already; binding it again
+                // would move Mono's DataGrid back to the first line and lose the selected line.
+                if (dgSepet.DataSource != ds.Tables["STOKHAR"])
+                    dgSepet.DataSource = ds.Tables["STOKHAR"];
             }
             else if (tcUrun.SelectedIndex == 2)// Kampanyalar
             {
@@ -488,6 +489,7 @@ namespace TorbeLix
             else if (tcAna.SelectedIndex == 1)// Ürünler
             {
                 tcUrun.SelectedIndex = 0;
+                tcUrun_SelectedIndexChanged(tcUrun, EventArgs.Empty);
             }
             else if (tcAna.SelectedIndex == 2)// Toplamlar
             {
@@ -542,7 +544,7 @@ namespace TorbeLix
                         }
                         else
                         {
-                            if (dgSepet.VisibleRowCount > 0)
+                            if (ds.Tables["STOKHAR"].Rows.Count > 0)
                             {
                                 ustBilgiKilitDurumu(true);
                             }

@@ -82,7 +82,7 @@ namespace TorbeLix
             }
 
             // An empty basket skips all writes and only shows an error message.
-            if (dgSepet.VisibleRowCount > 0)
+            if (ds.Tables["STOKHAR"].Rows.Count > 0)
             {
                 #region Evrak Hazırlık
                 string teslimmusteri = "";

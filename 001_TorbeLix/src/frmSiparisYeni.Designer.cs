@@ -762,6 +762,7 @@ namespace TorbeLix
             this.dgUrunListesi.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
             this.dgUrunListesi.Location = new System.Drawing.Point(-12, 21);
             this.dgUrunListesi.Name = "dgUrunListesi";
+            this.dgUrunListesi.ReadOnly = true;
             this.dgUrunListesi.Size = new System.Drawing.Size(238, 120);
             this.dgUrunListesi.TabIndex = 18;
             this.dgUrunListesi.DoubleClick += new System.EventHandler(this.dgUrunListesi_DoubleClick);

@@ -403,18 +403,22 @@ namespace TorbeLix
             item.Value1 = PlasiyerBilgileri.odemeTipleri.ACIK.ToString();
             cmbOdemeTipi.Items.Add(item);
 
+            item = new MyComboItem();
             item.Text = PlasiyerBilgileri.odemeTipleri.NAKIT.ToString();
             item.Value1 = PlasiyerBilgileri.odemeTipleri.NAKIT.ToString();
             cmbOdemeTipi.Items.Add(item);
 
+            item = new MyComboItem();
             item.Text = PlasiyerBilgileri.odemeTipleri.KREDIKARTI.ToString();
             item.Value1 = PlasiyerBilgileri.odemeTipleri.KREDIKARTI.ToString();
             cmbOdemeTipi.Items.Add(item);
 
+            item = new MyComboItem();
             item.Text = PlasiyerBilgileri.odemeTipleri.CEK.ToString();
             item.Value1 = PlasiyerBilgileri.odemeTipleri.CEK.ToString();
             cmbOdemeTipi.Items.Add(item);
 
+            item = new MyComboItem();
             item.Text = PlasiyerBilgileri.odemeTipleri.SENET.ToString();
             item.Value1 = PlasiyerBilgileri.odemeTipleri.SENET.ToString();
             cmbOdemeTipi.Items.Add(item);

@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TorbeLix.Tests
+{
+    [Collection("Sunucu")]
+    public class SatisEvrakTestleri
+    {
+        private static string cekilmisVeri;
+        private readonly Sunucu sunucu;
+
+        public SatisEvrakTestleri(Sunucu sunucu)
+        {
+            this.sunucu = sunucu;
+        }
+
+        /// P01 logged in on a company database made by setup and a full pull from the server
+        /// stand-in (pulled once, then copied for each test).
+        private void Hazirla()
+        {
+            MesajKutusu.Yanitla(true);
+            sunucu.AyarlariYukle();
+            if (cekilmisVeri == null)
+            {
+                cekilmisVeri = TestVeritabani.Kur("ORNEK");
+                new clsIslemler().TabloCekSirket("PLASIYERLER", "SELECT * FROM PLASIYERLER");
+                new clsIslemler().TabloCekSirket("KDVORANLARI", "SELECT * FROM KDVORANLARI");
+                Assert.True(new frmGiris().girisKontrol("ORNEK", "P01", "1234", false));
+                frmGiris.ayarlariYukle();
+                frmAktarma aktarma = new frmAktarma();
+                Ekran.Kontrol<CheckBox>(aktarma, "chkSadeceGerekliler").Checked = false;
+                Ekran.Tikla(aktarma, "btnTopluVeriCek_Click");
+            }
+            string dizin = TestVeritabani.Klasor();
+            foreach (string dosya in Directory.GetFiles(cekilmisVeri, "*.sdf"))
+            {
+                File.Copy(dosya, dizin + Path.GetFileName(dosya));
+            }
+            Assert.True(new frmGiris().girisKontrol("ORNEK", "P01", "1234", false));
+            frmGiris.ayarlariYukle();
+        }
+
+        private static string Oku(string sql)
+        {
+            return Convert.ToString(TestVeritabani.Oku(frmGiris.ceConnStringSirket, sql), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// Lists the customers on the sales-point customer list and selects one.
+        private static frmMusteriler MusteriSec(string musteriKodu)
+        {
+            frmMusteriler liste = new frmMusteriler();
+            liste.Show();
+            Ekran.Tikla(liste, "btnListele_Click");
+            ListView lv = Ekran.Kontrol<ListView>(liste, "lvListe");
+            lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == musteriKodu).Selected = true;
+            return liste;
+        }
+
+        /// Opens the document screen by the list's button, runs the entry on it, then closes the list.
+        private static void Evrak(frmMusteriler liste, string dugme, Action<frmSiparisYeni> giris)
+        {
+            Ekran.Acilinca<frmSiparisYeni>(giris);
+            Ekran.Tikla(liste, dugme);
+            liste.Dispose();
+            Assert.Null(Ekran.Hata);
+        }
+
+        /// Finds a product (Enter in the search box), enters the quantity (and a discount, else the
+        /// listed one stays) and adds the line.
+        private static void Satir(frmSiparisYeni f, string aranan, string miktar, string iskonto1)
+        {
+            Ekran.Kontrol<TabControl>(f, "tcAna").SelectedIndex = 1;
+            Ekran.Kontrol<TextBox>(f, "txtStokAra").Text = aranan;
+            Ekran.Tus(f, "txtStokAra_KeyDown", Keys.Enter);
+            Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = miktar;
+            if (iskonto1 != null)
+            {
+                Ekran.Kontrol<TextBox>(f, "txtIskonto1").Text = iskonto1;
+            }
+            Ekran.Tikla(f, "btnEkle_Click");
+        }
+
+        /// Selects a basket line on the basket tab and runs one of its buttons.
+        private static void SepetteSec(frmSiparisYeni f, int satir, string dugme)
+        {
+            Ekran.Kontrol<TabControl>(f, "tcUrun").SelectedIndex = 1;
+            Ekran.Kontrol<DataGrid>(f, "dgSepet").CurrentCell = new DataGridCell(satir, 0);
+            Ekran.Tikla(f, dugme);
+        }
+
+        private static string Toplamlar(frmSiparisYeni f)
+        {
+            Ekran.Kontrol<TabControl>(f, "tcAna").SelectedIndex = 2;
+            return Ekran.Kontrol<TextBox>(f, "txtGenelToplam").Text;
+        }
+
+        [Fact]
+        public void MusteriListedenSecilirEvrakOMusteriyleAcilir()
+        {
+            Hazirla();
+            frmMusteriler liste = MusteriSec("C002");
+            Assert.Equal("C002", frmMusteriler.musteriKodu);
+            Assert.Equal("GUNES BAKKALIYESI", Ekran.Kontrol<Label>(liste, "lblMusteriUnvan").Text);
+            string unvan = null;
+            Evrak(liste, "btnSiparisAl_Click", f => unvan = Ekran.Kontrol<Label>(f, "lblMusteriUnvan").Text + "/" + Ekran.Kontrol<TextBox>(f, "txtMusteriKodu").Text);
+            Assert.Equal("GUNES BAKKALIYESI/C002", unvan);
+        }
+
+        [Fact]
+        public void SatisFaturasiKaydedilinceBaslikSatirlarCariVeAracStoguYazilir()
+        {
+            Hazirla();
+            string[] toplam = new string[2];
+            Evrak(MusteriSec("C001"), "btnSatisYap_Click", f =>
+            {
+                Satir(f, "8690000001001", "3", "10");
+                Satir(f, "SUTLU", "2", null);
+                Ekran.Kontrol<CheckBox>(f, "chkSadeceAdiIleBaslayanAra").Checked = false;
+                Satir(f, "S004", "1", null);
+                SepetteSec(f, 2, "btnSil2_Click");
+                SepetteSec(f, 0, "btnDuzenle2_Click");
+                Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = "4";
+                Ekran.Tikla(f, "btnEkle_Click");
+                toplam[0] = Toplamlar(f);
+                Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde1").Text = "5";
+                Ekran.Tikla(f, "btnEvrakIskontoHesapla_Click");
+                toplam[1] = Ekran.Kontrol<TextBox>(f, "txtGenelToplam").Text;
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+                Ekran.Tikla(f, "btnEvrakGonder_Click");
+            });
+
+            // S001: 4 x 25 less 10%, S003: 2 x 30 less the listed 5%, both with 8% VAT; then 5% off the document.
+            Assert.Equal(new[] { "158.7600", "150.8220" }, toplam);
+            Assert.Equal("150.822 ACIK 1", Oku("SELECT GENELTOPLAM||' '||ODEMETIPI||' '||AKTARILDI FROM FATURAMASTER WHERE MUSTERIKODU='C001' AND NORMALIADE='NORMAL'"));
+            Assert.Equal("S001 4.0 97.2;S003 2.0 61.56", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||GENELTOPLAM,';') FROM (SELECT * FROM STOKHAR ORDER BY STOKKODU)"));
+            Assert.Equal("150.822", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
+            Assert.Equal("48.0 68.0 76.0", Oku("SELECT GROUP_CONCAT(MIKTAR,' ') FROM (SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU IN ('S001','S003','S004') ORDER BY STOKKODU)"));
+        }
+    }
+}
