@@ -139,5 +139,57 @@ namespace TorbeLix.Tests
             Assert.Equal("150.822", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
             Assert.Equal("48.0 68.0 76.0", Oku("SELECT GROUP_CONCAT(MIKTAR,' ') FROM (SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU IN ('S001','S003','S004') ORDER BY STOKKODU)"));
         }
-    }
+    
+        [Fact]
+        public void SiparisteBedelsizKampanyaUygulanirSiparisTablolarinaYazilir()
+        {
+            Hazirla();
+            Evrak(MusteriSec("C001"), "btnSiparisAl_Click", f =>
+            {
+                Satir(f, "8690000001001", "10", null);
+                Toplamlar(f);
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+            });
+
+            // K1: 10 COLA bought, 2 MADEN SUYU free.
+            Assert.Contains(MesajKutusu.Metinler, m => m.Contains("MADEN SUYU 200 ML URUNUNDEN 2"));
+            Assert.Equal("S001 10.0 -1;S002 2.0 1", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||KAMPANYAID,';') FROM (SELECT * FROM SIPARISDETAY ORDER BY STOKKODU)"));
+            Assert.Equal("1 0", Oku("SELECT (SELECT COUNT(*) FROM SIPARISMASTER)||' '||(SELECT COUNT(*) FROM FATURAMASTER)"));
+            Assert.Equal("52", Oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01'"));
+        }
+
+        [Fact]
+        public void IadeSebepsizEklenmezKaydedilinceAlacakVeAracStoguYazilir()
+        {
+            Hazirla();
+            Evrak(MusteriSec("C001"), "btnIade_Click", f =>
+            {
+                Satir(f, "8690000002001", "2", null);
+                Ekran.Kontrol<ComboBox>(f, "cmbIadeSebebi").SelectedItem = "KIRIK";
+                Ekran.Tikla(f, "btnEkle_Click");
+                Toplamlar(f);
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+            });
+
+            Assert.Contains("Iade Alış sebebini mutlaka seçmelisiniz", MesajKutusu.Metinler);
+            Assert.Equal("ALIS GIRIS 2.0 KIRIK", Oku("SELECT TIPI||' '||GIRISCIKISTIPI||' '||MIKTAR||' '||ACIKLAMA FROM STOKHAR WHERE NORMALIADE='IADE'"));
+            Assert.Equal("12.96", Oku("SELECT ALACAK FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
+            // A return (not one-for-one) adds to the van's returned quantity (2 pulled), not its stock.
+            Assert.Equal("62.0 4.0", Oku("SELECT MIKTAR||' '||IADEMIKTAR FROM ARACSTOK WHERE STOKKODU='S002' AND DEPOKODU='A01'"));
+        }
+
+        [Fact]
+        public void KaydetmedenKapatilanFaturaYazilmaz()
+        {
+            Hazirla();
+            Evrak(MusteriSec("C001"), "btnSatisYap_Click", f =>
+            {
+                Satir(f, "8690000001001", "1", null);
+                Ekran.Tikla(f, "btnEvrakKapat_Click");
+            });
+
+            Assert.Contains("Kaydedilmiş evrak tamamen silinecektir.", MesajKutusu.Metinler);
+            Assert.Equal("0 0 52.0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)||' '||(SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01')"));
+        }
+}
 }
