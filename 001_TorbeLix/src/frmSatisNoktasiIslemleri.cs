@@ -39,9 +39,9 @@ namespace TorbeLix
             // 
             // btnKapat
             // 
-            this.btnKapat.Location = new System.Drawing.Point(185, 274);
+            this.btnKapat.Location = new System.Drawing.Point(168, 268);
             this.btnKapat.Name = "btnKapat";
-            this.btnKapat.Size = new System.Drawing.Size(53, 20);
+            this.btnKapat.Size = new System.Drawing.Size(60, 26);
             this.btnKapat.TabIndex = 0;
             this.btnKapat.Text = "Kapat";
             this.btnKapat.Click += new System.EventHandler(this.btnKapat_Click);
@@ -80,8 +80,9 @@ namespace TorbeLix
         }
 
         /// <summary>
-        /// Her MENU satırı için bir resim ve altında adı; satırda üç kutucuk, sığmayanlar alt
-        /// satıra geçer. Kapat düğmesi son satırın altına gelir.
+        /// Her MENU satırı için bir resim ve altında adı, sonra frmDepoIslemleri'ndeki gibi
+        /// tablodan gelmeyen sabit AKTARMA kutucuğu (menü satırları aktarmayla çekilir); satırda
+        /// üç kutucuk, sığmayanlar alt satıra geçer. Kapat düğmesi son satırın altına gelir.
         /// </summary>
         private void menuleriYukle()
         {
@@ -93,10 +94,19 @@ namespace TorbeLix
             int tX = 0;
             int tY = 0;
 
+            System.Collections.Generic.List<string> menuler = new System.Collections.Generic.List<string>();
             SqlCeConnection _Cnmenu = new SqlCeConnection(frmGiris.ceConnStringSirket);
             _Cnmenu.Open();
             SqlCeDataReader _rdrmenu = new SqlCeCommand("SELECT MENUADI FROM MENU ORDER BY SIRA", _Cnmenu).ExecuteReader();
             while (_rdrmenu.Read())
+            {
+                menuler.Add(_rdrmenu["MENUADI"].ToString());
+            }
+            _rdrmenu.Close();
+            _Cnmenu.Close();
+            menuler.Add("AKTARMA");
+
+            foreach (string menuAdi in menuler)
             {
                 if (tX + imgEn + distMenuX >= this.ClientSize.Width)
                 {
@@ -105,7 +115,7 @@ namespace TorbeLix
                 }
 
                 PictureBox imgMenu = new PictureBox();
-                imgMenu.Name = _rdrmenu["MENUADI"].ToString();
+                imgMenu.Name = menuAdi;
                 imgMenu.Bounds = new Rectangle(distMenuX + tX, distMenuY + tY, imgEn, imgBoy);
                 imgMenu.Image = global::TorbeLix.Properties.Resources.menuResmiYok;
                 imgMenu.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -115,14 +125,12 @@ namespace TorbeLix
                 lblM.Bounds = new Rectangle(distMenuX + tX, distMenuY + imgBoy + tY, imgEn, captionLBoy);
                 lblM.TextAlign = ContentAlignment.TopCenter;
                 lblM.Font = new Font("Tahoma", 7, FontStyle.Regular);
-                lblM.Text = imgMenu.Name;
+                lblM.Text = menuAdi;
                 this.Controls.Add(lblM);
                 this.Controls.Add(imgMenu);
 
                 tX = tX + imgEn + distMenuX;
             }
-            _rdrmenu.Close();
-            _Cnmenu.Close();
 
             btnKapat.Top = tY + imgBoy + captionLBoy + 2 * distMenuY;
         }

@@ -669,6 +669,7 @@ namespace TorbeLix
             // 
             // cmbBirim
             // 
+            this.cmbBirim.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbBirim.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
             this.cmbBirim.Location = new System.Drawing.Point(80, 165);
             this.cmbBirim.Name = "cmbBirim";

@@ -68,14 +68,17 @@ namespace TorbeLix.Tests
             Assert.Null(Ekran.Hata);
         }
 
-        /// Finds a product (Enter in the search box), enters the quantity (and a discount, else the
-        /// listed one stays) and adds the line.
+        /// Finds a product (Enter in the search box), enters the quantity and discount (null keeps
+        /// what the screen found) and adds the line.
         private static void Satir(frmSiparisYeni f, string aranan, string miktar, string iskonto1)
         {
             Ekran.Kontrol<TabControl>(f, "tcAna").SelectedIndex = 1;
             Ekran.Kontrol<TextBox>(f, "txtStokAra").Text = aranan;
             Ekran.Tus(f, "txtStokAra_KeyDown", Keys.Enter);
-            Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = miktar;
+            if (miktar != null)
+            {
+                Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = miktar;
+            }
             if (iskonto1 != null)
             {
                 Ekran.Kontrol<TextBox>(f, "txtIskonto1").Text = iskonto1;
@@ -120,6 +123,7 @@ namespace TorbeLix.Tests
                 Satir(f, "SUTLU", "2", null);
                 Ekran.Kontrol<CheckBox>(f, "chkSadeceAdiIleBaslayanAra").Checked = false;
                 Satir(f, "S004", "1", null);
+                Satir(f, "2700006012500", null, null);
                 SepetteSec(f, 2, "btnSil2_Click");
                 SepetteSec(f, 0, "btnDuzenle2_Click");
                 Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = "4";
@@ -132,12 +136,14 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(f, "btnEvrakGonder_Click");
             });
 
-            // S001: 4 x 25 less 10%, S003: 2 x 30 less the listed 5%, both with 8% VAT; then 5% off the document.
-            Assert.Equal(new[] { "158.7600", "150.8220" }, toplam);
-            Assert.Equal("150.822 ACIK 1", Oku("SELECT GENELTOPLAM||' '||ODEMETIPI||' '||AKTARILDI FROM FATURAMASTER WHERE MUSTERIKODU='C001' AND NORMALIADE='NORMAL'"));
-            Assert.Equal("S001 4.0 97.2;S003 2.0 61.56", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||GENELTOPLAM,';') FROM (SELECT * FROM STOKHAR ORDER BY STOKKODU)"));
-            Assert.Equal("150.822", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
-            Assert.Equal("48.0 68.0 76.0", Oku("SELECT GROUP_CONCAT(MIKTAR,' ') FROM (SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU IN ('S001','S003','S004') ORDER BY STOKKODU)"));
+            // S001: 4 x 25 less 10%; S003: 2 x 30 less the 5% listed for it; S006: 1.250 kg from the
+            // weighed barcode x 200 less the same 5% listed for its category; all with 8% VAT; then
+            // 5% off the document.
+            Assert.Equal(new[] { "415.2600", "394.4970" }, toplam);
+            Assert.Equal("394.497 ACIK 1", Oku("SELECT GENELTOPLAM||' '||ODEMETIPI||' '||AKTARILDI FROM FATURAMASTER WHERE MUSTERIKODU='C001' AND NORMALIADE='NORMAL'"));
+            Assert.Equal("S001 4.0 97.2;S003 2.0 61.56;S006 1.25 256.5", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||GENELTOPLAM,';') FROM (SELECT * FROM STOKHAR ORDER BY STOKKODU)"));
+            Assert.Equal("394.497", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
+            Assert.Equal("48.0 68.0 76.0 18.75", Oku("SELECT GROUP_CONCAT(MIKTAR,' ') FROM (SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU IN ('S001','S003','S004','S006') ORDER BY STOKKODU)"));
         }
     
         [Fact]
@@ -151,9 +157,9 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(f, "btnEvrakKaydet_Click");
             });
 
-            // K1: 10 COLA bought, 2 MADEN SUYU free.
+            // K1: 10 COLA bought, 2 MADEN SUYU free (100% off).
             Assert.Contains(MesajKutusu.Metinler, m => m.Contains("MADEN SUYU 200 ML URUNUNDEN 2"));
-            Assert.Equal("S001 10.0 -1;S002 2.0 1", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||KAMPANYAID,';') FROM (SELECT * FROM SIPARISDETAY ORDER BY STOKKODU)"));
+            Assert.Equal("S001 10.0 -1 270.0;S002 2.0 1 0.0", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||KAMPANYAID||' '||GENELTOPLAM,';') FROM (SELECT * FROM SIPARISDETAY ORDER BY STOKKODU)"));
             Assert.Equal("1 0", Oku("SELECT (SELECT COUNT(*) FROM SIPARISMASTER)||' '||(SELECT COUNT(*) FROM FATURAMASTER)"));
             Assert.Equal("52", Oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01'"));
         }

@@ -17,7 +17,7 @@ namespace TorbeLix.Tests
             clsGuncelle.versiyon = clsGuncelle.versiyonKontrol();
             clsGuncelle.versiyonGuncelle();
             TestVeritabani.Calistir(sirket, "INSERT INTO ARACKM (KM) VALUES (1000)");
-            TestVeritabani.Calistir(sirket, "INSERT INTO MENU (MENUADI,SIRA) VALUES ('AKTARMA',2)");
+            TestVeritabani.Calistir(sirket, "INSERT INTO MENU (MENUADI,SIRA) VALUES ('GUN SONU',2)");
             TestVeritabani.Calistir(sirket, "INSERT INTO MENU (MENUADI,SIRA) VALUES ('SATIS FATURASI',1)");
             frmGiris giris = new frmGiris();
 
@@ -34,7 +34,7 @@ namespace TorbeLix.Tests
             Assert.Equal(1500, Convert.ToInt32(TestVeritabani.Oku(sirket, "SELECT KM FROM ARACKM ORDER BY ID DESC")));
             Assert.Equal("TERMINAL ACILISI", TestVeritabani.Oku(sirket, "SELECT ZIYARETACIKLAMA FROM ZIYARET"));
             frmSatisNoktasiIslemleri menu = Application.OpenForms.OfType<frmSatisNoktasiIslemleri>().Single();
-            Assert.Equal(new[] { "SATIS FATURASI", "AKTARMA" }, menu.Controls.OfType<PictureBox>().Select(c => c.Name).ToArray());
+            Assert.Equal(new[] { "SATIS FATURASI", "GUN SONU", "AKTARMA" }, menu.Controls.OfType<PictureBox>().Select(c => c.Name).ToArray());
             menu.Dispose();
             giris.Dispose();
         }
