@@ -320,7 +320,7 @@ namespace TorbeLix
         /***** btnSil_Click *****/
         private void btnSil_Click_(object sender, EventArgs e)
         {
-            if (ds.Tables["STOKHAR"].Rows.Count > 0)
+            if (dgSepet.VisibleRowCount > 0)
             {
                 int seciliSira = dgSepet.CurrentCell.RowNumber;
                 // The result is thrown away. This line only reads the cell.
@@ -339,7 +339,7 @@ namespace TorbeLix
 
                     ds.Tables["STOKHAR"].AcceptChanges();
 
-                    if (ds.Tables["STOKHAR"].Rows.Count > 0)
+                    if (dgSepet.VisibleRowCount > 0)
                     {
                         ustBilgiKilitDurumu(true);
                     }

@@ -65,9 +65,9 @@ namespace TorbeLix
                 {
                     if (MessageBox.Show("Yaptığınız işlemi tamamlayabilmek için önce tahsilat almanız gerekiyor!\nTahsilat almak istermisiniz?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        // Opens the collection tab so a payment can bring the balance down. The
+                        // Opens the collection screen so a payment can bring the balance down. The
                         // document itself is not saved.
-                        tcAna.SelectedIndex = 3;
+                        btnTahsilatAl_Click(sender, e);
                     }
                     else
                     {

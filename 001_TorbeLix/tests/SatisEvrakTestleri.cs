@@ -53,10 +53,15 @@ namespace TorbeLix.Tests
         {
             frmMusteriler liste = new frmMusteriler();
             liste.Show();
+            MusteriSec(liste, musteriKodu);
+            return liste;
+        }
+
+        private static void MusteriSec(frmMusteriler liste, string musteriKodu)
+        {
             Ekran.Tikla(liste, "btnListele_Click");
             ListView lv = Ekran.Kontrol<ListView>(liste, "lvListe");
             lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == musteriKodu).Selected = true;
-            return liste;
         }
 
         /// Opens the document screen by the list's button, runs the entry on it, then closes the list.
@@ -101,15 +106,24 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
-        public void MusteriListedenSecilirEvrakOMusteriyleAcilir()
+        public void MenudenMusteriListesiAcilirSecilenMusteriyleEvrakAcilir()
         {
             Hazirla();
-            frmMusteriler liste = MusteriSec("C002");
-            Assert.Equal("C002", frmMusteriler.musteriKodu);
-            Assert.Equal("GUNES BAKKALIYESI", Ekran.Kontrol<Label>(liste, "lblMusteriUnvan").Text);
-            string unvan = null;
-            Evrak(liste, "btnSiparisAl_Click", f => unvan = Ekran.Kontrol<Label>(f, "lblMusteriUnvan").Text + "/" + Ekran.Kontrol<TextBox>(f, "txtMusteriKodu").Text);
-            Assert.Equal("GUNES BAKKALIYESI/C002", unvan);
+            frmSatisNoktasiIslemleri menu = new frmSatisNoktasiIslemleri();
+            menu.Show();
+            string secilen = null;
+            Ekran.Acilinca<frmMusteriler>(liste =>
+            {
+                MusteriSec(liste, "C002");
+                secilen = frmMusteriler.musteriKodu + " " + Ekran.Kontrol<Label>(liste, "lblMusteriUnvan").Text;
+                Ekran.Acilinca<frmSiparisYeni>(f => secilen += "/" + Ekran.Kontrol<TextBox>(f, "txtMusteriKodu").Text + " " + Ekran.Kontrol<Label>(f, "lblMusteriUnvan").Text);
+                Ekran.Tikla(liste, "btnSiparisAl_Click");
+            });
+            Ekran.Tikla(menu, "imgOnClick", menu.Controls["MUSTERI SIPARISI"]);
+            menu.Dispose();
+
+            Assert.Null(Ekran.Hata);
+            Assert.Equal("C002 GUNES BAKKALIYESI/C002 GUNES BAKKALIYESI", secilen);
         }
 
         [Fact]
@@ -145,7 +159,7 @@ namespace TorbeLix.Tests
             Assert.Equal("394.497", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
             Assert.Equal("48.0 68.0 76.0 18.75", Oku("SELECT GROUP_CONCAT(MIKTAR,' ') FROM (SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU IN ('S001','S003','S004','S006') ORDER BY STOKKODU)"));
         }
-    
+
         [Fact]
         public void SiparisteBedelsizKampanyaUygulanirSiparisTablolarinaYazilir()
         {
@@ -197,5 +211,5 @@ namespace TorbeLix.Tests
             Assert.Contains("Kaydedilmiş evrak tamamen silinecektir.", MesajKutusu.Metinler);
             Assert.Equal("0 0 52.0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)||' '||(SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01')"));
         }
-}
+    }
 }
