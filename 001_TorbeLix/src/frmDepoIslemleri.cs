@@ -405,24 +405,20 @@ using System.Data.SqlServerCe;
             }
             else if (((pBox)sender).Text == "SATIS NOKTASI ISLEMLERI")
             {
-#if false // frmSatisNoktasiIslemleri is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmSatisNoktasiIslemleri _frm = new frmSatisNoktasiIslemleri();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "ALIS IRSALIYESI")
             {
-#if false // frmSatisNoktasiIslemleri is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 // This tile opens the same sales-point form as SATIS NOKTASI ISLEMLERI.
                 frmSatisNoktasiIslemleri _frm = new frmSatisNoktasiIslemleri();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "ARAC IRSALIYESI")
             {

@@ -154,6 +154,22 @@ namespace TorbeLix
                 case "AKTARMA":
                     _frm = new frmAktarma();
                     break;
+                case "DEPOLAR ARASI TRANSFER":
+                    frmDat.gelenTabloMaster = "DATMASTER";
+                    frmDat.gelenTabloDetay = "DATDETAY";
+                    frmDat.gelenEvrakTipi = "DEPOTRANSFER";
+                    frmDat.alisSatisTipi_ = "DAT";
+                    _frm = new frmDat();
+                    break;
+                case "DEPO SAYIM":
+                    _frm = new frmSayim();
+                    break;
+                case "VERSIYON GUNCELLE":
+                    _frm = new frmGuncelle();
+                    break;
+                case "ARAC IRSALIYESI":
+                    _frm = new frmIrsaliyeBasma();
+                    break;
             }
             if (_frm != null)
             {
