@@ -536,10 +536,19 @@ namespace TorbeLix
 				frmDepoIslemleri frmDepoIslemleri = new frmDepoIslemleri();
 				frmDepoIslemleri.ShowDialog();
 				programKapandiysaCik();
+				return;
+			}
+			// Satış noktası: gün açılmamışsa önce gün açılışı (km), kaydedince menü gösterilir.
+			frmSatisNoktasiIslemleri menu = new frmSatisNoktasiIslemleri();
+			menu.Closed += delegate { this.Show(); };
+			this.Hide();
+			if (!clsIslemler.acilisYapilmismi())
+			{
+				new frmAcilis(menu).Show();
 			}
 			else
 			{
-				// Satış noktası açılışı (frmAcilis, frmSatisNoktasiIslemleri).
+				menu.Show();
 			}
 		}
 
