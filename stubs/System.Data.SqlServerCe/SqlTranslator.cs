@@ -421,6 +421,7 @@ namespace System.Data.SqlServerCe
                     st.InfoSchema = true;
                 }
                 else if (n.Kind == TK.Str) { BitLiteral(l, i, isType); DateLiteral(l, i, isType); }
+                else if (n.Kind == TK.Param) DateParam(l, i, isType);
             }
         }
 
@@ -445,6 +446,15 @@ namespace System.Data.SqlServerCe
             string col = ComparedColumn(l, i);
             if (col == null || isType == null || isType(col, "datetime") != true) return;
             l[i] = new Node(TK.Str, "'" + CeFunctions.Format(d) + "'");
+        }
+
+        /// <summary>A parameter compared with a datetime column (TARIH=@tarih bound to '2024-03-05') is
+        /// converted to a datetime the same way.</summary>
+        static void DateParam(List<Node> l, int i, Func<string, string, bool?> isType)
+        {
+            string col = ComparedColumn(l, i);
+            if (col == null || isType == null || isType(col, "datetime") != true) return;
+            l[i] = Raw("CE_DATETIME(" + l[i].Text + ")", typeof(DateTime));
         }
 
         /// <summary>The column a literal is compared with by =, &lt;&gt; or != (on either side), or null.</summary>
