@@ -311,10 +311,8 @@ namespace TorbeLix
 
         private void button1_Click(object sender, EventArgs e)
         {
-#if false // frmEvrakListe is not in the build yet: this button only closes the form
             frmEvrakListe al = new frmEvrakListe();
             al.ShowDialog();
-#endif
             this.Close();
             return;
         }

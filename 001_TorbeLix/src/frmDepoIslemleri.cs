@@ -334,13 +334,11 @@ using System.Data.SqlServerCe;
             }
             else if (((pBox)sender).Text == "EVRAKLARIM")
             {
-#if false // frmEvrakListe is not in the build yet: this tile does nothing
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 frmEvrakListe _frm = new frmEvrakListe();
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
                 _frm.ShowDialog();
                 _frm = null;
-#endif
             }
             else if (((pBox)sender).Text == "DEPOLAR ARASI TRANSFER")
             {

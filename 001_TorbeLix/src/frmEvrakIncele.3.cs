@@ -9,6 +9,8 @@ namespace TorbeLix
         clsEvraklar eLib = new clsEvraklar();
         clsYazdir yLib = new clsYazdir();
         clsEvrakTek eTek = new clsEvrakTek();
+        clsYazdir clsYazdir = new clsYazdir();
+        clsEvrakTek clsEvrakTek = new clsEvrakTek();
         /// <summary>
         /// Warehouse codes of the opened transfer. They stay empty unless depoTransferListele finds
         /// the master row.

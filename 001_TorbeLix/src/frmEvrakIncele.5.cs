@@ -100,7 +100,7 @@ namespace TorbeLix
 					textWriter.WriteLine("Datum : " + DateTime.Now.ToString("dd.MM.yyyy"));
 					textWriter.WriteLine("Uur   : " + DateTime.Now.ToString("HH:mm"));
 					textWriter.WriteLine("Nummer:" + this.txtEvrakSeri.Text + "-" + this.txtEvrakSira.Text);
-					textWriter.WriteLine("Klant Nummer:" + this.musteriKodu);
+					textWriter.WriteLine("Klant Nummer:" + musteriKodu);
 					textWriter.WriteLine("Naam  :" + this.lblMusteriUnvan.Text);
 					textWriter.WriteLine(this.bosluk(32));
 					// The date is put into the SQL text as yyyy-MM-dd from DateTime.Today, so only
@@ -109,7 +109,7 @@ namespace TorbeLix
 					SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + string.Format("{0:yyyy-MM-dd}", DateTime.Today) + "' AND CH.MUSTERIKODU=@musteriKodu", sqlCeConnection);
 					// A null customer code is sent as an empty string, so the query still runs and
 					// returns no rows instead of binding null.
-					sqlCeCommand.Parameters.AddWithValue("@musteriKodu", this.musteriKodu ?? "");
+					sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 					float toplamTutar = 0f;
 					SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 					textWriter.WriteLine("--------------------------------");
@@ -150,7 +150,7 @@ namespace TorbeLix
 					textWriter.WriteLine("         " + this.lblUstKodu.Text);
 					textWriter.WriteLine(this.lblMusteriUnvan.Text);
 					SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.IL,M.ILCE,M.UNVAN,M.ADRES,M.VERGIDAIRESI,M.VERGINUMARASI, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + string.Format("{0:yyyy-MM-dd}", DateTime.Today) + "' AND CH.MUSTERIKODU=@musteriKodu AND CH.FATURAEVRAKSERI=@evrakSeri AND CH.FATURAEVRAKSIRA=@evrakSira", sqlCeConnection);
-					sqlCeCommand.Parameters.AddWithValue("@musteriKodu", this.musteriKodu ?? "");
+					sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 					sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 					sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
 					float toplamTutar = 0f;
@@ -252,7 +252,7 @@ namespace TorbeLix
 				textWriter.WriteLine("         " + this.lblUstKodu.Text);
 				textWriter.WriteLine(this.lblMusteriUnvan.Text);
 				SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.IL,M.ILCE,M.UNVAN,M.ADRES,M.VERGIDAIRESI,M.VERGINUMARASI, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + string.Format("{0:yyyy-MM-dd}", DateTime.Today) + "' AND CH.MUSTERIKODU=@musteriKodu AND CH.FATURAEVRAKSERI=@evrakSeri AND CH.FATURAEVRAKSIRA=@evrakSira", sqlCeConnection);
-				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", this.musteriKodu ?? "");
+				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
 				float toplamTutar = 0f;
@@ -308,7 +308,7 @@ namespace TorbeLix
 				textWriter.WriteLine("         " + this.lblUstKodu.Text);
 				textWriter.WriteLine(this.lblMusteriUnvan.Text);
 				SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.IL,M.ILCE,M.UNVAN,M.ADRES,M.VERGIDAIRESI,M.VERGINUMARASI, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + string.Format("{0:yyyy-MM-dd}", DateTime.Today) + "' AND CH.MUSTERIKODU=@musteriKodu AND CH.FATURAEVRAKSERI=@evrakSeri AND CH.FATURAEVRAKSIRA=@evrakSira", sqlCeConnection);
-				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", this.musteriKodu ?? "");
+				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
 				float toplamTutar = 0f;
@@ -366,7 +366,7 @@ namespace TorbeLix
 				textWriter.WriteLine("M.Kodu:" + this.lblUstKodu.Text);
 				textWriter.WriteLine(this.lblMusteriUnvan.Text);
 				SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.IL,M.ILCE,M.UNVAN,M.ADRES,M.VERGIDAIRESI,M.VERGINUMARASI, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + string.Format("{0:yyyy-MM-dd}", DateTime.Today) + "' AND CH.MUSTERIKODU=@musteriKodu AND CH.FATURAEVRAKSERI=@evrakSeri AND CH.FATURAEVRAKSIRA=@evrakSira", sqlCeConnection);
-				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", this.musteriKodu ?? "");
+				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
 				float toplamTutar = 0f;
@@ -413,7 +413,7 @@ namespace TorbeLix
 				textWriter.WriteLine(this.bosluk(45) + " THS. TARIH: " + DateTime.Now.ToString("dd.MM.yyyy"));
 				textWriter.WriteLine(this.bosluk(45) + " THS. SAATI: " + DateTime.Now.ToString("HH:mm"));
 				textWriter.WriteLine(this.bosluk(45) + " EVRAK NO: " + this.txtEvrakSeri.Text + "-" + this.txtEvrakSira.Text);
-				textWriter.WriteLine((" " + this.musteriKodu.Replace("KODU: ", "") + this.bosluk(60)).Substring(0, 60));
+				textWriter.WriteLine((" " + musteriKodu.Replace("KODU: ", "") + this.bosluk(60)).Substring(0, 60));
 				textWriter.WriteLine((" " + this.lblMusteriUnvan.Text.Replace("UNVAN: ", "") + this.bosluk(60)).ToString().Substring(0, 60));
 				textWriter.WriteLine(this.bosluk(60));
 				// As in the other wide layout, rows are picked by document series and number only.
@@ -483,7 +483,7 @@ namespace TorbeLix
 							this.clsYazdir.direkYazdirZebraMz320(TorbeLix.frmGiris.blueToothPort2, dosyaYolu, genislik);
 						}
 					}
-					if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.QSPRINTER)
+					else if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.QSPRINTER)
 					{
 						this.clsYazdir.direkYazdirQSPRINTER(TorbeLix.frmGiris.blueToothPort2, dosyaYolu, genislik);
 						if (this.chkCiftNusha.Checked)

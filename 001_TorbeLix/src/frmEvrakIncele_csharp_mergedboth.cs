@@ -224,7 +224,7 @@ namespace TorbeLix
             else
             {
                 MessageBox.Show("Sablon Seciniz.");
-                this.cmbSablon.Focus();
+                this.cmbSablonDepoTransfer.Focus();
             }
         }
 
@@ -378,6 +378,7 @@ namespace TorbeLix
         /// </summary>
         private void btnImza_Click(object sender, EventArgs e)
         {
+#if false // frmImza is not in the build yet
             frmImza.musteriKodu = musteriKodu;
             frmImza.normalIade = normalIade;
             frmImza.evrakTipi = evrakTipi;
@@ -385,10 +386,12 @@ namespace TorbeLix
             frmImza.evrakSira = evrakSira;
             frmImza.formAdi = "frmEvrakIncele";
             new frmImza().ShowDialog();
+#endif
         }
 
         private void btnImzaDat_Click(object sender, EventArgs e)
         {
+#if false // frmImza is not in the build yet
             frmImza.musteriKodu = musteriKodu;
             frmImza.normalIade = normalIade;
             frmImza.evrakTipi = evrakTipi;
@@ -396,6 +399,7 @@ namespace TorbeLix
             frmImza.evrakSira = evrakSira;
             frmImza.formAdi = "frmEvrakIncele";
             new frmImza().ShowDialog();
+#endif
         }
 
         private void btnKapat_Click(object sender, EventArgs e)

@@ -277,15 +277,13 @@ namespace TorbeLix
                     // selection changes.
                     butonMenuLoad.musteriBilgileriniYukle(musteriKodu);
 
-                    // Column 8 holds "" or the portfolio number, depending on the list. Only a
-                    // non-empty value is parsed. Text that is not "True" or "False" sets the flag
-                    // to false, and an empty value leaves the flag as it was from an earlier
-                    // selection.
-                    if (lvListeEvraklar.Items[i].SubItems[8].Text != "")
+                    // Column 9 holds the row's AKTARILDI value. Only a non-empty value is parsed.
+                    // Text that is not "True" or "False" sets the flag to false.
+                    if (lvListeEvraklar.Items[i].SubItems[9].Text != "")
                     {
                         try
                         {
-                            evrakAktarildi = Boolean.Parse(lvListeEvraklar.Items[i].SubItems[8].Text);
+                            evrakAktarildi = Boolean.Parse(lvListeEvraklar.Items[i].SubItems[9].Text);
                         }
                         catch
                         {
@@ -384,7 +382,7 @@ namespace TorbeLix
                 if (tabloMasterListele == "DATMASTER")
                 {
                     //Depo Transfer
-                    cmdLocalExe.CommandText = ("SELECT MASTER.*,M.UNVAN AS UNVAN2 FROM " + tabloMasterListele + " MASTER,MUSTERI M WHERE M.MUSTERIKODU=MASTER.MUSTERIKODU AND MASTER.TIPI=@tipi AND MASTER.TARIH BETWEEN '" + string.Format("{0:yyyy-MM-dd 00:00:00}" , dateTimePicker1.Value) + "' AND '" + string.Format("{0:yyyy-MM-dd 23:59:29}" , dateTimePicker1.Value) + "' ORDER BY MASTER.EVRAKSERI DESC, CAST(MASTER.EVRAKSIRA AS INT) DESC ");
+                    cmdLocalExe.CommandText = ("SELECT MASTER.*,M.UNVAN AS UNVAN2 FROM " + tabloMasterListele + " MASTER,MUSTERI M WHERE M.MUSTERIKODU=MASTER.MUSTERIKODU AND MASTER.TIPI=@tipi AND MASTER.TARIH BETWEEN '" + string.Format("{0:yyyy-MM-dd 00:00:00}" , dateTimePicker1.Value) + "' AND '" + string.Format("{0:yyyy-MM-dd 23:59:59}" , dateTimePicker1.Value) + "' ORDER BY MASTER.EVRAKSERI DESC, CAST(MASTER.EVRAKSIRA AS INT) DESC ");
                     // For warehouse transfers, the TIPI filter is the value passed in. The
                     // document type column is filled from the argument, not from the row.
                     cmdLocalExe.Parameters.AddWithValue("@tipi", tipiListele);
@@ -406,7 +404,7 @@ namespace TorbeLix
                         itemEvrak.SubItems.Add(dr["UNVAN2"].ToString());
                         itemEvrak.SubItems.Add("NORMAL");
                         itemEvrak.SubItems.Add("");
-                        itemEvrak.SubItems.Add("AKTARILDI");
+                        itemEvrak.SubItems.Add(dr["AKTARILDI"].ToString());
 
                         lvListeEvraklar.Items.Add(itemEvrak);
                     }
@@ -415,7 +413,7 @@ namespace TorbeLix
                 else if (tabloMasterListele == "CARIHAREKETLER")
                 {
                     //Tahsilat
-                    cmdLocalExe.CommandText = ("SELECT MASTER.*, M.UNVAN AS UNVAN2 FROM " + tabloMasterListele + " MASTER, MUSTERI M WHERE M.MUSTERIKODU=MASTER.MUSTERIKODU AND MASTER.EVRAKTIPI=@evrakTipi AND MASTER.GELENMI=@tipi AND MASTER.TARIH BETWEEN '" + string.Format("{0:yyyy-MM-dd 00:00:00}" , dateTimePicker1.Value) + "' AND '" + string.Format("{0:yyyy-MM-dd 23:59:29}" , dateTimePicker1.Value) + "' ORDER BY MASTER.EVRAKSERI DESC,  CAST(MASTER.EVRAKSIRANO AS INT) DESC ");
+                    cmdLocalExe.CommandText = ("SELECT MASTER.*, M.UNVAN AS UNVAN2 FROM " + tabloMasterListele + " MASTER, MUSTERI M WHERE M.MUSTERIKODU=MASTER.MUSTERIKODU AND MASTER.EVRAKTIPI=@evrakTipi AND MASTER.GELENMI=@tipi AND MASTER.TARIH BETWEEN '" + string.Format("{0:yyyy-MM-dd 00:00:00}" , dateTimePicker1.Value) + "' AND '" + string.Format("{0:yyyy-MM-dd 23:59:59}" , dateTimePicker1.Value) + "' ORDER BY MASTER.EVRAKSERI DESC,  CAST(MASTER.EVRAKSIRANO AS INT) DESC ");
                     // For collections, the type argument is matched against GELENMI, not TIPI. The
                     // listed series and sequence come from the invoice columns, and the portfolio
                     // number goes into column 8.
@@ -437,7 +435,7 @@ namespace TorbeLix
                         itemEvrak.SubItems.Add(dr["UNVAN2"].ToString());
                         itemEvrak.SubItems.Add("NORMAL");
                         itemEvrak.SubItems.Add(dr["PORTFOYNO"].ToString());
-                        itemEvrak.SubItems.Add("AKTARILDI");
+                        itemEvrak.SubItems.Add(dr["AKTARILDI"].ToString());
 
                         lvListeEvraklar.Items.Add(itemEvrak);
                     }
@@ -466,7 +464,7 @@ namespace TorbeLix
                             itemEvrak.SubItems.Add(dr["UNVAN2"].ToString());
                             itemEvrak.SubItems.Add(dr["NORMALIADE"].ToString());
                             itemEvrak.SubItems.Add("");
-                            itemEvrak.SubItems.Add("AKTARILDI");
+                            itemEvrak.SubItems.Add(dr["AKTARILDI"].ToString());
 
                             lvListeEvraklar.Items.Add(itemEvrak);
                         }
@@ -492,7 +490,7 @@ namespace TorbeLix
 
 
                     //Satış Faturası, Sipariş,Irsaliye
-                    cmdLocalExe.CommandText = ("SELECT MASTER.*, M.UNVAN AS UNVAN2 FROM " + tabloMasterListele + " MASTER, MUSTERI M WHERE M.MUSTERIKODU=MASTER.MUSTERIKODU AND MASTER.EVRAKTIPI=@evrakTipi AND MASTER.TIPI=@tipi AND MASTER.NORMALIADE=@normalIade AND MASTER.TARIH BETWEEN '" + string.Format("{0:yyyy-MM-dd 00:00:00}" , dateTimePicker1.Value) + "' AND '" + string.Format("{0:yyyy-MM-dd 23:59:29}" , dateTimePicker1.Value) + "'" + plasiyerKodu + " ORDER BY MASTER.EVRAKSERI DESC, CAST(MASTER.EVRAKSIRA AS INT) DESC ");
+                    cmdLocalExe.CommandText = ("SELECT MASTER.*, M.UNVAN AS UNVAN2 FROM " + tabloMasterListele + " MASTER, MUSTERI M WHERE M.MUSTERIKODU=MASTER.MUSTERIKODU AND MASTER.EVRAKTIPI=@evrakTipi AND MASTER.TIPI=@tipi AND MASTER.NORMALIADE=@normalIade AND MASTER.TARIH BETWEEN '" + string.Format("{0:yyyy-MM-dd 00:00:00}" , dateTimePicker1.Value) + "' AND '" + string.Format("{0:yyyy-MM-dd 23:59:59}" , dateTimePicker1.Value) + "'" + plasiyerKodu + " ORDER BY MASTER.EVRAKSERI DESC, CAST(MASTER.EVRAKSIRA AS INT) DESC ");
                     cmdLocalExe.Parameters.AddWithValue("@evrakTipi", evrakTipiListele);
                     cmdLocalExe.Parameters.AddWithValue("@tipi", tipiListele);
                     cmdLocalExe.Parameters.AddWithValue("@normalIade", normalIadeListele);
@@ -513,7 +511,7 @@ namespace TorbeLix
                         itemEvrak.SubItems.Add(dr["UNVAN2"].ToString());
                         itemEvrak.SubItems.Add(dr["NORMALIADE"].ToString());
                         itemEvrak.SubItems.Add("");
-                        itemEvrak.SubItems.Add("AKTARILDI");
+                        itemEvrak.SubItems.Add(dr["AKTARILDI"].ToString());
 
                         lvListeEvraklar.Items.Add(itemEvrak);
                     }

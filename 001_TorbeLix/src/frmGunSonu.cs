@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using SerialFuncCs;
 using Bluebird.Printer;
 using System.IO;
-using Bluebird.Printer.Structs;
 
 namespace TorbeLix
 {
@@ -997,8 +995,7 @@ namespace TorbeLix
                     }
                     else
                     {
-                        // Order section from SIPARISDETAY, followed by collections; the collection
-                        // query here has no date condition.
+                        // Order section from SIPARISDETAY, followed by the day's collections.
                         if (tipi == "SIPARIS")
                         {
                             textWriter.WriteLine(this.bosluk(100));
@@ -1069,10 +1066,8 @@ namespace TorbeLix
                             textWriter.WriteLine("------------------------------------------TAHSILAT RAPORU-------------------------------------------");
                             textWriter.WriteLine(" MUSTERI KODU ve MUSTERI ADI                                    SAAT          TIPI            TUTAR ");
                             textWriter.WriteLine("----------------------------------------------------------------------------------------------------");
-                            // This text has no TARIH condition, so every collection of the
-                            // salesperson that meets the other conditions is printed and totalled,
-                            // whatever its date.
-                            sqlCeCommand.CommandText = "SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.PLASIYERKODU=@plasiyerKodu";
+                            sqlCeCommand.CommandText = "SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.PLASIYERKODU=@plasiyerKodu AND CH.TARIH=@tarih";
+                            sqlCeCommand.Parameters.AddWithValue("@tarih", this.dtpTarih.Value.ToString("yyyy-MM-dd"));
                             sqlCeDataReader = sqlCeCommand.ExecuteReader();
                             while (sqlCeDataReader.Read())
                             {

@@ -460,10 +460,9 @@ namespace TorbeLix
 
         private void btnEvraklar_Click(object sender, EventArgs e)
         {
-            // frmEvrakListe (evrak listesi) derlemeye girince bu satırlar açılır.
-            //frmEvrakListe frmEvrakListe = new frmEvrakListe();
-            //frmEvrakListe.ShowDialog();
-            //frmEvrakListe = null;
+            frmEvrakListe frmEvrakListe = new frmEvrakListe();
+            frmEvrakListe.ShowDialog();
+            frmEvrakListe = null;
         }
     }
 

@@ -146,6 +146,12 @@ namespace TorbeLix
                 case "AKTARMA":
                     _frm = new frmAktarma();
                     break;
+                case "EVRAKLARIM":
+                    _frm = new frmEvrakListe();
+                    break;
+                case "GUN SONU":
+                    _frm = new frmRaporlar();
+                    break;
             }
             if (_frm != null)
             {

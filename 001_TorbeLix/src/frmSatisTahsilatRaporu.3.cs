@@ -12,8 +12,6 @@ namespace TorbeLix
 {
     public partial class frmSatisTahsilatRaporu : System.Windows.Forms.Form
     {
-        private DateTimePicker dtpTarih;
-        public static string TIPI;
 
         /// <summary>
         /// Builds one end-of-day report section, selected by tipi, into a text file and then sends
@@ -304,13 +302,12 @@ namespace TorbeLix
                 yaz.WriteLine("------------------------------------------TAHSILAT RAPORU-------------------------------------------");
                 yaz.WriteLine(" MUSTERI KODU ve MUSTERI ADI                                    SAAT          TIPI            TUTAR ");
                 yaz.WriteLine("----------------------------------------------------------------------------------------------------");
-                // This collections query has no date filter. It lists every matching collection of
-                // the rep, whatever its date.
-                cmd.CommandText = "SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.PLASIYERKODU=@PLASIYER";
-                // The parameters are cleared because this text uses only @PLASIYER. The date
-                // parameters from the order query are not needed.
+                cmd.CommandText = "SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.PLASIYERKODU=@PLASIYER AND CH.TARIH=@TARIH";
+                // The parameters are cleared because this text uses only @PLASIYER and @TARIH.
+                // The date range parameters of the order query are not needed.
                 cmd.Parameters.Clear();
                 cmd.Parameters.AddWithValue("@PLASIYER", frmGiris.plasiyerKodu ?? "");
+                cmd.Parameters.AddWithValue("@TARIH", dtpTarih.Value.ToString("yyyy-MM-dd"));
                 rd = cmd.ExecuteReader();
                 while (rd.Read())
                 {

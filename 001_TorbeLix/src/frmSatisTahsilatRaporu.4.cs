@@ -2,8 +2,6 @@ using System;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
-using SerialFuncCS;
-using BluetoothLibNet;
 using System.Text;
 
 namespace TorbeLix
@@ -14,8 +12,6 @@ namespace TorbeLix
     public partial class frmSatisTahsilatRaporu : System.Windows.Forms.Form
     {
         
-        private System.Windows.Forms.DateTimePicker dtpTarih;
-        public static String TIPI;
 
         
         /// <summary>

@@ -30,6 +30,115 @@ namespace TorbeLix
             InitializeComponent();
         }
 
+        private string bosluk(int sayi)
+        {
+            return clsEvrakTek.bosluk(sayi);
+        }
+
+        private void btnKapat_Click(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.lvListeGunSonu = new ListView();
+            this.columnHeader1 = new ColumnHeader();
+            this.columnHeader8 = new ColumnHeader();
+            this.columnHeader23 = new ColumnHeader();
+            this.columnHeader29 = new ColumnHeader();
+            this.columnHeader2 = new ColumnHeader();
+            this.btnGunSonuSatis = new Button();
+            this.dtpTarih = new DateTimePicker();
+            this.pictureBox1 = new PictureBox();
+            this.btnYazdir = new Button();
+            this.btnKapat = new Button();
+            this.cmbRaporTipi = new ComboBox();
+            this.cmbOzelKod = new ComboBox();
+            this.SuspendLayout();
+            this.lvListeGunSonu.Columns.Add(this.columnHeader1);
+            this.lvListeGunSonu.Columns.Add(this.columnHeader8);
+            this.lvListeGunSonu.Columns.Add(this.columnHeader23);
+            this.lvListeGunSonu.Columns.Add(this.columnHeader29);
+            this.lvListeGunSonu.Columns.Add(this.columnHeader2);
+            this.lvListeGunSonu.Font = new System.Drawing.Font("Tahoma", 8f, System.Drawing.FontStyle.Regular);
+            this.lvListeGunSonu.FullRowSelect = true;
+            this.lvListeGunSonu.Location = new System.Drawing.Point(3, 76);
+            this.lvListeGunSonu.Name = "lvListeGunSonu";
+            this.lvListeGunSonu.Size = new System.Drawing.Size(232, 193);
+            this.lvListeGunSonu.TabIndex = 16;
+            this.lvListeGunSonu.View = View.Details;
+            this.columnHeader1.Text = "M.KODU";
+            this.columnHeader1.Width = 50;
+            this.columnHeader8.Text = "UNVAN";
+            this.columnHeader8.Width = 100;
+            this.columnHeader23.Text = "TUTAR";
+            this.columnHeader23.Width = 65;
+            this.columnHeader29.Text = "TIPI";
+            this.columnHeader29.Width = 74;
+            this.columnHeader2.Text = "EVRAK";
+            this.columnHeader2.Width = 70;
+            this.btnGunSonuSatis.Location = new System.Drawing.Point(141, 4);
+            this.btnGunSonuSatis.Name = "btnGunSonuSatis";
+            this.btnGunSonuSatis.Size = new System.Drawing.Size(93, 24);
+            this.btnGunSonuSatis.TabIndex = 17;
+            this.btnGunSonuSatis.Text = "Listele";
+            this.btnGunSonuSatis.Click += new EventHandler(this.btnGunSonuSatis_Click);
+            this.dtpTarih.CalendarFont = new System.Drawing.Font("Tahoma", 8f, System.Drawing.FontStyle.Regular);
+            this.dtpTarih.Format = DateTimePickerFormat.Short;
+            this.dtpTarih.Location = new System.Drawing.Point(3, 3);
+            this.dtpTarih.Name = "dtpTarih";
+            this.dtpTarih.Size = new System.Drawing.Size(112, 24);
+            this.dtpTarih.TabIndex = 18;
+            this.pictureBox1.Location = new System.Drawing.Point(116, 4);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(23, 23);
+            this.pictureBox1.SizeMode = PictureBoxSizeMode.CenterImage;
+            this.cmbRaporTipi.Font = new System.Drawing.Font("Tahoma", 8f, System.Drawing.FontStyle.Regular);
+            this.cmbRaporTipi.Location = new System.Drawing.Point(3, 29);
+            this.cmbRaporTipi.Name = "cmbRaporTipi";
+            this.cmbRaporTipi.Size = new System.Drawing.Size(134, 19);
+            this.cmbRaporTipi.TabIndex = 19;
+            this.cmbOzelKod.Font = new System.Drawing.Font("Tahoma", 8f, System.Drawing.FontStyle.Regular);
+            this.cmbOzelKod.Items.Add("TUMU");
+            this.cmbOzelKod.Items.Add("R");
+            this.cmbOzelKod.Items.Add("G");
+            this.cmbOzelKod.Location = new System.Drawing.Point(141, 29);
+            this.cmbOzelKod.Name = "cmbOzelKod";
+            this.cmbOzelKod.Size = new System.Drawing.Size(93, 19);
+            this.cmbOzelKod.TabIndex = 20;
+            this.btnYazdir.Font = new System.Drawing.Font("Tahoma", 8f, System.Drawing.FontStyle.Regular);
+            this.btnYazdir.Location = new System.Drawing.Point(3, 51);
+            this.btnYazdir.Name = "btnYazdir";
+            this.btnYazdir.Size = new System.Drawing.Size(60, 22);
+            this.btnYazdir.TabIndex = 21;
+            this.btnYazdir.Text = "Yazdır";
+            this.btnYazdir.Click += new EventHandler(this.btnYazdir_Click);
+            this.btnKapat.Location = new System.Drawing.Point(184, 51);
+            this.btnKapat.Name = "btnKapat";
+            this.btnKapat.Size = new System.Drawing.Size(50, 22);
+            this.btnKapat.TabIndex = 22;
+            this.btnKapat.Text = "Kapat";
+            this.btnKapat.Click += new EventHandler(this.btnKapat_Click);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(238, 275);
+            this.Controls.Add(this.btnYazdir);
+            this.Controls.Add(this.btnKapat);
+            this.Controls.Add(this.cmbOzelKod);
+            this.Controls.Add(this.cmbRaporTipi);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.dtpTarih);
+            this.Controls.Add(this.btnGunSonuSatis);
+            this.Controls.Add(this.lvListeGunSonu);
+            this.Name = "frmSatisTahsilatRaporu";
+            this.Text = "GÜN SONU RAPORU";
+            this.Load += new EventHandler(this.frmSatisTahsilatRaporu_Load);
+            this.ResumeLayout(false);
+        }
+
         /// <summary>
         /// TIPI must be set before this form loads, because it decides which report types are
         /// offered. Any value other than "SATIS" or "SIPARIS" becomes the single entry, so the
@@ -537,6 +646,7 @@ namespace TorbeLix
             {
                 // The TAHSILATLAR heading rows are added before the query runs, so they appear
                 // above the collection rows.
+                lvListeGunSonu.Items.Clear();
                 ListViewItem lvI = new ListViewItem();
                 lvI.Text = "     ";
                 lvI.SubItems.Add("     ");
