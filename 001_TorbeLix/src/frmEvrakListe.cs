@@ -278,7 +278,8 @@ namespace TorbeLix
                     butonMenuLoad.musteriBilgileriniYukle(musteriKodu);
 
                     // Column 9 holds the row's AKTARILDI value. Only a non-empty value is parsed.
-                    // Text that is not "True" or "False" sets the flag to false.
+                    // Text that is not "True" or "False" sets the flag to false, and an empty value
+                    // leaves the flag as it was from an earlier selection.
                     if (lvListeEvraklar.Items[i].SubItems[9].Text != "")
                     {
                         try
