@@ -970,6 +970,11 @@ namespace TorbeLix
 
                 if (versiyon < 2126)
                 {
+                    // The serial/colour lines table is altered below but created nowhere else.
+                    if (!clsIslemler.tabloVarMi("STOKHAR_BEDEN_HAREKETLERI"))
+                    {
+                        clsIslemler.sqlCalistir("CREATE TABLE STOKHAR_BEDEN_HAREKETLERI (ID INT IDENTITY(1,1) PRIMARY KEY NOT NULL, EVRAKSERI NVARCHAR(50) NULL, EVRAKSIRA NVARCHAR(50) NULL, SATIRNO INT NULL, SERINO NVARCHAR(50) NULL, STOKKODU NVARCHAR(50) NULL, RENKKODU NVARCHAR(50) NULL, BEDENKODU NVARCHAR(50) NULL, KAVALAKODU NVARCHAR(50) NULL, MIKTAR FLOAT NULL, TESLIMMIKTAR FLOAT NULL, BIRIMKODU NVARCHAR(50) NULL, GIRISCIKISTIPI NVARCHAR(50) NULL, NORMALIADE NVARCHAR(10) NULL, EVRAKTIPI NVARCHAR(50) NULL, AKTARILDI INT NULL DEFAULT(0))", false);
+                    }
                     // The STOKHAR.TERMINALID check guards columns in seven tables, including
                     // BAGLISATIRID on STOKHAR_BEDEN_HAREKETLERI, which does not share the checked
                     // name.

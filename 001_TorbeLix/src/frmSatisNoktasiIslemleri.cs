@@ -170,6 +170,12 @@ namespace TorbeLix
                 case "ARAC IRSALIYESI":
                     _frm = new frmIrsaliyeBasma();
                     break;
+                case "EVRAKLARIM":
+                    _frm = new frmEvrakListe();
+                    break;
+                case "GUN SONU":
+                    _frm = new frmRaporlar();
+                    break;
             }
             if (_frm != null)
             {
