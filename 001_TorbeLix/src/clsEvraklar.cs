@@ -77,6 +77,15 @@ namespace TorbeLix
             }
         }
 
+        /// <summary>
+        /// Çek ve senet tahsilatının alacağı portföy numarası: cari hareketlerdeki en büyük
+        /// portföy numarasının bir fazlası.
+        /// </summary>
+        public int sonPortFoyNo()
+        {
+            return (int)sayiOku("SELECT MAX(PORTFOYNO) FROM CARIHAREKETLER") + 1;
+        }
+
         private static float cariToplam(string musteriKodu, string kolon)
         {
             return sayiOku("SELECT SUM(" + kolon + ") FROM CARIHAREKETLER WHERE MUSTERIKODU=@p0 AND IPTAL='0'", musteriKodu);

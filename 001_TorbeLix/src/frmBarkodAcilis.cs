@@ -589,8 +589,10 @@ namespace TorbeLix
 
         private void btnEvraklarım_Click(object sender, EventArgs e)
         {
+#if false // frmEvrakListe (issue 7) is not in the build yet: this button does nothing
             frmEvrakListe frm = new frmEvrakListe();
             frm.ShowDialog();
+#endif
         }
 
         private void btnAktarma_Click(object sender, EventArgs e)
@@ -661,9 +663,10 @@ namespace TorbeLix
 
         private void btnGunSonu_Click(object sender, EventArgs e)
         {
+#if false // frmRaporlar (issue 7) is not in the build yet: this button does nothing
             frmRaporlar frm = new frmRaporlar();
             frm.ShowDialog();
-            
+#endif
         }
 
         private void btnDat_Click(object sender, EventArgs e)

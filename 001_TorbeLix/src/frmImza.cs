@@ -7,7 +7,6 @@ namespace TorbeLix
   using System.Windows.Forms;
   using System.Windows.Forms.Design;
   using TorbeLix;
-  using Pidion.DCC.Messages;
   using System.Data.SqlServerCe;
 
   /// <summary>
@@ -90,7 +89,7 @@ namespace TorbeLix
     private void btnSave_Click(object sender, System.EventArgs e)
     { 
       Cursor.Current = Cursors.WaitCursor; // show cursor as waiting (hourglass)
-      string imzaDir = @"\NorveliaDB\imzalar\";
+      string imzaDir = frmGiris.norveliaDBDir + "imzalar\\";
       if (!Directory.Exists(imzaDir))
           Directory.CreateDirectory(imzaDir); // create the directory if it does not exist
       // Series and number are joined with no separator, so series "A" with number "12" gives
@@ -104,14 +103,16 @@ namespace TorbeLix
       cSignature.Save(Path.Combine(imzaDir, imzaAdi));//save the signature to specified path
       File.Delete(imzaDir + imzaAdi);
       cSignature.Clear(false);//clear the signature control
-      databaseKaydet(imzaDir + imzaAdi + ".gif");
+      databaseKaydet(imzaDir + imzaAdi + ".GIF");
       kaydettimi = true;
       Cursor.Current = Cursors.Default;
        
       // Only these four caller names set a signed flag. Any other formAdi still saves the
       // signature but reports it to no caller.
+#if false // frmEvrakIncele (issue 7) is not in the build yet
       if (formAdi == "frmEvrakIncele")
           frmEvrakIncele.imzaAtildimi = true;
+#endif
       if (formAdi == "frmSiparisYeni")
           frmSiparisYeni.imzaAtildimi = true;
       if (formAdi == "frmDat")
@@ -414,7 +415,7 @@ namespace TorbeLix
         else
             m_CameraParam.capture_strobe_on = 0;
 
-        string imzaDir = @"\NorveliaDB\imzalar\";
+        string imzaDir = frmGiris.norveliaDBDir + "imzalar\\";
 
         System.Text.StringBuilder sbFileName=new System.Text.StringBuilder();
         if (formAdi == "frmZiyaret")
@@ -447,14 +448,14 @@ namespace TorbeLix
 
     private void frmImza_Closed(object sender, EventArgs e)
     {
-        if (m_Camera.IsOpened())
-        {
-            m_Camera.Close();
-        }
     }
 
     private void frmImza_Closing(object sender, System.ComponentModel.CancelEventArgs e)
     {
+        if (m_Camera.IsOpened())
+        {
+            m_Camera.Close();
+        }
         m_Camera = null;
         m_CameraParam = null;
     }

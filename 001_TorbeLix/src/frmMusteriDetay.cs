@@ -863,6 +863,11 @@ namespace TorbeLix
                     txtVergiNumarasi.Text = reader["VERGINUMARASI"].ToString();
                     txtIl.Text = reader["IL"].ToString();
                     txtIlce.Text = reader["ILCE"].ToString();
+                    txtPostaKodu.Text = reader["POSTAKODU"].ToString();
+                    txtTelefon.Text = reader["TELEFON"].ToString();
+                    var eposta = reader["EMAIL"].ToString().Split('@');
+                    txtEposta1.Text = eposta[0];
+                    txtEposta2.Text = eposta.Length > 1 ? eposta[1] : "";
                     lblTelefon.Text = reader["TELEFON"].ToString();
                     // RISKSINIRI and the computed balance are parsed as float with the device
                     // culture; a null or unparsable value throws, and the empty catch leaves the
@@ -876,9 +881,9 @@ namespace TorbeLix
                         ? $"{f:#,###.##}" + " " + reader["DOVIZTURU"]
                         : "0.00 " + reader["DOVIZTURU"];
                     lblBakiye.Text = $"{g:#,###.##}" + " " + reader["DOVIZTURU"];
-                    // Remaining risk is balance minus limit, e.g. balance 2,000 and limit 5,000
-                    // give -3000.
-                    lblKalanRisk.Text = $"{g - f:#,###.##}" + " " + reader["DOVIZTURU"];
+                    // Remaining risk is limit minus balance, e.g. balance 2,000 and limit 5,000
+                    // give 3000.
+                    lblKalanRisk.Text = $"{f - g:#,###.##}" + " " + reader["DOVIZTURU"];
                     lblDovizTipi.Text = reader["DOVIZTURU"].ToString();
                     // SATISDURSUN must read as "True" or "False" for bool.Parse; the result is
                     // stored on _stokBilgisi.

@@ -2057,7 +2057,7 @@ namespace TorbeLix
             });
             // The new stock level is the current level minus this line. Example: 20 in stock and 3
             // sold leaves 17.
-            clsEvrakTek.aracStokgundanDus(stokKodu, clsEvraklar.aracStokMiktari(stokKodu, depoKodu) - miktar, depoKodu);
+            clsStok.aracStokgundanDus(stokKodu, clsEvraklar.aracStokMiktari(stokKodu, depoKodu) - miktar, depoKodu);
         }
 
         /// <summary>
@@ -2118,7 +2118,7 @@ namespace TorbeLix
                     {
                         frmPerakendeSatis.parametreliCalistir("DELETE FROM STOKHAR WHERE ID=@p0", new object[] { sqlCeDataReader["ID"].ToString() });
                         // Puts the deleted row's quantity back: the current level plus MIKTAR.
-                        clsEvrakTek.aracStokgundanDus(sqlCeDataReader["STOKKODU"].ToString(), clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString()) + float.Parse(sqlCeDataReader["MIKTAR"].ToString()), sqlCeDataReader["DEPOKODU"].ToString());
+                        clsStok.aracStokgundanDus(sqlCeDataReader["STOKKODU"].ToString(), clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString()) + float.Parse(sqlCeDataReader["MIKTAR"].ToString()), sqlCeDataReader["DEPOKODU"].ToString());
                     }
                     sqlCeDataReader.Close();
                     sqlCeConnection.Close();
@@ -2593,7 +2593,7 @@ namespace TorbeLix
                             while (sqlCeDataReader.Read())
                             {
                                 frmPerakendeSatis.parametreliCalistir("DELETE FROM STOKHAR WHERE ID=@p0", new object[] { sqlCeDataReader["ID"].ToString() });
-                                clsEvrakTek.aracStokgundanDus(sqlCeDataReader["STOKKODU"].ToString(), clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString()) + float.Parse(sqlCeDataReader["MIKTAR"].ToString()), sqlCeDataReader["DEPOKODU"].ToString());
+                                clsStok.aracStokgundanDus(sqlCeDataReader["STOKKODU"].ToString(), clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString()) + float.Parse(sqlCeDataReader["MIKTAR"].ToString()), sqlCeDataReader["DEPOKODU"].ToString());
                             }
                             sqlCeDataReader.Close();
                             sqlCeConnection.Close();

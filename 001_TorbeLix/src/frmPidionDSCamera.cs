@@ -28,7 +28,7 @@ namespace TorbeLix
 
         private void btnCapture_Click(object sender, EventArgs e)
         {
-            string path = @"\NorveliaDB\imzalar\";
+            string path = frmGiris.norveliaDBDir + "imzalar\\";
             path = path + @"\" + evrakSeri + evrakSira + "_photo.jpg";
             this.cam.CaptureStillImage(path);
             this.cam.StopPreview();

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
-using A_CFtp;
 using System.Text;
 using System.IO;
 using Microsoft.Win32;
@@ -173,6 +172,7 @@ namespace TorbeLix
         /// </summary>
         private void txtEvrakSira_TextChanged(object sender, System.EventArgs e)
         {
+            evrakBilgileriTahsilat[1] = txtEvrakSira.Text;
             tahsilatListele(musteriKodu);
         }
 

@@ -3,14 +3,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
-using SerialFunc;
 using System.IO.Ports;
 using System.Threading;
-using It.Custom.SerialFunc;
 using System.Drawing.Imaging;
 
-using Zebra.RuntimeCommon;
-using It.Custom.SerialPortFunc;
 namespace TorbeLix
 {
     public partial class frmTahsilat : System.Windows.Forms.Form

@@ -541,9 +541,8 @@ namespace TorbeLix
             frmImza.normalIade = "NORMAL";
             frmImza.evrakTipi = "ZIYARET";
             frmImza.evrakSeri = frmGiris.plasiyerKodu;
-            // This is the sum of the date parts, not a date string, so different days can give the
-            // same value, e.g. 2024+1+12 and 2024+2+11 both give 2037.
-            frmImza.evrakSira = (DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day).ToString();
+            // One number per day, e.g. 20240112 (IMZALAR.EVRAKSIRA is an INT).
+            frmImza.evrakSira = DateTime.Today.ToString("yyyyMMdd");
             frmImza.formAdi = "frmZiyaret";
             frmImza frmTemp = new frmImza();
             frmTemp.ShowDialog();

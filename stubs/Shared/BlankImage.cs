@@ -24,7 +24,9 @@ namespace StandIns
             }
             try
             {
-                string klasor = Path.GetDirectoryName(fileName);
+                // The folder is made as the file call below resolves the name: backslashes of the
+                // program's Windows paths count as separators there (MONO_IOMAP).
+                string klasor = Path.GetDirectoryName(fileName.Replace('\\', Path.DirectorySeparatorChar));
                 if (!string.IsNullOrEmpty(klasor))
                 {
                     Directory.CreateDirectory(klasor);
