@@ -1314,7 +1314,6 @@ namespace TorbeLix
 
         private void btnImza_Click(object sender, EventArgs e)
         {
-#if false // frmImza is not in the build yet
             frmImza.musteriKodu = musteriKodu;
             frmImza.normalIade = "NORMAL";
             frmImza.evrakTipi = gelenEvrakTipi;
@@ -1323,7 +1322,6 @@ namespace TorbeLix
             frmImza.formAdi = "frmDat";
             frmImza frm = new frmImza();
             frm.ShowDialog();
-#endif
         }
 
         /// <summary>Puts the whole stock of the source depot into the document.</summary>

@@ -298,15 +298,14 @@ namespace TorbeLix
                     // customer is selected, and it is handed an empty title.
                     if (PlasiyerBilgileri.acilisFormu == "BARKOD OKUMA")
                     {
-                        // frmBarkodAcilis (barkodla müşteri ziyareti) derlemeye girince bu satırlar açılır.
-                        //frmBarkodAcilis.musteriKodu = musteriKodu;
-                        //frmBarkodAcilis.musteriUnvan = "";
+                        frmBarkodAcilis.musteriKodu = musteriKodu;
+                        frmBarkodAcilis.musteriUnvan = "";
 
-                        //frmBarkodAcilis siparisformu = new frmBarkodAcilis();
+                        frmBarkodAcilis siparisformu = new frmBarkodAcilis();
 
-                        //System.Windows.Forms.Cursor.Current = Cursors.Default;
-                        //siparisformu.ShowDialog();
-                        //siparisformu = null;
+                        System.Windows.Forms.Cursor.Current = Cursors.Default;
+                        siparisformu.ShowDialog();
+                        siparisformu = null;
                     }
                     else
                     {
@@ -420,20 +419,19 @@ namespace TorbeLix
             // is needed.
             if (musteriKodu != "")
             {
-                // frmTahsilat (tahsilat ekranı) derlemeye girince bu satırlar açılır.
-                //frmTahsilat.evrakTipi = "TAHSILAT";
-                //frmTahsilat.tipi = "ALIS";
-                //frmTahsilat.musteriKodu = musteriKodu;
+                frmTahsilat.evrakTipi = "TAHSILAT";
+                frmTahsilat.tipi = "ALIS";
+                frmTahsilat.musteriKodu = musteriKodu;
 
-                //frmTahsilat siparisformu = new frmTahsilat();
+                frmTahsilat siparisformu = new frmTahsilat();
 
 
-                //System.Windows.Forms.Cursor.Current = Cursors.Default;
-                //siparisformu.ShowDialog();
-                //siparisformu = null;
-                //// Clears the selection after the collection, so the other buttons ask for a
-                //// customer again until a row is picked anew.
-                //musteriKodu = "";
+                System.Windows.Forms.Cursor.Current = Cursors.Default;
+                siparisformu.ShowDialog();
+                siparisformu = null;
+                // Clears the selection after the collection, so the other buttons ask for a
+                // customer again until a row is picked anew.
+                musteriKodu = "";
             }
             else
             {

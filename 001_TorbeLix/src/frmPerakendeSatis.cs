@@ -946,6 +946,9 @@ namespace TorbeLix
                         text,
                         text2
                     });
+                    // Mono's DataGrid keeps showing the rows of the old filter unless it is bound
+                    // anew.
+                    this.dgUrunListesi.DataSource = null;
                     this.dgUrunListesi.DataSource = this.ds.Tables["URUNLER"];
                     // VisibleRowCount counts the rows the grid can show after filtering. It is
                     // used here as the match count.
@@ -988,14 +991,13 @@ namespace TorbeLix
         }
 
         /// <summary>
-        /// Enter in the price field adds the line to the basket. The 100000 limit is tested on the
-        /// value of txtMiktar.
+        /// Enter in the price field adds the line to the basket when the price is at most 100000.
         /// </summary>
         private void txtFiyat_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
             {
-                if (float.Parse(this.txtMiktar.Text) <= 100000f)
+                if (float.Parse(this.txtFiyat.Text) <= 100000f)
                 {
                     this.btnEkle_Click(sender, e);
                     return;
@@ -1621,7 +1623,8 @@ namespace TorbeLix
             }
             SqlCeConnection sqlCeConnection = new SqlCeConnection(frmGiris.ceConnStringSirket);
             sqlCeConnection.Open();
-            string selectCommandText = "SELECT SH.*, STOK.STOKADI AS STOKADI FROM STOKHAR SH, STOK WHERE STOK.STOKKODU=SH.STOKKODU AND SH.EVRAKSERI=@evrakSeri AND SH.EVRAKSIRA=@evrakSira AND SH.TIPI=@tipi AND SH.EVRAKTIPI=@evrakTipi AND SH.NORMALIADE=@normalIade";
+            // Stock names come from the van stock (the device has no STOK table), one row per line.
+            string selectCommandText = "SELECT SH.*, STOK.STOKADI AS STOKADI FROM STOKHAR SH, ARACSTOK STOK WHERE STOK.STOKKODU=SH.STOKKODU AND STOK.DEPOKODU=SH.DEPOKODU AND SH.EVRAKSERI=@evrakSeri AND SH.EVRAKSIRA=@evrakSira AND SH.TIPI=@tipi AND SH.EVRAKTIPI=@evrakTipi AND SH.NORMALIADE=@normalIade";
             SqlCeDataAdapter sqlCeDataAdapter = new SqlCeDataAdapter(selectCommandText, sqlCeConnection);
             sqlCeDataAdapter.SelectCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
             sqlCeDataAdapter.SelectCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
@@ -2567,9 +2570,9 @@ namespace TorbeLix
         }
 
         /// <summary>
-        /// For a saved document, users with cancel rights can delete its saved detail rows; each
-        /// row's quantity is put back into van stock. For an unsaved one, only the in-memory basket
-        /// is cleared.
+        /// For a saved document, users with cancel rights can delete it: its saved detail rows, each
+        /// row's quantity put back into van stock, its master rows and its account movement; the
+        /// basket is emptied. For an unsaved one, only the in-memory basket is cleared.
         /// </summary>
         private void btnEvrakIptal_Click(object sender, EventArgs e)
         {
@@ -2597,6 +2600,13 @@ namespace TorbeLix
                             }
                             sqlCeDataReader.Close();
                             sqlCeConnection.Close();
+                            foreach (string master in new string[] { frmPerakendeSatis.tabloMaster, "IRSALIYEMASTER" })
+                            {
+                                frmPerakendeSatis.parametreliCalistir("DELETE FROM " + master + " WHERE EVRAKSERI=@p0 AND EVRAKSIRA=@p1 AND TIPI=@p2 AND EVRAKTIPI=@p3 AND NORMALIADE=@p4", new object[] { this.evrakSeri, this.evrakSira, frmPerakendeSatis.tipi, frmPerakendeSatis.evrakTipi, frmPerakendeSatis.normalIade });
+                            }
+                            clsEvrakTek.chSil(this.evrakSeri, this.evrakSira, frmPerakendeSatis.evrakTipi, "");
+                            frmPerakendeSatis.evrakKaydedildiMi = false;
+                            this.ds.Tables["STOKHAR"].Clear();
                             return;
                         }
                         catch

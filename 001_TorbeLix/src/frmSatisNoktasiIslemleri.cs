@@ -128,8 +128,9 @@ namespace TorbeLix
         }
 
         /// <summary>
-        /// Dokunulan kutucuğun ekranını modal açar. Satış, tahsilat, sipariş ve müşteri detayı
-        /// müşteri listesinden yapılır. Ekranı olmayan satırlar bir şey yapmaz.
+        /// Dokunulan kutucuğun ekranını modal açar. Satış faturası perakende satış ekranıdır;
+        /// tahsilat, sipariş ve müşteri detayı müşteri listesinden yapılır. Ekranı olmayan
+        /// satırlar bir şey yapmaz.
         /// </summary>
         private void imgOnClick(object sender, EventArgs e)
         {
@@ -138,6 +139,15 @@ namespace TorbeLix
             switch (kutucuk.Name)
             {
                 case "SATIS FATURASI":
+                    // Perakende satış faturası; menüde seçili müşteri yoksa perakende müşteri (PA).
+                    frmPerakendeSatis.gelenMusteriKodu = musteriKodu;
+                    frmPerakendeSatis.tipi = "SATIS";
+                    frmPerakendeSatis.evrakTipi = "FATURA";
+                    frmPerakendeSatis.normalIade = "NORMAL";
+                    frmPerakendeSatis.tabloMaster = "FATURAMASTER";
+                    frmPerakendeSatis.tabloDetay = "STOKHAR";
+                    _frm = new frmPerakendeSatis();
+                    break;
                 case "TAHSILAT":
                 case "MUSTERI SIPARISI":
                 case "MUSTERI DETAY":

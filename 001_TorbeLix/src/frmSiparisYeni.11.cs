@@ -251,15 +251,14 @@ namespace TorbeLix
 
         private void btnImza_Click(object sender, EventArgs e)
         {
-            // frmImza (imza ekranı) derlemeye girince bu satırlar açılır.
-            //frmImza.musteriKodu = musteriKodu;
-            //frmImza.normalIade = normalIade;
-            //frmImza.evrakTipi = evrakTipi;
-            //frmImza.evrakSeri = evrakSeri;
-            //frmImza.evrakSira = evrakSira;
-            //frmImza.formAdi = "frmSiparisYeni";
-            //frmImza frm = new frmImza();
-            //frm.ShowDialog();
+            frmImza.musteriKodu = musteriKodu;
+            frmImza.normalIade = normalIade;
+            frmImza.evrakTipi = evrakTipi;
+            frmImza.evrakSeri = evrakSeri;
+            frmImza.evrakSira = evrakSira;
+            frmImza.formAdi = "frmSiparisYeni";
+            frmImza frm = new frmImza();
+            frm.ShowDialog();
         }
 
         private void frmSiparisYeni_Activated(object sender, EventArgs e)

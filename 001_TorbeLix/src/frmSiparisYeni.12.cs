@@ -18,18 +18,17 @@ namespace TorbeLix
             // frmTahsilat reads its inputs from static fields, so they must all be set before the
             // constructor runs; values left from an earlier call stay in place until overwritten
             // here.
-            // frmTahsilat (tahsilat ekranı) derlemeye girince bu satırlar açılır.
-            //TorbeLix.frmTahsilat.ozelKodKullan = ozelKodKullan;
-            //TorbeLix.frmTahsilat.evrakTipi = "TAHSILAT";
-            //TorbeLix.frmTahsilat.tipi = "ALIS";
-            //TorbeLix.frmTahsilat.musteriKodu = musteriKodu;
-            //// double.Parse uses the device's current culture and throws FormatException on an
-            //// empty or non-numeric total, so the grand total text must already hold a
-            //// culture-formatted number before this button is usable.
-            //TorbeLix.frmTahsilat.faturaTutari = double.Parse(this.txtGenelToplam.Text);
-            //TorbeLix.frmTahsilat f = new TorbeLix.frmTahsilat();
-            //f.ShowDialog();
-            //f = null;
+            TorbeLix.frmTahsilat.ozelKodKullan = ozelKodKullan;
+            TorbeLix.frmTahsilat.evrakTipi = "TAHSILAT";
+            TorbeLix.frmTahsilat.tipi = "ALIS";
+            TorbeLix.frmTahsilat.musteriKodu = musteriKodu;
+            // double.Parse uses the device's current culture and throws FormatException on an
+            // empty or non-numeric total, so the grand total text must already hold a
+            // culture-formatted number before this button is usable.
+            TorbeLix.frmTahsilat.faturaTutari = double.Parse(this.txtGenelToplam.Text);
+            TorbeLix.frmTahsilat f = new TorbeLix.frmTahsilat();
+            f.ShowDialog();
+            f = null;
         }
 
         void btnEkstre_Click(object sender, System.EventArgs e)

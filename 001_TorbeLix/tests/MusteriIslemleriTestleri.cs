@@ -15,10 +15,12 @@ namespace TorbeLix.Tests
             this.sunucu = sunucu;
         }
 
-        /// P01's company database with the server's data pulled; the messages so far are forgotten.
+        /// P01's company database with the server's data pulled and P01's settings; the messages so
+        /// far are forgotten.
         private void hazirla()
         {
             Yazdirma.SirketKur(sunucu);
+            clsIslemler.plasiyerBilgileriYukle("frmGiris");
             MesajKutusu.Yanitla(true);
         }
 
@@ -159,6 +161,125 @@ namespace TorbeLix.Tests
             Ekran.Tikla(f, "btnKaydet_Click");
             Assert.Equal("MUSTERI YOKTU ", oku("SELECT ZIYARETACIKLAMA FROM ZIYARET WHERE MUSTERIKODU='C002'"));
             Assert.False(f.Visible);
+        }
+
+        private static void olay(object form, string ad, EventArgs e)
+        {
+            form.GetType().GetMethod(ad, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, e });
+        }
+
+        /// Searches a product on the retail sale screen (Enter in the search box); in serial mode the
+        /// one match goes into the basket at once, else the quantity is typed and the line added.
+        private static void urunEkle(frmPerakendeSatis f, string aranan, string miktar)
+        {
+            Ekran.Kontrol<CheckBox>(f, "cbSeriOkuma").Checked = miktar == null;
+            Ekran.Kontrol<TextBox>(f, "txtStokAra").Text = aranan;
+            olay(f, "txtStokAra_KeyPress", new KeyPressEventArgs('\r'));
+            if (miktar != null)
+            {
+                Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = miktar;
+                Ekran.Tikla(f, "btnEkle_Click");
+            }
+        }
+
+        [Fact]
+        public void PerakendeSatisSepetIskontoylaKaydedilirIptalEdilinceGeriAlinir()
+        {
+            hazirla();
+            Ekran.Tikla(new frmAktarma(), "btnFiyatCek_Click");
+            string stok = "SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU=";
+            double s001 = Convert.ToDouble(oku(stok + "'S001'")), s004 = Convert.ToDouble(oku(stok + "'S004'"));
+            frmSatisNoktasiIslemleri menu = new frmSatisNoktasiIslemleri();
+            menu.Show();
+            Ekran.Acilinca<frmPerakendeSatis>(f =>
+            {
+                TabControl sekmeler = Ekran.Kontrol<TabControl>(f, "tcAna");
+                sekmeler.SelectedIndex = 1;
+                // S001 by its barcode at 25 + 8% VAT, three S004 at 180 + 18%.
+                urunEkle(f, "8690000001001", null);
+                urunEkle(f, "S004", "3");
+                urunEkle(f, "S00", "1");
+                sekmeler.SelectedIndex = 2;
+                Assert.Equal("664.2000", Ekran.Kontrol<TextBox>(f, "txtIskontoluGenelToplam").Text);
+                Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde1").Text = "10";
+                Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde2").Text = "5";
+                Ekran.Tikla(f, "btnEvrakIskontoHesapla_Click");
+                // 10% of the net 565, then 5% of what is left; VAT and gross fall in the same share.
+                double[] iskontolu = new[] { "txtGenelIskonto1", "txtGenelIskonto2", "txtEvrakIskontoluAraToplam", "txtEvrakIskontoluGenelToplam" }.Select(t => double.Parse(Ekran.Kontrol<TextBox>(f, t).Text)).ToArray();
+                Assert.Equal(new[] { 56.5, 25.425, 483.075, 567.891 }, iskontolu.Select(d => Math.Round(d, 3)));
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+                Assert.Equal(s004 - 3, Convert.ToDouble(oku(stok + "'S004'")));
+                Assert.Equal(567.891, Convert.ToDouble(oku("SELECT BORC FROM CARIHAREKETLER WHERE MUSTERIKODU='PA' AND EVRAKSERI='PF'")), 3);
+                Assert.Equal(483.075, Convert.ToDouble(oku("SELECT ARATOPLAM FROM FATURAMASTER WHERE EVRAKSERI='PF' AND EVRAKSIRA='1'")), 3);
+                Ekran.Tikla(f, "btnEvrakIptal_Click");
+                Ekran.Tikla(f, "btnEvrakKapat_Click");
+                return true;
+            });
+            Ekran.Tikla(menu, "imgOnClick", menu.Controls["SATIS FATURASI"]);
+            menu.Close();
+            Assert.Equal(new[] { "Evrak Kaydedildi!", "Evrağı silmek istediğinizden eminmisiniz ?\nKaydedilmiş evrak tamamen silinecektir." }, MesajKutusu.Metinler);
+            Assert.Equal(s001, Convert.ToDouble(oku(stok + "'S001'")));
+            Assert.Equal(s004, Convert.ToDouble(oku(stok + "'S004'")));
+            foreach (string tablo in new[] { "STOKHAR", "FATURAMASTER", "IRSALIYEMASTER", "CARIHAREKETLER" })
+            {
+                Assert.Equal(0, Convert.ToInt32(oku("SELECT COUNT(*) FROM " + tablo + " WHERE EVRAKSERI='PF'")));
+            }
+        }
+
+        [Fact]
+        public void BarkodlaAcilanMusteriyeTahsilatGecilirBilinmeyenBarkodSilinir()
+        {
+            hazirla();
+            PlasiyerBilgileri.acilisFormu = "BARKOD OKUMA";
+            PlasiyerBilgileri.ziyaretBarkod = true;
+            string tahsilatMusterisi = null;
+            Ekran.Acilinca<frmBarkodAcilis>(acilis =>
+            {
+                if (tahsilatMusterisi != null)
+                {
+                    return false;
+                }
+                TextBox barkod = Ekran.Kontrol<TextBox>(acilis, "txtMusteriBarkodu");
+                barkod.Text = "999";
+                olay(acilis, "txtMusteriBarkodu_KeyDown_1", new KeyEventArgs(Keys.Enter));
+                Assert.Equal("", barkod.Text);
+                barkod.Text = "C00000002";
+                olay(acilis, "txtMusteriBarkodu_KeyDown_1", new KeyEventArgs(Keys.Enter));
+                Assert.Equal("GUNES BAKKALIYESI", Ekran.Kontrol<Label>(acilis, "lblUnvan").Text);
+                Ekran.Acilinca<frmTahsilat>(tahsilat =>
+                {
+                    tahsilatMusterisi = Ekran.Kontrol<Label>(tahsilat, "lblMusteriUnvan").Text;
+                    tahsilat.Close();
+                    return true;
+                });
+                Ekran.Tikla(acilis, "btnTahsilat_Click");
+                return true;
+            });
+            Ekran.Tikla(new frmMusteriler(), "btnSatisYap_Click");
+            Assert.Equal("GUNES BAKKALIYESI", tahsilatMusterisi);
+            Assert.False(frmBarkodAcilis.formAcikmi);
+        }
+
+        [Fact]
+        public void HatirlatmaEklenirListelenirVeSonlandirilir()
+        {
+            hazirla();
+            frmHatirlatmaListem.kaydetButonuAktifmi = true;
+            frmHatirlatmaListem.musteriKodu = "C001";
+            frmHatirlatmaListem f = new frmHatirlatmaListem();
+            f.Show();
+            Ekran.Kontrol<TextBox>(f, "txtAciklama").Text = "FIYAT LISTESI BIRAKILACAK";
+            Ekran.Tikla(f, "btnKaydet_Click");
+            ListView liste = Ekran.Kontrol<ListView>(f, "lvListeEvraklar");
+            Assert.Equal(new[] { "YENI KATALOG GOTURULECEK", "FIYAT LISTESI BIRAKILACAK" }, liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text));
+            Assert.Equal("2", oku("SELECT AKTIF FROM HATIRLATMALAR WHERE MUSTERIKODU='C001'").ToString());
+
+            sec(liste, 1);
+            Ekran.Tikla(f, "lvListeEvraklar_SelectedIndexChanged_1");
+            Ekran.Kontrol<TextBox>(f, "txtAciklama").Text = "BIRAKILDI";
+            Ekran.Tikla(f, "btnDegistir_Click_1");
+            Assert.Equal("BIRAKILDI", oku("SELECT ACIKLAMA FROM HATIRLATMALAR WHERE MUSTERIKODU='C001' AND AKTIF=0"));
+            f.Close();
         }
 
         private static void ciz(Control alan, int x1, int x2)

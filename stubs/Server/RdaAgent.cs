@@ -96,6 +96,18 @@ namespace TorbeLix.Server
                         using (SqlCeDataAdapter adapter = new SqlCeDataAdapter(command))
                         {
                             adapter.Fill(table);
+                            // IDENTITY columns travel as AutoIncrement: RDA gives the pulled table
+                            // the same IDENTITY columns.
+                            using (SqlCeDataReader reader = command.ExecuteReader(CommandBehavior.KeyInfo | CommandBehavior.SchemaOnly))
+                            {
+                                foreach (DataRow column in reader.GetSchemaTable().Rows)
+                                {
+                                    if ((bool)column["IsAutoIncrement"] && table.Columns.Contains((string)column["ColumnName"]))
+                                    {
+                                        table.Columns[(string)column["ColumnName"]].AutoIncrement = true;
+                                    }
+                                }
+                            }
                         }
                     }
                 }

@@ -3,7 +3,8 @@
 // InternetUrl: a POST, application/x-www-form-urlencoded UTF-8, fields op ("pull" or "submit"),
 // connection (the OLE DB connection string as given) and sql. A 200 reply to a pull carries the
 // result as DataTable.WriteXml(..., XmlWriteMode.WriteSchema) XML; any other reply carries a plain
-// text error message. Pull creates the local table (no primary key) and inserts the rows.
+// text error message. Pull creates the local table (no primary key; a column the reply marks
+// AutoIncrement is an IDENTITY column) and inserts the rows.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -58,7 +59,7 @@ namespace System.Data.SqlServerCe
                     SchemaSupport.Atomic(db, () =>
                     {
                         var cols = new List<ColDef>();
-                        foreach (DataColumn c in table.Columns) cols.Add(new ColDef { Name = c.ColumnName, Type = LocalType(table, c) });
+                        foreach (DataColumn c in table.Columns) cols.Add(new ColDef { Name = c.ColumnName, Type = LocalType(table, c), Identity = c.AutoIncrement });
                         SchemaSupport.Exec(db, SchemaSupport.BuildCreate(localTableName, cols));
                         if (cols.Count > 0 && table.Rows.Count > 0)
                         {
