@@ -663,7 +663,6 @@ namespace TorbeLix
         {
             frmRaporlar frm = new frmRaporlar();
             frm.ShowDialog();
-            
         }
 
         private void btnDat_Click(object sender, EventArgs e)

@@ -378,7 +378,6 @@ namespace TorbeLix
         /// </summary>
         private void btnImza_Click(object sender, EventArgs e)
         {
-#if false // frmImza is not in the build yet
             frmImza.musteriKodu = musteriKodu;
             frmImza.normalIade = normalIade;
             frmImza.evrakTipi = evrakTipi;
@@ -386,12 +385,10 @@ namespace TorbeLix
             frmImza.evrakSira = evrakSira;
             frmImza.formAdi = "frmEvrakIncele";
             new frmImza().ShowDialog();
-#endif
         }
 
         private void btnImzaDat_Click(object sender, EventArgs e)
         {
-#if false // frmImza is not in the build yet
             frmImza.musteriKodu = musteriKodu;
             frmImza.normalIade = normalIade;
             frmImza.evrakTipi = evrakTipi;
@@ -399,7 +396,6 @@ namespace TorbeLix
             frmImza.evrakSira = evrakSira;
             frmImza.formAdi = "frmEvrakIncele";
             new frmImza().ShowDialog();
-#endif
         }
 
         private void btnKapat_Click(object sender, EventArgs e)

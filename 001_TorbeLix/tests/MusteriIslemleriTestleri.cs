@@ -1,0 +1,329 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TorbeLix.Tests
+{
+    [Collection("Sunucu")]
+    public class MusteriIslemleriTestleri
+    {
+        private readonly Sunucu sunucu;
+
+        public MusteriIslemleriTestleri(Sunucu sunucu)
+        {
+            this.sunucu = sunucu;
+        }
+
+        /// P01's company database with the server's data pulled and P01's settings; the messages so
+        /// far are forgotten.
+        private void hazirla()
+        {
+            Yazdirma.SirketKur(sunucu);
+            clsIslemler.plasiyerBilgileriYukle("frmGiris");
+            MesajKutusu.Yanitla(true);
+        }
+
+        private static object oku(string sql)
+        {
+            return TestVeritabani.Oku(frmGiris.ceConnStringSirket, sql);
+        }
+
+        private static void sec(ListView liste, int sira)
+        {
+            Assert.NotEqual(IntPtr.Zero, liste.Handle);
+            liste.Items[sira].Selected = true;
+        }
+
+        /// Tahsilat ekranında bir tahsilat girer (tipi, tutarı, çek için banka ve çek no) ve ekler.
+        private static void tahsilEt(frmTahsilat f, string tipi, string tutar)
+        {
+            Ekran.Kontrol<ComboBox>(f, "cmbTahsilatTipi").SelectedItem = tipi;
+            if (tipi == "CEK")
+            {
+                Ekran.Kontrol<TextBox>(f, "txtTahsilatBanka").Text = "ZIRAAT";
+                Ekran.Kontrol<TextBox>(f, "txtTahsilatCekNo").Text = "C-77";
+            }
+            Ekran.Kontrol<TextBox>(f, "txtTahsilatTutar").Text = tutar;
+            Ekran.Tikla(f, "btnTahsilatKaydet_Click");
+        }
+
+        [Fact]
+        public void TahsilatNakitCekVeKrediKartiylaAlinirDuzeltilirSilinirVeMakbuzYazdirilir()
+        {
+            hazirla();
+            frmTahsilat.evrakTipi = "TAHSILAT";
+            frmTahsilat.tipi = "ALIS";
+            frmTahsilat.musteriKodu = "C001";
+            frmTahsilat f = new frmTahsilat();
+            f.Show();
+            Assert.Equal("680.00 TL", Ekran.Kontrol<Label>(f, "lblUstBakiye").Text);
+            Assert.Equal("PT", Ekran.Kontrol<TextBox>(f, "txtEvrakSeri").Text);
+
+            tahsilEt(f, "NAKIT", "100");
+            tahsilEt(f, "CEK", "200");
+            tahsilEt(f, "KREDIKARTI", "50");
+            ListView liste = Ekran.Kontrol<ListView>(f, "lvListeTahsilat");
+            Assert.Equal(new[] { "NAKIT", "CEK", "KREDIKARTI" }, liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+            Assert.Equal("330.00 TL", Ekran.Kontrol<Label>(f, "lblUstBakiye").Text);
+            Assert.Equal("CEK01", oku("SELECT KASAKODU FROM CARIHAREKETLER WHERE ACIKLAMA='CEK' AND EVRAKSERI='PT'"));
+
+            sec(liste, 0);
+            Ekran.Tikla(f, "lvListeTahsilat_SelectedIndexChanged");
+            tahsilEt(f, "NAKIT", "120");
+            sec(liste, 2);
+            Ekran.Tikla(f, "btnTahsilatSil_Click");
+            Assert.Equal(new[] { "NAKIT", "CEK" }, liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+            Assert.Equal(320.0, Convert.ToDouble(oku("SELECT SUM(ALACAK) FROM CARIHAREKETLER WHERE EVRAKSERI='PT' AND EVRAKSIRANO='1'")));
+            Assert.Equal(360f, clsEvrakTek.bakiyeHesapla("C001"));
+
+            using (SeriYazici yazici = new SeriYazici("com2"))
+            {
+                frmGiris.blueToothPort2 = yazici.Ad;
+                Ekran.Tikla(f, "btnTahsilatYazdir_Click");
+                string cikti = yazici.Metin();
+                Assert.Contains("TAHSILAT MAKBUZU", cikti);
+                Assert.Contains(" NAKIT          120.00", cikti);
+                Assert.Contains(" TOPLAM TAHSILAT :   320.00-TL", cikti);
+            }
+            f.Close();
+            Assert.Equal("1", oku("SELECT EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='DEKONT' AND OZELKOD='R'"));
+        }
+
+        [Fact]
+        public void MusteriKartiBakiyeRiskAdresVeEkstreGosterirGuncellenirVeSunucuyaGider()
+        {
+            hazirla();
+            frmMusteriDetay.musteriKodu = "C001";
+            frmMusteriDetay f = new frmMusteriDetay();
+            f.Show();
+            Assert.Equal("680 TL", Ekran.Kontrol<Label>(f, "lblBakiye").Text);
+            Assert.Equal("50,000 TL", Ekran.Kontrol<Label>(f, "lblRisk").Text);
+            Assert.Equal("49,320 TL", Ekran.Kontrol<Label>(f, "lblKalanRisk").Text);
+            Assert.Equal("MODA CAD. NO:12", Ekran.Kontrol<ListView>(f, "lvAdresler").Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+
+            // The pull brings one opening row (DEVIR) dated now; a collection of ten days ago falls outside the range.
+            clsEvrakTek.chKaydet("C001", DateTime.Today.AddDays(-10), DateTime.Today, "PT9", "NAKIT", 0, 75, 0, "A", 1, "P01", "TL", 1, 75, 0, 0, "PT", "9", "", "K01", 0, "R", "", "", "", "", DateTime.Today, "", "", 0, "TAHSILAT", "0", "0", "PT", "9", "NORMAL");
+            Ekran.Kontrol<DateTimePicker>(f, "dtpilkTarih").Value = DateTime.Today.AddDays(-1);
+            Ekran.Kontrol<DateTimePicker>(f, "dtpSonTarih").Value = DateTime.Today.AddDays(1);
+            Ekran.Tikla(f, "btnSorgula_Click");
+            ListView ekstre = Ekran.Kontrol<ListView>(f, "lvListeCariHareket");
+            Assert.Equal(new[] { "DEVIR", "", "", " ", "" }, ekstre.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "500.00", "1,180.00" }, new[] { ekstre.Items[0].SubItems[3].Text, ekstre.Items[0].SubItems[4].Text });
+            Assert.Equal("680.00", ekstre.Items[4].SubItems[4].Text);
+
+            Ekran.Kontrol<TextBox>(f, "txtUnvan").Text = "YILDIZ MARKET, MODA";
+            Ekran.Tikla(f, "btnGuncelle_Click");
+            Assert.Equal("34001", oku("SELECT POSTAKODU FROM MUSTERI WHERE MUSTERIKODU='C001'"));
+            Ekran.Tikla(f, "btnSunucuyaGonder_Click");
+            new clsIslemler().TabloCekSirket("SUNUCUMUSTERI", "SELECT UNVAN,EMAIL FROM MUSTERI WHERE MUSTERIKODU='C001'");
+            Assert.Equal("YILDIZ MARKET. MODA", oku("SELECT UNVAN FROM SUNUCUMUSTERI"));
+            Assert.Equal("info@c001.example", oku("SELECT EMAIL FROM SUNUCUMUSTERI"));
+            Assert.Equal("H", oku("SELECT GUNCELLENDIMI FROM MUSTERI WHERE MUSTERIKODU='C001'"));
+            f.Close();
+        }
+
+        [Fact]
+        public void ZiyaretSebebiyleKaydedilirFotografiCekilirKucukKmReddedilir()
+        {
+            hazirla();
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO ARACKM (KM) VALUES (1000)");
+            frmZiyaret.musteriKodu = "C002";
+            frmZiyaret.musteriUnvan = "GUNES BAKKALIYESI";
+            frmZiyaret f = new frmZiyaret();
+            f.Show();
+            bool cekildi = false;
+            Ekran.Acilinca<frmImza>(imza =>
+            {
+                // The tick comes again inside the camera's own modal loop.
+                if (cekildi)
+                {
+                    return false;
+                }
+                cekildi = true;
+                Ekran.Acilinca<frmPidionDSCamera>(kamera =>
+                {
+                    Ekran.Tikla(kamera, "btnCapture_Click");
+                    return true;
+                });
+                Ekran.Tikla(imza, "btnKameraAc_Click");
+                Ekran.Tikla(imza, "btnCancel_Click");
+                return true;
+            });
+            Ekran.Tikla(f, "btnKamera_Click");
+            Assert.True(System.IO.File.Exists(frmGiris.norveliaDBDir + "imzalar/P01" + DateTime.Today.ToString("yyyyMMdd") + "_photo.jpg"));
+
+            Ekran.Kontrol<ComboBox>(f, "cmbZiyaret").SelectedItem = "MUSTERI YOKTU";
+            Ekran.Kontrol<TextBox>(f, "txtAracKm").Text = "900";
+            Ekran.Tikla(f, "btnKaydet_Click");
+            Assert.Equal(new[] { "Yeni Km Son Km Den Küçük Olamaz" }, MesajKutusu.Metinler);
+            Ekran.Kontrol<TextBox>(f, "txtAracKm").Text = "1050";
+            Ekran.Tikla(f, "btnKaydet_Click");
+            Assert.Equal("MUSTERI YOKTU ", oku("SELECT ZIYARETACIKLAMA FROM ZIYARET WHERE MUSTERIKODU='C002'"));
+            Assert.False(f.Visible);
+        }
+
+        private static void olay(object form, string ad, EventArgs e)
+        {
+            form.GetType().GetMethod(ad, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, e });
+        }
+
+        /// Searches a product on the retail sale screen (Enter in the search box); in serial mode the
+        /// one match goes into the basket at once, else the quantity is typed and the line added.
+        private static void urunEkle(frmPerakendeSatis f, string aranan, string miktar)
+        {
+            Ekran.Kontrol<CheckBox>(f, "cbSeriOkuma").Checked = miktar == null;
+            Ekran.Kontrol<TextBox>(f, "txtStokAra").Text = aranan;
+            olay(f, "txtStokAra_KeyPress", new KeyPressEventArgs('\r'));
+            if (miktar != null)
+            {
+                Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = miktar;
+                Ekran.Tikla(f, "btnEkle_Click");
+            }
+        }
+
+        [Fact]
+        public void PerakendeSatisSepetIskontoylaKaydedilirIptalEdilinceGeriAlinir()
+        {
+            hazirla();
+            Ekran.Tikla(new frmAktarma(), "btnFiyatCek_Click");
+            string stok = "SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU=";
+            double s001 = Convert.ToDouble(oku(stok + "'S001'")), s004 = Convert.ToDouble(oku(stok + "'S004'"));
+            frmSatisNoktasiIslemleri menu = new frmSatisNoktasiIslemleri();
+            menu.Show();
+            Ekran.Acilinca<frmPerakendeSatis>(f =>
+            {
+                TabControl sekmeler = Ekran.Kontrol<TabControl>(f, "tcAna");
+                sekmeler.SelectedIndex = 1;
+                // S001 by its barcode at 25 + 8% VAT, three S004 at 180 + 18%.
+                urunEkle(f, "8690000001001", null);
+                urunEkle(f, "S004", "3");
+                urunEkle(f, "S00", "1");
+                sekmeler.SelectedIndex = 2;
+                Assert.Equal("664.2000", Ekran.Kontrol<TextBox>(f, "txtIskontoluGenelToplam").Text);
+                Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde1").Text = "10";
+                Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde2").Text = "5";
+                Ekran.Tikla(f, "btnEvrakIskontoHesapla_Click");
+                // 10% of the net 565, then 5% of what is left; VAT and gross fall in the same share.
+                double[] iskontolu = new[] { "txtGenelIskonto1", "txtGenelIskonto2", "txtEvrakIskontoluAraToplam", "txtEvrakIskontoluGenelToplam" }.Select(t => double.Parse(Ekran.Kontrol<TextBox>(f, t).Text)).ToArray();
+                Assert.Equal(new[] { 56.5, 25.425, 483.075, 567.891 }, iskontolu.Select(d => Math.Round(d, 3)));
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+                Assert.Equal(s004 - 3, Convert.ToDouble(oku(stok + "'S004'")));
+                Assert.Equal(567.891, Convert.ToDouble(oku("SELECT BORC FROM CARIHAREKETLER WHERE MUSTERIKODU='PA' AND EVRAKSERI='PF'")), 3);
+                Assert.Equal(483.075, Convert.ToDouble(oku("SELECT ARATOPLAM FROM FATURAMASTER WHERE EVRAKSERI='PF' AND EVRAKSIRA='1'")), 3);
+                Ekran.Tikla(f, "btnEvrakIptal_Click");
+                Ekran.Tikla(f, "btnEvrakKapat_Click");
+                return true;
+            });
+            Ekran.Tikla(menu, "imgOnClick", menu.Controls["SATIS FATURASI"]);
+            menu.Close();
+            Assert.Equal(new[] { "Evrak Kaydedildi!", "Evrağı silmek istediğinizden eminmisiniz ?\nKaydedilmiş evrak tamamen silinecektir." }, MesajKutusu.Metinler);
+            Assert.Equal(s001, Convert.ToDouble(oku(stok + "'S001'")));
+            Assert.Equal(s004, Convert.ToDouble(oku(stok + "'S004'")));
+            foreach (string tablo in new[] { "STOKHAR", "FATURAMASTER", "IRSALIYEMASTER", "CARIHAREKETLER" })
+            {
+                Assert.Equal(0, Convert.ToInt32(oku("SELECT COUNT(*) FROM " + tablo + " WHERE EVRAKSERI='PF'")));
+            }
+        }
+
+        [Fact]
+        public void BarkodlaAcilanMusteriyeTahsilatGecilirBilinmeyenBarkodSilinir()
+        {
+            hazirla();
+            PlasiyerBilgileri.acilisFormu = "BARKOD OKUMA";
+            PlasiyerBilgileri.ziyaretBarkod = true;
+            string tahsilatMusterisi = null;
+            Ekran.Acilinca<frmBarkodAcilis>(acilis =>
+            {
+                if (tahsilatMusterisi != null)
+                {
+                    return false;
+                }
+                TextBox barkod = Ekran.Kontrol<TextBox>(acilis, "txtMusteriBarkodu");
+                barkod.Text = "999";
+                olay(acilis, "txtMusteriBarkodu_KeyDown_1", new KeyEventArgs(Keys.Enter));
+                Assert.Equal("", barkod.Text);
+                barkod.Text = "C00000002";
+                olay(acilis, "txtMusteriBarkodu_KeyDown_1", new KeyEventArgs(Keys.Enter));
+                Assert.Equal("GUNES BAKKALIYESI", Ekran.Kontrol<Label>(acilis, "lblUnvan").Text);
+                Ekran.Acilinca<frmTahsilat>(tahsilat =>
+                {
+                    tahsilatMusterisi = Ekran.Kontrol<Label>(tahsilat, "lblMusteriUnvan").Text;
+                    tahsilat.Close();
+                    return true;
+                });
+                Ekran.Tikla(acilis, "btnTahsilat_Click");
+                return true;
+            });
+            Ekran.Tikla(new frmMusteriler(), "btnSatisYap_Click");
+            Assert.Equal("GUNES BAKKALIYESI", tahsilatMusterisi);
+            Assert.False(frmBarkodAcilis.formAcikmi);
+        }
+
+        [Fact]
+        public void HatirlatmaEklenirListelenirVeSonlandirilir()
+        {
+            hazirla();
+            frmHatirlatmaListem.kaydetButonuAktifmi = true;
+            frmHatirlatmaListem.musteriKodu = "C001";
+            frmHatirlatmaListem f = new frmHatirlatmaListem();
+            f.Show();
+            Ekran.Kontrol<TextBox>(f, "txtAciklama").Text = "FIYAT LISTESI BIRAKILACAK";
+            Ekran.Tikla(f, "btnKaydet_Click");
+            ListView liste = Ekran.Kontrol<ListView>(f, "lvListeEvraklar");
+            Assert.Equal(new[] { "YENI KATALOG GOTURULECEK", "FIYAT LISTESI BIRAKILACAK" }, liste.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text));
+            Assert.Equal("2", oku("SELECT AKTIF FROM HATIRLATMALAR WHERE MUSTERIKODU='C001'").ToString());
+
+            sec(liste, 1);
+            Ekran.Tikla(f, "lvListeEvraklar_SelectedIndexChanged_1");
+            Ekran.Kontrol<TextBox>(f, "txtAciklama").Text = "BIRAKILDI";
+            Ekran.Tikla(f, "btnDegistir_Click_1");
+            Assert.Equal("BIRAKILDI", oku("SELECT ACIKLAMA FROM HATIRLATMALAR WHERE MUSTERIKODU='C001' AND AKTIF=0"));
+            f.Close();
+        }
+
+        private static void ciz(Control alan, int x1, int x2)
+        {
+            System.Reflection.BindingFlags uye = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(Control).GetMethod("OnMouseDown", uye).Invoke(alan, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x1, 40, 0) });
+            typeof(Control).GetMethod("OnMouseMove", uye).Invoke(alan, new object[] { new MouseEventArgs(MouseButtons.Left, 0, x2, 40, 0) });
+            typeof(Control).GetMethod("OnMouseUp", uye).Invoke(alan, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x2, 40, 0) });
+        }
+
+        [Fact]
+        public void ImzaCizilirTemizlenirRenklendirilirVeGifOlarakImzalaraKaydedilir()
+        {
+            hazirla();
+            frmImza.evrakSeri = "F";
+            frmImza.evrakSira = "12";
+            frmImza.evrakTipi = "FATURA";
+            frmImza.normalIade = "NORMAL";
+            frmImza.musteriKodu = "C001";
+            frmImza.formAdi = "frmSiparisYeni";
+            frmSiparisYeni.imzaAtildimi = false;
+            frmImza f = new frmImza();
+            f.Show();
+            Control alan = f.Controls.OfType<Signature>().Single();
+            ciz(alan, 10, 60);
+            Ekran.Tikla(f, "btnClear_Click");
+            Ekran.Kontrol<ComboBox>(f, "cmbColourList").SelectedIndex = 1;
+            ciz(alan, 100, 150);
+            Ekran.Tikla(f, "btnSave_Click");
+
+            string dosya = frmGiris.norveliaDBDir + "imzalar/F12.gif.GIF";
+            byte[] gif = System.IO.File.ReadAllBytes(dosya);
+            using (System.Drawing.Bitmap resim = new System.Drawing.Bitmap(dosya))
+            {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Gif, resim.RawFormat);
+                // The cleared line is white again, the new one red (GIF keeps a palette colour near them).
+                System.Drawing.Color temiz = resim.GetPixel(30, 40), cizgi = resim.GetPixel(120, 40);
+                Assert.True(temiz.R > 240 && temiz.G > 240 && temiz.B > 240);
+                Assert.True(cizgi.R > 200 && cizgi.G < 60 && cizgi.B < 60);
+            }
+            Assert.Equal(gif, (byte[])oku("SELECT IMZA FROM IMZALAR WHERE EVRAKSERI='F' AND EVRAKSIRA=12 AND EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
+            Assert.True(frmSiparisYeni.imzaAtildimi);
+            Ekran.Tikla(f, "btnCancel_Click");
+            Assert.False(f.Visible);
+        }
+    }
+}
