@@ -2607,6 +2607,7 @@ namespace TorbeLix
                             clsEvrakTek.chSil(this.evrakSeri, this.evrakSira, frmPerakendeSatis.evrakTipi, "");
                             frmPerakendeSatis.evrakKaydedildiMi = false;
                             this.ds.Tables["STOKHAR"].Clear();
+                            this.siparisToplamlariHesapla();
                             return;
                         }
                         catch

@@ -91,6 +91,16 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void BakiyeIptalEdilmemisHareketlerinBorcEksiAlacagidir()
+        {
+            hazirla();
+            // C002 comes with an opening debit of 2360; a cancelled collection does not count.
+            clsEvrakTek.chKaydet("C002", DateTime.Today, DateTime.Today, "PT8", "NAKIT", 0, 360, 0, "A", 1, "P01", "TL", 1, 360, 0, 0, "PT", "8", "", "K01", 0, "R", "", "", "", "", DateTime.Today, "", "", 0, "TAHSILAT", "0", "0", "PT", "8", "NORMAL");
+            clsEvrakTek.chKaydet("C002", DateTime.Today, DateTime.Today, "PT9", "NAKIT", 0, 1000, 0, "A", 1, "P01", "TL", 1, 1000, 1, 0, "PT", "9", "", "K01", 0, "R", "", "", "", "", DateTime.Today, "", "", 0, "TAHSILAT", "0", "0", "PT", "9", "NORMAL");
+            Assert.Equal(2000f, clsEvrakTek.bakiyeHesapla("C002"));
+        }
+
+        [Fact]
         public void MusteriKartiBakiyeRiskAdresVeEkstreGosterirGuncellenirVeSunucuyaGider()
         {
             hazirla();
@@ -207,10 +217,15 @@ namespace TorbeLix.Tests
                 // 10% of the net 565, then 5% of what is left; VAT and gross fall in the same share.
                 double[] iskontolu = new[] { "txtGenelIskonto1", "txtGenelIskonto2", "txtEvrakIskontoluAraToplam", "txtEvrakIskontoluGenelToplam" }.Select(t => double.Parse(Ekran.Kontrol<TextBox>(f, t).Text)).ToArray();
                 Assert.Equal(new[] { 56.5, 25.425, 483.075, 567.891 }, iskontolu.Select(d => Math.Round(d, 3)));
+                // An amount off the gross becomes the first rate alone: 66.42 of 664.20 is 10%.
+                Ekran.Kontrol<TextBox>(f, "txtTutardanIndirim").Text = "66.42";
+                Ekran.Tikla(f, "btnEvrakIskontoHesapla_Click");
+                Assert.Equal(10, double.Parse(Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde1").Text), 3);
+                Assert.Equal("0", Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde2").Text);
                 Ekran.Tikla(f, "btnEvrakKaydet_Click");
                 Assert.Equal(s004 - 3, Convert.ToDouble(oku(stok + "'S004'")));
-                Assert.Equal(567.891, Convert.ToDouble(oku("SELECT BORC FROM CARIHAREKETLER WHERE MUSTERIKODU='PA' AND EVRAKSERI='PF'")), 3);
-                Assert.Equal(483.075, Convert.ToDouble(oku("SELECT ARATOPLAM FROM FATURAMASTER WHERE EVRAKSERI='PF' AND EVRAKSIRA='1'")), 3);
+                Assert.Equal(597.78, Convert.ToDouble(oku("SELECT BORC FROM CARIHAREKETLER WHERE MUSTERIKODU='PA' AND EVRAKSERI='PF'")), 2);
+                Assert.Equal(508.5, Convert.ToDouble(oku("SELECT ARATOPLAM FROM FATURAMASTER WHERE EVRAKSERI='PF' AND EVRAKSIRA='1'")), 2);
                 Ekran.Tikla(f, "btnEvrakIptal_Click");
                 Ekran.Tikla(f, "btnEvrakKapat_Click");
                 return true;

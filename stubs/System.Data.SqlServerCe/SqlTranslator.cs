@@ -436,32 +436,36 @@ namespace System.Data.SqlServerCe
             l[i] = new Node(TK.Num, t ? "1" : "0");
         }
 
-        /// <summary>A date text compared with a datetime column ('2024-03-05') becomes the stored form of
-        /// that date ('2024-03-05 00:00:00'), as CE converts the text to a datetime first.</summary>
+        /// <summary>A date text compared with a datetime column ('2024-03-05'), by a comparison operator
+        /// or as a bound of BETWEEN, becomes the stored form of that date ('2024-03-05 00:00:00'), as CE
+        /// converts the text to a datetime first.</summary>
         static void DateLiteral(List<Node> l, int i, Func<string, string, bool?> isType)
         {
             DateTime d;
             if (l[i].Kind != TK.Str || !CeFunctions.TryParseDate(StrValue(l[i].Text), out d)) return;
-            string col = ComparedColumn(l, i);
+            int b = PrevSig(l, i);
+            if (b >= 0 && l[b].Is("AND")) b = PrevSig(l, PrevSig(l, b));
+            string col = b >= 0 && l[b].Is("BETWEEN") && PrevSig(l, b) >= 0 && l[PrevSig(l, b)].IsIdent ? l[PrevSig(l, b)].Name : ComparedColumn(l, i, true);
             if (col == null || isType == null || isType(col, "datetime") != true) return;
             l[i] = new Node(TK.Str, "'" + CeFunctions.Format(d) + "'");
         }
 
-        /// <summary>The column a literal is compared with by =, &lt;&gt; or != (on either side), or null.</summary>
-        static string ComparedColumn(List<Node> l, int i)
+        /// <summary>The column a literal is compared with by =, &lt;&gt; or != (with order, also &lt;, &gt;,
+        /// &lt;= and &gt;=) on either side, or null.</summary>
+        static string ComparedColumn(List<Node> l, int i, bool order = false)
         {
             int op = PrevSig(l, i), col = op < 0 ? -1 : PrevSig(l, op);
-            if (op < 0 || !IsCompare(l[op]) || col < 0 || !l[col].IsIdent)
+            if (op < 0 || !IsCompare(l[op], order) || col < 0 || !l[col].IsIdent)
             {
                 op = NextSig(l, i); col = op < 0 ? -1 : NextSig(l, op);
-                if (op < 0 || !IsCompare(l[op]) || col < 0 || !l[col].IsIdent) return null;
+                if (op < 0 || !IsCompare(l[op], order) || col < 0 || !l[col].IsIdent) return null;
             }
             return l[col].Name;
         }
 
-        static bool IsCompare(Node n)
+        static bool IsCompare(Node n, bool order = false)
         {
-            return n.Kind == TK.Op && (n.Text == "=" || n.Text == "<>" || n.Text == "!=" || n.Text == "==");
+            return n.Kind == TK.Op && (n.Text == "=" || n.Text == "<>" || n.Text == "!=" || n.Text == "==" || (order && (n.Text == "<" || n.Text == ">" || n.Text == "<=" || n.Text == ">=")));
         }
 
         static readonly HashSet<string> NotOperand = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
