@@ -25,9 +25,9 @@ namespace TorbeLix
         }
 
         /// <summary>
-        /// Alanı beyaza boyar; ekraniYenile true ise alan hemen yeniden çizilir.
+        /// Alanı beyaza boyar; kalemiSifirla true ise kalem yeniden siyah olur.
         /// </summary>
-        public void Clear(bool ekraniYenile)
+        public void Clear(bool kalemiSifirla)
         {
             if (resim != null)
             {
@@ -38,10 +38,11 @@ namespace TorbeLix
             {
                 g.Clear(Color.White);
             }
-            if (ekraniYenile)
+            if (kalemiSifirla)
             {
-                this.Invalidate();
+                kalem.Color = Color.Black;
             }
+            this.Invalidate();
         }
 
         public void SetPenColor(Color renk)

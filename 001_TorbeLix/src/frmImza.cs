@@ -312,6 +312,7 @@ namespace TorbeLix
         // Visits take only a photo, so all signature controls are hidden.
         if (formAdi == "frmZiyaret")
         {
+            cSignature.Visible = false;
             pnlSignature.Visible = false;
             btnSave.Visible = false;
             btnClear.Visible = false;
