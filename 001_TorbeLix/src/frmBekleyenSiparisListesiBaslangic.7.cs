@@ -406,6 +406,7 @@ namespace TorbeLix
                 this.txtBarkod.Focus();
                 btnSil.Text = "-";
                 btnGuncelle.Text = "^";
+                btnEkle.Enabled = true;
                 satirID = "0";
                 islemTipi = "";
             }

@@ -80,6 +80,7 @@ using System.Data.SqlServerCe;
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(238, 295);
             this.Controls.Add(this.btnVeritabaniTemizleme);

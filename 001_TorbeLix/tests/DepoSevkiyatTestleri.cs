@@ -85,7 +85,6 @@ namespace TorbeLix.Tests
         public void BekleyenSiparisOkutulurFaturaKaydedilipGonderilir()
         {
             Hazirla();
-            PlasiyerBilgileri.malGirisFazlaIzin = false;
             frmGiris.navigasyonVarmi = "EVET";
             frmGiris.enlem = "41.01";
             frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2001");
@@ -118,6 +117,13 @@ namespace TorbeLix.Tests
         {
             Hazirla();
             frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2002");
+            Enter(bsl, "txtBarkod", "8690000004001");
+            Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "5";
+            Ekran.Tikla(bsl, "btnEkle_Click");
+            // An edit left for a delete: the line is cleared and lines can be added again.
+            Sec(Ekran.Kontrol<ListView>(bsl, "lvListeKontrol"), 1, "S004");
+            foreach (string adim in new[] { "btnGuncelle_Click", "btnSil_Click", "btnSil_Click" }) Ekran.Tikla(bsl, adim);
+            Assert.True(Ekran.Kontrol<Button>(bsl, "btnEkle").Enabled);
             Enter(bsl, "txtBarkod", "8690000004001");
             Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "2";
             Ekran.Tikla(bsl, "btnEkle_Click");
