@@ -13,7 +13,7 @@ dotnet build stubs/Server/Server.csproj -v q -nologo
 bin=001_TorbeLix/bin/Debug
 mkdir -p "$bin/Yazici" "$bin/Ftp"
 trap 'kill $(jobs -p) 2>/dev/null || true' EXIT
-mono stubs/Server/bin/Debug/net48/Server.exe 8741 &
+mono stubs/Server/bin/Debug/net48/Server.exe 8741 "$bin/TorbeLix.exe" &
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u torbelix -P torbelix -w -d "$bin/Ftp" 2>/dev/null &
 for port in com1 com2; do
   socat -u PTY,link=/tmp/torbelix-$port,raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &

@@ -161,11 +161,10 @@ namespace TorbeLix.Tests
             MesajKutusu.Yanitla(true);
             string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorbeLix.exe");
             string yayin = Path.Combine(Path.GetTempPath(), "torbelix-server-" + sunucu.Port, "guncelleme");
-            Directory.CreateDirectory(yayin);
             frmGiris.url = "http://127.0.0.1:" + sunucu.Port + "/guncelleme/TorbeLix.exe";
             MethodInfo indir = typeof(frmGuncelle).GetMethod("Download", BindingFlags.NonPublic | BindingFlags.Instance);
 
-            File.Copy(program, Path.Combine(yayin, "TorbeLix.exe"), true);
+            // The server holds the current release from its start.
             indir.Invoke(new frmGuncelle(), new object[] { 0 });
             Assert.StartsWith("En güncel versiyonu kullanıyorsunuz", MesajKutusu.Metinler.Single());
 

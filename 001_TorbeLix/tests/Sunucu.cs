@@ -8,8 +8,8 @@ using Xunit;
 namespace TorbeLix.Tests
 {
     /// <summary>
-    /// Starts the server stand-in (stubs/Server) on a free port for the tests that need it, and
-    /// points the program's settings at it.
+    /// Starts the server stand-in (stubs/Server) on a free port for the tests that need it, with the
+    /// built program as its current release, and points the program's settings at it.
     /// </summary>
     public class Sunucu : IDisposable
     {
@@ -21,7 +21,8 @@ namespace TorbeLix.Tests
         {
             Port = BosPort();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Server/bin/Debug/net48/Server.exe"));
-            surec = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorbeLix.exe");
+            surec = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " \"" + program + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             surec.BeginErrorReadLine();
             string satir = surec.StandardOutput.ReadLine();
             if (satir == null || !satir.StartsWith("listening"))

@@ -1,9 +1,10 @@
 // Stand-in for the company's server machine: the SQL Server that holds the central, company and ERP
-// databases, and the web server in front of it (the SQL Server CE server agent sqlcesa35.dll, later the
-// SOAP service). One console program under mono: `mono Server.exe PORT` builds the databases from
-// data/*.sql, listens on http://127.0.0.1:PORT/ only, prints "listening on PORT" and runs until killed.
-// Each kind of request is an IEndpoint class (see Http.cs); every such class in this assembly is found
-// and used, so a new endpoint (e.g. the SOAP service at /ws/service1.asmx) is just one more file.
+// databases, and the web server in front of it (the SQL Server CE server agent sqlcesa35.dll, the SOAP
+// service, the update download). One console program under mono: `mono Server.exe PORT [PROGRAM]` builds
+// the databases from data/*.sql, publishes the file PROGRAM (the built TorbeLix.exe) as the current
+// release in the update folder, listens on http://127.0.0.1:PORT/ only, prints "listening on PORT" and
+// runs until killed. Each kind of request is an IEndpoint class (see Http.cs); every such class in this
+// assembly is found and used.
 using System;
 using System.IO;
 using System.Net;
@@ -18,7 +19,7 @@ namespace TorbeLix.Server
             int port;
             if (args.Length < 1 || !int.TryParse(args[0], out port) || port <= 0 || port > 65535)
             {
-                Console.Error.WriteLine("usage: mono Server.exe PORT");
+                Console.Error.WriteLine("usage: mono Server.exe PORT [PROGRAM]");
                 return 2;
             }
 
@@ -30,10 +31,12 @@ namespace TorbeLix.Server
             {
                 SqlServerFunctions.RegisterAll();
                 Databases.Build(dataDir, workDir);
+                if (args.Length > 1)
+                    Guncelleme.Yayinla(workDir, args[1]);
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("server: cannot build the databases: " + ex.Message);
+                Console.Error.WriteLine("server: cannot build the databases or publish the program: " + ex.Message);
                 return 1;
             }
 
