@@ -2,8 +2,8 @@
 # Builds and starts TorbeLix with its stand-ins: the server (RDA agent, SOAP service) on
 # 127.0.0.1:8741, Debian's pyftpdlib on 127.0.0.1:2121 with the sample FTP user (FTPPARAMETRELERI)
 # keeping the sent signatures and photos in Ftp/, the serial printers on pseudo-terminals whose
-# output goes to Yazici/ (the two printer ports of Norvelia.ini and COM6, the serial port of the
-# Bluetooth printer route) and a GPS receiver sending NMEA sentences on the pseudo-terminal
+# output goes to Yazici/ (COM1 and COM2 beside the exe, the two printer ports of Norvelia.ini, and
+# COM6, the serial port of the Bluetooth printer route) and a GPS receiver sending NMEA sentences on the pseudo-terminal
 # /tmp/torbelix-gps. Mono's SerialPort opens a pseudo-terminal only with stubs/ptyserial
 # preloaded. Without a display it runs under Xvfb.
 set -euo pipefail
@@ -16,7 +16,7 @@ trap 'kill $(jobs -p) 2>/dev/null || true' EXIT
 mono stubs/Server/bin/Debug/net48/Server.exe 8741 "$bin/TorbeLix.exe" &
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u torbelix -P torbelix -w -d "$bin/Ftp" 2>/dev/null &
 for port in com1 com2; do
-  socat -u PTY,link=/tmp/torbelix-$port,raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &
+  socat -u PTY,link="$bin/${port^^}",raw,echo=0 OPEN:"$bin/Yazici/$port.txt",creat,append &
 done
 socat -u PTY,link="$bin/COM6",raw,echo=0 OPEN:"$bin/Yazici/COM6.txt",creat,append &
 bash stubs/GPS/gps.sh /tmp/torbelix-gps &

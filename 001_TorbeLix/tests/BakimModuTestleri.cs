@@ -187,7 +187,7 @@ namespace TorbeLix.Tests
             frmGiris.blueToothPort = "COM9";
 
             Ekran.Tikla(bakim, "btnIniYukle_Click");
-            Assert.Equal("/tmp/torbelix-com1", frmGiris.blueToothPort);
+            Assert.Equal("COM1", frmGiris.blueToothPort);
         }
     }
 }

@@ -185,17 +185,29 @@ namespace TorbeLix.Tests
             Directory.CreateDirectory(frmGiris.ceSirketDbYol + "Sablonlar");
             File.WriteAllLines(frmGiris.ceSirketDbYol + "Sablonlar/ARACIRSALIYESI.txt", new[] { "ARAC IRSALIYESI @PlasiyerKodu", "@Dinamik", "@StokKodu @StokAdi @Miktar @BirimAdi" });
             frmIrsaliyeBasma basma = new frmIrsaliyeBasma();
-            Ekran.Tikla(basma, "frmIrsaliyeBasma_Load");
-            Ekran.Tikla(basma, "btnListele_Click");
-            Ekran.Tikla(basma, "btnYazdir_Click");
-
-            string basilan = File.ReadAllText(frmGiris.ceSirketDbYol + "Evraklar/ARACSTOK/AracIrsaliyesi.txt");
-            Assert.StartsWith("ARAC IRSALIYESI D01", basilan);
-            ListView stoklar = Ekran.Kontrol<ListView>(basma, "lvListe");
-            Assert.Equal(5, stoklar.Items.Count);
-            foreach (ListViewItem satir in stoklar.Items)
+            // The settings' printer port COM1 lies beside the program, in its working folder.
+            string calismaDizini = Environment.CurrentDirectory;
+            using (SeriYazici yazici = new SeriYazici("COM1"))
             {
-                Assert.Contains(satir.Text + "         " + satir.SubItems[1].Text, basilan);
+                Environment.CurrentDirectory = Path.GetDirectoryName(yazici.Ad);
+                try
+                {
+                    Ekran.Tikla(basma, "frmIrsaliyeBasma_Load");
+                    Ekran.Tikla(basma, "btnListele_Click");
+                    Ekran.Tikla(basma, "btnYazdir_Click");
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = calismaDizini;
+                }
+                string basilan = yazici.Metin();
+                Assert.StartsWith("ARAC IRSALIYESI D01", basilan);
+                ListView stoklar = Ekran.Kontrol<ListView>(basma, "lvListe");
+                Assert.Equal(5, stoklar.Items.Count);
+                foreach (ListViewItem satir in stoklar.Items)
+                {
+                    Assert.Contains(satir.Text + "         " + satir.SubItems[1].Text, basilan);
+                }
             }
         }
 

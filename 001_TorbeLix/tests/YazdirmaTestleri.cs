@@ -33,7 +33,7 @@ namespace TorbeLix.Tests
         {
             Yazdirma.SirketKur(sunucu);
             Yazdirma.EvrakKaydet(master, detay, evrakTipi, "F", "7", 25);
-            using (SeriYazici yazici = new SeriYazici("com1"))
+            using (SeriYazici yazici = new SeriYazici("COM1"))
             {
                 Assert.True(new clsYazdir().evrakOlustur(46, 80, 20, 30, 10, "F", "7", "SATIS", evrakTipi, "NORMAL", "C001", detay, evrakTipi, 0, master, yazici.Ad, false, 0, "1", 0, 0, evrakTipi));
                 string cikti = yazici.Metin();
@@ -116,7 +116,7 @@ namespace TorbeLix.Tests
             Yazdirma.SirketKur(sunucu);
             Yazdirma.EvrakKaydet("FATURAMASTER", "STOKHAR", "FATURA", "F", "9", 3);
             clsEvrakTek.chKaydet("C001", DateTime.Today, DateTime.Today, "T5", "NAKIT", 0, 150, 0, "A", 0, "P01", "TL", 1, 0, 0, 0, "T", "5", "", "K01", 0, "", "", "", "", "", DateTime.Today, "", "", 0, "TAHSILAT", "0", "0", "", "", "NORMAL");
-            using (SeriYazici yazici = new SeriYazici("com2"))
+            using (SeriYazici yazici = new SeriYazici("COM2"))
             {
                 frmGiris.blueToothPort2 = yazici.Ad;
                 clsYazdir yaz = new clsYazdir();
@@ -139,7 +139,7 @@ namespace TorbeLix.Tests
         public void AracIrsaliyesiAracStogunuYazdirir()
         {
             Yazdirma.SirketKur(sunucu);
-            using (SeriYazici yazici = new SeriYazici("com1"))
+            using (SeriYazici yazici = new SeriYazici("COM1"))
             {
                 new clsIrsaliyeYaz().evrakOlustur(36, 80, 30, 30, 10, "AI", "1", "ARACIRSALIYESI", "", "ARACSTOK", "ARACIRSALIYESI", 0, "IRSALIYEMASTER", yazici.Ad, "1");
                 string cikti = yazici.Metin();
