@@ -88,6 +88,9 @@ namespace TorbeLix.Tests
             frmGiris.navigasyonVarmi = "EVET";
             frmGiris.enlem = "41.01";
             frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2001");
+            // The order's discount line gives S003 its 5%; S001 has none and is pulled all the same.
+            Assert.Equal(5, Say("SELECT ISKONTO1 FROM DS2001DETAY WHERE STOKKODU='S003'"));
+            Assert.Equal(0, Say("SELECT ISKONTO1 FROM DS2001DETAY WHERE STOKKODU='S001'"));
 
             Enter(bsl, "txtBarkod", "8690000001001");
             Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "30";

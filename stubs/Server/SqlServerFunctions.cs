@@ -1,10 +1,10 @@
 // Stand-in for the user-defined functions the pull SQL calls on the company's SQL Server as dbo.NAME(...)
 // (company database: DepodakiMiktarTarihli, stokBirimBarkod, UretilenMiktar; ERP database:
-// siparisSevkAdresiOku, projeKodu). Each is a Mono.Data.Sqlite scalar function, registered before any
+// siparisSevkAdresiOku, projeKodu, and the columns of the table-valued SatirIskontolari). Each is a Mono.Data.Sqlite scalar function, registered before any
 // connection opens; the answers are computed from the tables of the database the current request works on
 // (Databases.Current), read over a separate plain SQLite connection. The SQL CE stand-in's translator drops
-// the dbo. prefix (and maps T-SQL built-ins such as YEAR, LEN, DATEDIFF). The ERP's table-valued
-// dbo.SatirIskontolari is a table instead, see SqlText.cs.
+// the dbo. prefix (and maps T-SQL built-ins such as YEAR, LEN, DATEDIFF). SqlText.cs turns the CROSS APPLY
+// on the ERP's table-valued dbo.SatirIskontolari into a join that reads its columns one by one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,6 +21,7 @@ namespace TorbeLix.Server
             SqliteFunction.RegisterFunction(typeof(UretilenMiktar));
             SqliteFunction.RegisterFunction(typeof(SiparisSevkAdresiOku));
             SqliteFunction.RegisterFunction(typeof(ProjeKodu));
+            SqliteFunction.RegisterFunction(typeof(SatirIskontolari));
         }
 
         // ---------------------------------------------------------------- reading the current database
@@ -265,6 +266,51 @@ namespace TorbeLix.Server
             foreach (object[] row in SqlServerFunctions.Query("SELECT CODE FROM " + project + " WHERE LOGICALREF=@p0", (long)SqlServerFunctions.Number(args[0])))
                 return SqlServerFunctions.Text(row[0]);
             return "";
+        }
+    }
+
+    /// <summary>A column of dbo.SatirIskontolari(ORDFICHEREF, LINENO_) in the ERP database, the line discounts of an
+    /// order's item line: the discount lines (LINETYPE 2, GLOBTRANS 0; GLOBTRANS 1 is a document discount)
+    /// that follow the item line up to the next item line. Their rates (DISCPER) in turn are ISKONTO1-4 and
+    /// ISKONTOM, as the pending-order screens apply them, each on the price the earlier ones leave; each
+    /// amount (ISKONTO1TUTAR ...) is its rate of what the earlier ones leave of the line total, ISKONTOTOPLAMI
+    /// their sum; 0 where the line has none. The third argument names the column.</summary>
+    [SqliteFunction(Name = "SatirIskontolari", Arguments = 3, FuncType = FunctionType.Scalar)]
+    public sealed class SatirIskontolari : SqliteFunction
+    {
+        private static readonly string[] oranlar = { "ISKONTO1", "ISKONTO2", "ISKONTO3", "ISKONTO4", "ISKONTOM" };
+
+        public static readonly string[] Kolonlar = { "ISKONTO1", "ISKONTO2", "ISKONTO3", "ISKONTO4", "ISKONTOM", "ISKONTO1TUTAR",
+            "ISKONTO2TUTAR", "ISKONTO3TUTAR", "ISKONTO4TUTAR", "ISKONTOMTUTAR", "ISKONTOTOPLAMI" };
+
+        public override object Invoke(object[] args)
+        {
+            Dictionary<string, double> satir = new Dictionary<string, double>();
+            bool kalemde = false;
+            double kalan = 0, toplam = 0;
+            foreach (object[] row in SqlServerFunctions.Query("SELECT LINENO_, LINETYPE, GLOBTRANS, TOTAL, DISCPER FROM " +
+                         SqlServerFunctions.TableEndingWith("ORFLINE") + " WHERE ORDFICHEREF=@p0 ORDER BY LINENO_", (long)SqlServerFunctions.Number(args[0])))
+            {
+                double tip = SqlServerFunctions.Number(row[1]);
+                if (tip == 0)
+                {
+                    if (kalemde) break;
+                    kalemde = SqlServerFunctions.Number(row[0]) == SqlServerFunctions.Number(args[1]);
+                    kalan = SqlServerFunctions.Number(row[3]);
+                }
+                else if (kalemde && tip == 2 && !SqlServerFunctions.Flag(row[2]) && satir.Count < 2 * oranlar.Length)
+                {
+                    string oran = oranlar[satir.Count / 2];
+                    double tutar = kalan * SqlServerFunctions.Number(row[4]) / 100;
+                    satir[oran] = SqlServerFunctions.Number(row[4]);
+                    satir[oran + "TUTAR"] = tutar;
+                    toplam += tutar;
+                    kalan -= tutar;
+                }
+            }
+            satir["ISKONTOTOPLAMI"] = toplam;
+            double deger;
+            return satir.TryGetValue(SqlServerFunctions.Text(args[2]), out deger) ? deger : 0.0;
         }
     }
 }

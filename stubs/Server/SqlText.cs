@@ -1,9 +1,10 @@
 // Stand-in for the parts of SQL Server's T-SQL that the server's clients send and that SQL Server
 // Compact (and so the SQL CE stand-in the server runs everything through) does not have: batches of
 // several statements, the session setting SET DATEFORMAT, and CROSS APPLY on the ERP's table-valued
-// function dbo.SatirIskontolari (turned into a join on the table SATIRISKONTOLARI that holds its rows,
-// see data/LOGODB.sql). Everything else (TOP, ISNULL, GETDATE, DATEDIFF, dbo. on scalar functions, ...)
-// the SQL CE stand-in translates itself.
+// function dbo.SatirIskontolari (turned into a join on the item lines of the order line table with the
+// function's columns, each worked out by the scalar function SatirIskontolari of SqlServerFunctions.cs).
+// Everything else (TOP, ISNULL, GETDATE, DATEDIFF, dbo. on scalar functions, ...) the SQL CE stand-in
+// translates itself.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -74,7 +75,7 @@ namespace TorbeLix.Server
         private static readonly Regex setDateFormat = new Regex(@"^\s*SET\s+DATEFORMAT\s+\w+\s*", RegexOptions.IgnoreCase);
 
         private static readonly Regex crossApplySatirIskontolari = new Regex(
-            @"CROSS\s+APPLY\s+(?:dbo\.)?SatirIskontolari\s*\(\s*(?<a>[^,()]+?)\s*,\s*(?<b>[^,()]+?)\s*\)\s+(?:AS\s+)?(?<alias>\w+)",
+            @"(?<table>\w+)\s+(?<line>\w+)\s+CROSS\s+APPLY\s+(?:dbo\.)?SatirIskontolari\s*\(\s*(?<a>[^,()]+?)\s*,\s*(?<b>[^,()]+?)\s*\)\s+(?:AS\s+)?(?<alias>\w+)",
             RegexOptions.IgnoreCase);
 
         /// <summary>The statements of a T-SQL batch as the SQL CE stand-in can run them.</summary>
@@ -103,8 +104,15 @@ namespace TorbeLix.Server
         private static string RewriteCode(string code)
         {
             code = crossApplySatirIskontolari.Replace(code, m =>
-                "INNER JOIN SATIRISKONTOLARI " + m.Groups["alias"].Value + " ON " + m.Groups["alias"].Value + ".ORDFICHEREF=" +
-                m.Groups["a"].Value + " AND " + m.Groups["alias"].Value + ".LINENO_=" + m.Groups["b"].Value);
+            {
+                StringBuilder kolonlar = new StringBuilder();
+                foreach (string kolon in SatirIskontolari.Kolonlar)
+                    kolonlar.Append(", SatirIskontolari(ORDFICHEREF, LINENO_, '" + kolon + "') AS " + kolon);
+                string alias = m.Groups["alias"].Value;
+                return m.Groups["table"].Value + " " + m.Groups["line"].Value + " INNER JOIN (SELECT ORDFICHEREF, LINENO_" + kolonlar +
+                    " FROM " + m.Groups["table"].Value + " WHERE LINETYPE=0) " + alias + " ON " + alias + ".ORDFICHEREF=" +
+                    m.Groups["a"].Value + " AND " + alias + ".LINENO_=" + m.Groups["b"].Value;
+            });
             return code;
         }
 
