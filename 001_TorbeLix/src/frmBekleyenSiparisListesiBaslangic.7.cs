@@ -106,7 +106,7 @@ namespace TorbeLix
 
                 // The new quantity must not exceed what may still go, as in btnEkle_Click.
                 // Otherwise nothing is written and the permitted amount is shown to the user.
-                if (alinanMiktar <= gidebilecekMiktar)//alınan miktar+daha önce teslim edilen miktar, olması gereken miktara eşit olmalı
+                if (alinanMiktar <= gidebilecekMiktar)//alınan miktar, gidebilecek miktarı geçmemeli
                 {
                     //****UPDATE Sorgusu
                     float iskonto1 = 0, iskonto2 = 0, iskonto3 = 0, iskonto4 = 0, iskontoM = 0, iskontoToplami;

@@ -1,6 +1,6 @@
 // Stand-in for the web server (IIS) of the company's server machine: hands each HTTP request to the
-// endpoint that accepts it (the SQL CE server agent, later the SOAP service, ...) and holds the small
-// HTTP helpers they share (form fields, plain replies). Requests nobody accepts get 404.
+// endpoint that accepts it (the SQL CE server agent, the SOAP service, the update download) and holds
+// the small HTTP helpers they share (form fields, plain replies). Requests nobody accepts get 404.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,20 +104,6 @@ namespace TorbeLix.Server
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);
             response.OutputStream.Close();
-        }
-    }
-
-    /// <summary>GET / : a one-line answer, so scripts can check that the server is up.</summary>
-    internal sealed class RootEndpoint : IEndpoint
-    {
-        public bool Accepts(HttpListenerRequest request)
-        {
-            return request.HttpMethod == "GET" && request.Url.AbsolutePath == "/";
-        }
-
-        public void Handle(HttpListenerContext context)
-        {
-            Http.Reply(context, 200, "text/plain", "TorbeLix server stand-in; catalogs: " + string.Join(", ", Databases.Catalogs) + "\n");
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server Compact's System.Data.SqlServerCe, rebuilt over SQLite (Mono.Data.Sqlite).
-// This file: SqlCeEngine, which creates, shrinks and compacts database files.
+// This file: SqlCeEngine, which creates and shrinks database files.
 using System;
 using System.IO;
 using Mono.Data.Sqlite;
@@ -34,24 +34,12 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>Reclaims free pages (VACUUM).</summary>
-        public void Shrink() { Vacuum(null); }
-
-        /// <summary>VACUUM in place, or into a new file when a destination connection string is given.</summary>
-        public void Compact(string destConnectionString)
-        {
-            if (string.IsNullOrEmpty(destConnectionString)) { Vacuum(null); return; }
-            string dest = SqlCeConnection.ResolvePath(destConnectionString);
-            if (SqlCeConnection.FindExisting(dest) != null)
-                throw new SqlCeException("The database file already exists. [ File name = " + SqlCeConnection.DataSourceOf(destConnectionString) + " ]", 25114, null);
-            Vacuum(dest);
-        }
-
-        void Vacuum(string into)
+        public void Shrink()
         {
             using (var conn = new SqlCeConnection(LocalConnectionString))
             {
                 conn.Open();
-                conn.ExecRaw(into == null ? "VACUUM" : "VACUUM INTO '" + into.Replace("'", "''") + "'");
+                conn.ExecRaw("VACUUM");
             }
         }
 
