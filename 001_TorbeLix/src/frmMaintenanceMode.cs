@@ -730,6 +730,11 @@ namespace TorbeLix
 					SqlCeDataAdapter da = new SqlCeDataAdapter(txtSorgu.Text, che);
 					da.Fill(ds, "SONUC");
 					dgSorguCevap.DataSource = ds.Tables[0];
+					// Mono's grid makes a table style's columns only when the style joins a bound
+					// grid with none, so the last result's columns are dropped and the style joins again.
+					dataGridTableStyle1.GridColumnStyles.Clear();
+					dgSorguCevap.TableStyles.Remove(dataGridTableStyle1);
+					dgSorguCevap.TableStyles.Add(dataGridTableStyle1);
 					// Close is skipped when Fill throws, so the connection is left to the fallback
 					// path and to garbage collection.
 					che.Close();

@@ -1411,6 +1411,9 @@ namespace TorbeLix
                     // Only new rows are added; rows found through Rows.Find are already in the
                     // table.
                     dataTable.Rows.Add(dataRow);
+                    // Under Mono the first row added to an empty table fails inside the grid's
+                    // position change and never reaches its row list, so the grid re-reads the table.
+                    ((CurrencyManager)this.dgSepet.BindingContext[dataTable]).Refresh();
                 }
             }
             // Edit and merge mode last for one line only.

@@ -43,6 +43,7 @@ namespace TorbeLix
             this.btnKapat.Name = "btnKapat";
             this.btnKapat.Size = new System.Drawing.Size(60, 26);
             this.btnKapat.TabIndex = 0;
+            this.btnKapat.TabStop = false;
             this.btnKapat.Text = "Kapat";
             this.btnKapat.Click += new System.EventHandler(this.btnKapat_Click);
             // 
@@ -82,7 +83,8 @@ namespace TorbeLix
         /// <summary>
         /// Her MENU satırı için bir resim ve altında adı, sonra frmDepoIslemleri'ndeki gibi
         /// tablodan gelmeyen sabit AKTARMA kutucuğu (menü satırları aktarmayla çekilir); satırda
-        /// üç kutucuk, sığmayanlar alt satıra geçer. Kapat düğmesi son satırın altına gelir.
+        /// üç kutucuk, sığmayanlar alt satıra geçer. Kapat düğmesi son satırın altına gelir (odak
+        /// almaz, menü ilk satırından açılır).
         /// </summary>
         private void menuleriYukle()
         {
@@ -137,8 +139,8 @@ namespace TorbeLix
 
         /// <summary>
         /// Dokunulan kutucuğun ekranını modal açar. Satış faturası perakende satış ekranıdır;
-        /// tahsilat, sipariş ve müşteri detayı müşteri listesinden yapılır. Ekranı olmayan
-        /// satırlar bir şey yapmaz.
+        /// tahsilat, sipariş ve müşteri detayı müşteri listesinden, ziyaret barkodla açılıştan
+        /// yapılır. Ekranı olmayan satırlar bir şey yapmaz.
         /// </summary>
         private void imgOnClick(object sender, EventArgs e)
         {
@@ -163,6 +165,10 @@ namespace TorbeLix
                     break;
                 case "AKTARMA":
                     _frm = new frmAktarma();
+                    break;
+                case "ZIYARET":
+                    // Ziyaret girişi: müşteri barkodu okutulur, ZIYARET o müşterinin ziyaretini açar.
+                    _frm = new frmBarkodAcilis();
                     break;
                 case "DEPOLAR ARASI TRANSFER":
                     frmDat.gelenTabloMaster = "DATMASTER";

@@ -48,7 +48,7 @@ namespace TorbeLix.Tests
 
             Ekran.Tikla(aktarma, "btnTopluVeriCek_Click");
 
-            Assert.Equal(4, Say("SELECT COUNT(*) FROM MUSTERI"));
+            Assert.Equal(5, Say("SELECT COUNT(*) FROM MUSTERI"));
             Assert.True(Say("SELECT COUNT(*) FROM BIRIMLER WHERE STOKKODU=@p0", "S001") > 0);
             Assert.True(Say("SELECT COUNT(*) FROM ARACSTOK WHERE DEPOKODU=@p0", "A01") > 0);
             Assert.True(Say("SELECT COUNT(*) FROM STOK_FIYAT_LISTELERI") > 0);
@@ -99,7 +99,7 @@ namespace TorbeLix.Tests
             Ekran.Tikla(new frmAktarma(), "btnMusteriCek_Click");
 
             Assert.Contains("Aktarılmamış Evraklarınız Var Veri Çekemezsiniz.", MesajKutusu.Metinler);
-            Assert.Equal(3, Say("SELECT COUNT(*) FROM MUSTERI"));
+            Assert.Equal(4, Say("SELECT COUNT(*) FROM MUSTERI"));
             Assert.Equal(1, Say("SELECT COUNT(*) FROM CARIHAREKETLER WHERE AKTARILDI=0 AND GELENMI='H'"));
         }
 

@@ -78,6 +78,7 @@ namespace TorbeLix.Tests
         {
             MesajKutusu.Yanitla(true);
             frmMaintenanceMode bakim = Ac();
+            bakim.Show();
             TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO MUSTERI (MUSTERIKODU,UNVAN) VALUES ('C001','Bir')");
             foreach (string baglanti in new string[] { frmGiris.ceConnStringSirket, frmGiris.ceConnStringNorvelia })
             {
@@ -87,8 +88,12 @@ namespace TorbeLix.Tests
 
             Ekran.Kontrol<TextBox>(bakim, "txtSorgu").Text = "SELECT MUSTERIKODU, UNVAN FROM MUSTERI";
             Ekran.Tikla(bakim, "btnSorguCalistir_Click");
-            DataTable sonuc = (DataTable)Ekran.Kontrol<DataGrid>(bakim, "dgSorguCevap").DataSource;
-            Assert.Equal("C001", sonuc.Rows[0]["MUSTERIKODU"]);
+            DataGrid izgara = Ekran.Kontrol<DataGrid>(bakim, "dgSorguCevap");
+            Assert.Equal("C001", izgara[0, 0]);
+            // A second query with other columns shows its own rows.
+            Ekran.Kontrol<TextBox>(bakim, "txtSorgu").Text = "SELECT NOT1 FROM NOTLAR";
+            Ekran.Tikla(bakim, "btnSorguCalistir_Click");
+            Assert.Equal("x", izgara[0, 0]);
 
             // A command fills no table, so it runs again through the fallback: on the Norvelia database, not the company's.
             Ekran.Kontrol<RadioButton>(bakim, "rbSirket").Checked = false;

@@ -168,6 +168,7 @@ namespace TorbeLix.Tests
             Ekran.Tikla(f, "btnKaydet_Click");
             Assert.Equal(new[] { "Yeni Km Son Km Den Küçük Olamaz" }, MesajKutusu.Metinler);
             Ekran.Kontrol<TextBox>(f, "txtAracKm").Text = "1050";
+            Ekran.Kontrol<TextBox>(f, "txtMusteriBarkodu").Text = "C00000002";
             Ekran.Tikla(f, "btnKaydet_Click");
             Assert.Equal("MUSTERI YOKTU ", oku("SELECT ZIYARETACIKLAMA FROM ZIYARET WHERE MUSTERIKODU='C002'"));
             Assert.False(f.Visible);
@@ -207,6 +208,7 @@ namespace TorbeLix.Tests
                 sekmeler.SelectedIndex = 1;
                 // S001 by its barcode at 25 + 8% VAT, three S004 at 180 + 18%.
                 urunEkle(f, "8690000001001", null);
+                Assert.Equal(1, Ekran.Kontrol<DataGrid>(f, "dgSepet").VisibleRowCount);
                 urunEkle(f, "S004", "3");
                 urunEkle(f, "S00", "1");
                 sekmeler.SelectedIndex = 2;
