@@ -193,6 +193,8 @@ namespace TorbeLix.Tests
 
             Assert.Contains("Iade Alış sebebini mutlaka seçmelisiniz", MesajKutusu.Metinler);
             Assert.Equal("ALIS GIRIS 2.0 KIRIK", Oku("SELECT TIPI||' '||GIRISCIKISTIPI||' '||MIKTAR||' '||ACIKLAMA FROM STOKHAR WHERE NORMALIADE='IADE'"));
+            // The return takes its own series, not the salesperson code.
+            Assert.NotEqual("P01", Oku("SELECT EVRAKSERI FROM STOKHAR WHERE NORMALIADE='IADE'"));
             Assert.Equal("12.96", Oku("SELECT ALACAK FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
             // A return (not one-for-one) adds to the van's returned quantity (2 pulled), not its stock.
             Assert.Equal("62.0 4.0", Oku("SELECT MIKTAR||' '||IADEMIKTAR FROM ARACSTOK WHERE STOKKODU='S002' AND DEPOKODU='A01'"));
