@@ -646,7 +646,7 @@ namespace TorbeLix
         }
 
         /// <summary>
-        /// Puts a stock of the stock depot into the line editor with its units (PAY/PAYDA to the
+        /// Puts a stock of the stock depot into the line editor with its units (PAYDA/PAY to the
         /// main unit), the given unit selected, or the main unit when none is given.
         /// </summary>
         private bool stokYukle(string stokKodu, string birimKodu)
@@ -821,7 +821,7 @@ namespace TorbeLix
                 return;
             }
             MyComboItem birim = (MyComboItem)cmbBirim.SelectedItem;
-            double anaMiktar = miktar * birim.floatValue1 / birim.floatValue2;
+            double anaMiktar = miktar * birim.floatValue2 / birim.floatValue1;
             string birimKodu = birim.Text;
             double satirMiktari = miktar;
             if (chkAnaBirim.Checked)
@@ -1003,7 +1003,7 @@ namespace TorbeLix
                 if (dr.Read())
                 {
                     stokKodu = dr["STOKKODU"].ToString();
-                    anaMiktar = Convert.ToDouble(dr["MIKTAR"]) * Convert.ToDouble(dr["PAY"]) / Convert.ToDouble(dr["PAYDA"]);
+                    anaMiktar = Convert.ToDouble(dr["MIKTAR"]) * Convert.ToDouble(dr["PAYDA"]) / Convert.ToDouble(dr["PAY"]);
                 }
                 dr.Close();
                 conn.Close();
@@ -1475,7 +1475,7 @@ namespace TorbeLix
                     if (birimKodu != null && stokYukle(satir.SubItems[1].Text, birimKodu.ToString()))
                     {
                         MyComboItem birim = (MyComboItem)cmbBirim.SelectedItem;
-                        satirEkle(kalemStokKodu, lblKalemStokAdi.Text, "", birimKodu.ToString(), -1, -birim.floatValue1 / birim.floatValue2, -1, 0);
+                        satirEkle(kalemStokKodu, lblKalemStokAdi.Text, "", birimKodu.ToString(), -1, -birim.floatValue2 / birim.floatValue1, -1, 0);
                     }
                 }
             }
@@ -1561,7 +1561,7 @@ namespace TorbeLix
                     continue;
                 }
                 MyComboItem birim = (MyComboItem)cmbBirim.SelectedItem;
-                satirEkle(kalemStokKodu, lblKalemStokAdi.Text, etiket.Key, birim.Text, etiket.Value, etiket.Value * birim.floatValue1 / birim.floatValue2, etiket.Value, radioUzunKoli.Checked ? etiket.Value : 0);
+                satirEkle(kalemStokKodu, lblKalemStokAdi.Text, etiket.Key, birim.Text, etiket.Value, etiket.Value * birim.floatValue2 / birim.floatValue1, etiket.Value, radioUzunKoli.Checked ? etiket.Value : 0);
             }
             kalemTemizle();
             listeHizli.Items.Clear();

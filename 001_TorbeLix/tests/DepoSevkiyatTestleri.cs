@@ -89,11 +89,19 @@ namespace TorbeLix.Tests
             frmGiris.enlem = "41.01";
             frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2001");
 
+            // Scanned one by one, a carton of S001 ships 12 pieces; one of S003 (20) is more than its order of 10.
+            Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = true;
+            Enter(bsl, "txtBarkod", "8690000001002");
+            Assert.Equal(12, Say("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S001'"));
+            Enter(bsl, "txtBarkod", "8690000003002");
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM DS2001DETAY WHERE STOKKODU='S003' AND MIKTAR2=0"));
+            Assert.StartsWith("Sevk edebileceğiniz miktar: 10 ADET", MesajKutusu.Metinler.Single());
+            Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = false;
             Enter(bsl, "txtBarkod", "8690000001001");
             Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "30";
             Ekran.Tikla(bsl, "btnEkle_Click");
-            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Sevk edebileceğiniz miktar: 24 "));
-            Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "20";
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Sevk edebileceğiniz miktar: 12 "));
+            Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "8";
             Ekran.Tikla(bsl, "btnEkle_Click");
             Sec(Ekran.Kontrol<ListView>(bsl, "lvListeKontrol"), 1, "S001");
             Ekran.Tikla(bsl, "btnGuncelle_Click");

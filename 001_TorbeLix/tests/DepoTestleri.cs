@@ -147,7 +147,7 @@ namespace TorbeLix.Tests
             Assert.Equal("S003 SUTLU CIKOLATA 80 GR", Ekran.Kontrol<Label>(kart, "lblStokAdi").Text);
             ListView birimler = Ekran.Kontrol<ListView>(kart, "lvBirimler");
             Assert.Equal(new[] { "ADET", "KOLI" }, birimler.Items.Cast<ListViewItem>().Select(b => b.Text));
-            Assert.Equal("20/1", birimler.Items[1].SubItems[1].Text);
+            Assert.Equal("1/20", birimler.Items[1].SubItems[1].Text);
             Assert.Equal("D01", Ekran.Kontrol<ListView>(kart, "lvDepolar").Items[0].Text);
 
             ara.Text = "deterjan";

@@ -132,14 +132,14 @@ namespace TorbeLix.Server
             return new DateTime(2000, 1, 1, 12, 0, 0).AddDays(jd - 2451545.0);
         }
 
-        /// <summary>Factor of a unit to the stock's main unit (PAY/PAYDA in BIRIMLER), 1 when unknown.</summary>
+        /// <summary>Factor of a unit to the stock's main unit (PAYDA/PAY in BIRIMLER), 1 when unknown.</summary>
         public static double UnitFactor(string stokKodu, string birimKodu)
         {
             if (birimKodu.Length == 0) return 1;
             foreach (object[] row in Query("SELECT PAY, PAYDA FROM BIRIMLER WHERE STOKKODU=@p0 AND BIRIMKODU=@p1", stokKodu, birimKodu))
             {
                 double pay = Number(row[0]), payda = Number(row[1]);
-                if (pay > 0 && payda > 0) return pay / payda;
+                if (pay > 0 && payda > 0) return payda / pay;
             }
             return 1;
         }
