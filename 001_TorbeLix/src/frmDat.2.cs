@@ -725,6 +725,7 @@ namespace TorbeLix
             // 
             // cmbBirim
             // 
+            this.cmbBirim.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbBirim.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
             this.cmbBirim.Location = new System.Drawing.Point(89, 88);
             this.cmbBirim.Name = "cmbBirim";

@@ -54,6 +54,24 @@ namespace TorbeLix.Tests
             Ekran.Tikla(form, "btnBarkod_Click");
         }
 
+        /// Presses a key on the control that holds the focus, as the keyboard does (key down, character, key up).
+        private static void tusaBas(Control kap, Keys tus)
+        {
+            foreach (Control icerdeki in kap.Controls)
+            {
+                if (icerdeki.ContainsFocus)
+                {
+                    tusaBas(icerdeki, tus);
+                    return;
+                }
+            }
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (int mesaj in new[] { 0x100, 0x102, 0x101 })
+            {
+                wndProc.Invoke(kap, new object[] { Message.Create(kap.Handle, mesaj, (IntPtr)(int)tus, IntPtr.Zero) });
+            }
+        }
+
         [Fact]
         public void DepoTransferiKaydedilirVeSunucuyaGonderilir()
         {
@@ -73,26 +91,41 @@ namespace TorbeLix.Tests
             Ekran.Tikla(dat, "txtKalemStokKodu_LostFocus");
             Ekran.Kontrol<TextBox>(dat, "txtMiktar").Text = "5";
             Ekran.Tikla(dat, "btnEkle_Click");
+            // Without serial scanning: a quantity above the depot's stock is refused, the corrected
+            // one is added in the unit the scan chose (Enter in the quantity and in the unit box).
+            dat.Show();
+            Ekran.Kontrol<TabControl>(dat, "tcAna").SelectedIndex = 1;
+            Ekran.Kontrol<CheckBox>(dat, "cbSeriOkuma").Checked = false;
+            barkodOkut(dat, "8690000004001");
+            foreach (string miktar in new[] { "5000", "6" })
+            {
+                Ekran.Kontrol<TextBox>(dat, "txtMiktar").Text = miktar;
+                tusaBas(dat, Keys.Enter);
+                tusaBas(dat, Keys.Enter);
+            }
+            Ekran.Kontrol<CheckBox>(dat, "cbSeriOkuma").Checked = true;
             barkodOkut(dat, "8690000003001");
             ListView satirlar = Ekran.Kontrol<ListView>(dat, "lvListeKalem");
-            Assert.Equal(3, satirlar.Items.Count);
+            Assert.Equal(4, satirlar.Items.Count);
             Assert.NotEqual(IntPtr.Zero, satirlar.Handle);
             satirlar.Items[0].Selected = true;
             Ekran.Tikla(dat, "kalemSil_Click");
             Ekran.Tikla(dat, "btnToplamKaydet_Click");
 
-            Assert.Equal(2, Convert.ToInt32(oku("SELECT KALEMADEDI FROM DATMASTER WHERE EVRAKSERI='DDT' AND EVRAKSIRA='1' AND TIPI='DAT' AND CIKISDEPO='D01' AND GIRISDEPO='A01'")));
+            Assert.Equal(3, Convert.ToInt32(oku("SELECT KALEMADEDI FROM DATMASTER WHERE EVRAKSERI='DDT' AND EVRAKSIRA='1' AND TIPI='DAT' AND CIKISDEPO='D01' AND GIRISDEPO='A01'")));
             Assert.Equal("1", oku("SELECT MIKTAR FROM DATDETAY WHERE STOKKODU='S001' AND BIRIMKODU='KOLI' AND EVRAKTIPI='DEPOTRANSFER'").ToString());
             Assert.Equal(0, Convert.ToInt32(oku("SELECT COUNT(*) FROM DATDETAY WHERE STOKKODU='S003'")));
             Assert.Equal(s001 - 12, Convert.ToDouble(oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='D01'")));
             Assert.Equal(s003, Convert.ToDouble(oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S003' AND DEPOKODU='D01'")));
+            Assert.Equal("6.0 ADET", oku("SELECT MIKTAR||' '||BIRIMKODU FROM DATDETAY WHERE STOKKODU='S004'"));
             Assert.Equal("1", oku("SELECT EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='DAT' AND EVRAKTIPI='DEPOTRANSFER'"));
 
             Ekran.Tikla(dat, "btnToplamGonder_Click");
             Assert.True((bool)oku("SELECT AKTARILDI FROM DATMASTER WHERE EVRAKSERI='DDT'"));
             new clsIslemler().TabloCekSirket("SUNUCUDAT", "SELECT H.STOKKODU,H.MIKTAR,H.DEPOKODU,H.HEDEFDEPO FROM STOKHAR2 H,IRSALIYEMASTER2 M WHERE M.EVRAKSERI='DDT' AND M.HEDEFDEPOKODU='A01' AND H.EVRAKSERI=M.EVRAKSERI AND H.EVRAKTIPI='DEPOTRANSFER'");
-            Assert.Equal(2, Convert.ToInt32(oku("SELECT COUNT(*) FROM SUNUCUDAT WHERE DEPOKODU='D01' AND HEDEFDEPO='A01'")));
-            Assert.Equal(new[] { "Seçili ürünü silmek istediğinizden eminmisiniz ?" }, MesajKutusu.Metinler);
+            Assert.Equal(3, Convert.ToInt32(oku("SELECT COUNT(*) FROM SUNUCUDAT WHERE DEPOKODU='D01' AND HEDEFDEPO='A01'")));
+            Assert.Equal(new[] { "Kaynak depoda yeterli stok yok!", "Seçili ürünü silmek istediğinizden eminmisiniz ?" }, MesajKutusu.Metinler);
+            dat.Close();
         }
 
         [Fact]
