@@ -39,6 +39,8 @@ namespace TorbeLix
         private System.Windows.Forms.Button btnKapat;
 
         string stokKodu = "";
+        // OZELKOD of the series row the count number was read from: the save updates that row only.
+        string evrakOzelKod = "";
 
         public frmSayim()
         {
@@ -326,11 +328,12 @@ namespace TorbeLix
                     cmbDepoAdi.Items.Add(dr["DEPOADI"].ToString());
                 }
                 dr.Close();
-                dr = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='SAYIM' AND EVRAKTIPI='SAYIM' AND NORMALIADE='NORMAL'", conn).ExecuteReader();
+                dr = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA,OZELKOD FROM EVRAKSERITAKIP WHERE TIPI='SAYIM' AND EVRAKTIPI='SAYIM' AND NORMALIADE='NORMAL'", conn).ExecuteReader();
                 if (dr.Read())
                 {
                     txtEvrakSeri.Text = dr["EVRAKSERI"].ToString();
                     txtFisNo.Text = (int.Parse(dr["EVRAKSIRA"].ToString()) + 1).ToString();
+                    evrakOzelKod = dr["OZELKOD"].ToString();
                 }
                 else
                 {
@@ -542,12 +545,13 @@ namespace TorbeLix
             try
             {
                 conn.Open();
-                SqlCeCommand cmd = new SqlCeCommand("UPDATE EVRAKSERITAKIP SET EVRAKSERI=@evrakSeri,EVRAKSIRA=@fisNo WHERE TIPI='SAYIM' AND EVRAKTIPI='SAYIM' AND NORMALIADE='NORMAL'", conn);
+                SqlCeCommand cmd = new SqlCeCommand("UPDATE EVRAKSERITAKIP SET EVRAKSERI=@evrakSeri,EVRAKSIRA=@fisNo WHERE TIPI='SAYIM' AND EVRAKTIPI='SAYIM' AND NORMALIADE='NORMAL' AND OZELKOD=@ozelKod", conn);
                 cmd.Parameters.AddWithValue("@evrakSeri", txtEvrakSeri.Text);
                 cmd.Parameters.AddWithValue("@fisNo", txtFisNo.Text);
+                cmd.Parameters.AddWithValue("@ozelKod", evrakOzelKod);
                 if (cmd.ExecuteNonQuery() == 0)
                 {
-                    cmd.CommandText = "INSERT INTO EVRAKSERITAKIP (TIPI,EVRAKTIPI,NORMALIADE,EVRAKSERI,EVRAKSIRA) VALUES ('SAYIM','SAYIM','NORMAL',@evrakSeri,@fisNo)";
+                    cmd.CommandText = "INSERT INTO EVRAKSERITAKIP (TIPI,EVRAKTIPI,NORMALIADE,EVRAKSERI,EVRAKSIRA,OZELKOD) VALUES ('SAYIM','SAYIM','NORMAL',@evrakSeri,@fisNo,@ozelKod)";
                     cmd.ExecuteNonQuery();
                 }
                 conn.Close();

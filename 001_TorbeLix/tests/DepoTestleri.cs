@@ -161,7 +161,8 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(sayim, "btnEkle_Click");
             }
             Ekran.Tikla(sayim, "btnKaydet_Click");
-            Assert.Equal("1", oku("SELECT EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='SAYIM'"));
+            // Only the series row the count was numbered from moves on.
+            Assert.Equal("DSY 1;DSYG 0", oku("SELECT GROUP_CONCAT(EVRAKSERI||' '||EVRAKSIRA,';') FROM (SELECT * FROM EVRAKSERITAKIP WHERE TIPI='SAYIM' ORDER BY EVRAKSERI)"));
 
             Ekran.Tikla(new frmAktarma(), "btnSayimGonder_Click");
             new clsIslemler().TabloCekSirket("SUNUCUSAYIM", "SELECT * FROM SAYIM WHERE EVRAKSERI='DSY' AND FISNO='1' AND DEPOKODU='D01' AND MIKTAR=7");
