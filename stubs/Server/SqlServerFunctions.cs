@@ -287,6 +287,7 @@ namespace TorbeLix.Server
         {
             Dictionary<string, double> satir = new Dictionary<string, double>();
             bool kalemde = false;
+            int sira = 0;
             double kalan = 0, toplam = 0;
             foreach (object[] row in SqlServerFunctions.Query("SELECT LINENO_, LINETYPE, GLOBTRANS, TOTAL, DISCPER FROM " +
                          SqlServerFunctions.TableEndingWith("ORFLINE") + " WHERE ORDFICHEREF=@p0 ORDER BY LINENO_", (long)SqlServerFunctions.Number(args[0])))
@@ -298,9 +299,9 @@ namespace TorbeLix.Server
                     kalemde = SqlServerFunctions.Number(row[0]) == SqlServerFunctions.Number(args[1]);
                     kalan = SqlServerFunctions.Number(row[3]);
                 }
-                else if (kalemde && tip == 2 && !SqlServerFunctions.Flag(row[2]) && satir.Count < 2 * oranlar.Length)
+                else if (kalemde && tip == 2 && !SqlServerFunctions.Flag(row[2]) && sira < oranlar.Length)
                 {
-                    string oran = oranlar[satir.Count / 2];
+                    string oran = oranlar[sira++];
                     double tutar = kalan * SqlServerFunctions.Number(row[4]) / 100;
                     satir[oran] = SqlServerFunctions.Number(row[4]);
                     satir[oran + "TUTAR"] = tutar;
