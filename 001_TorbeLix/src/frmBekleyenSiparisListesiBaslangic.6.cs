@@ -41,7 +41,7 @@ namespace TorbeLix
                 }
                 else
                 {
-                    num2 = this.kontrolMiktar * num - num3;
+                    num2 = (this.kontrolMiktar - num3) * num;
                 }
                 // Entered quantity converted the same way, so it can be compared with num2. An
                 // empty box is filtered above, but text that is not a number makes float.Parse

@@ -124,6 +124,20 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void SiparistenFazlaKoliReddedilir()
+        {
+            Hazirla();
+            frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2002");
+            // S004: 6 ordered, a carton is 4; after the first carton only 2 pieces are left.
+            Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = true;
+            Enter(bsl, "txtBarkod", "8690000004002");
+            Enter(bsl, "txtBarkod", "8690000004002");
+            Assert.Equal(4, Say("SELECT MIKTAR2 FROM DS2002DETAY WHERE STOKKODU='S004'"));
+            Assert.StartsWith("Sevk edebileceğiniz miktar: 2 ADET", MesajKutusu.Metinler.Single());
+            bsl.Close();
+        }
+
+        [Fact]
         public void DahaSonraDevamEdilenSevkiyatKaldigiYerdenSurer()
         {
             Hazirla();
