@@ -1410,10 +1410,18 @@ namespace TorbeLix
                 {
                     // Only new rows are added; rows found through Rows.Find are already in the
                     // table.
+                    // Mono's grid moves to the first row of an empty table before that row is in its
+                    // row list, fails there and then takes no other row; that row is added unbound.
+                    bool bosMu = dataTable.Rows.Count == 0;
+                    if (bosMu)
+                    {
+                        this.dgSepet.DataSource = null;
+                    }
                     dataTable.Rows.Add(dataRow);
-                    // Under Mono the first row added to an empty table fails inside the grid's
-                    // position change and never reaches its row list, so the grid re-reads the table.
-                    ((CurrencyManager)this.dgSepet.BindingContext[dataTable]).Refresh();
+                    if (bosMu)
+                    {
+                        this.dgSepet.DataSource = dataTable;
+                    }
                 }
             }
             // Edit and merge mode last for one line only.

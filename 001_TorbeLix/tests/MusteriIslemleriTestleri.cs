@@ -208,9 +208,17 @@ namespace TorbeLix.Tests
                 sekmeler.SelectedIndex = 1;
                 // S001 by its barcode at 25 + 8% VAT, three S004 at 180 + 18%.
                 urunEkle(f, "8690000001001", null);
-                Assert.Equal(1, Ekran.Kontrol<DataGrid>(f, "dgSepet").VisibleRowCount);
+                DataGrid sepet = Ekran.Kontrol<DataGrid>(f, "dgSepet");
+                Assert.Equal(1, sepet.VisibleRowCount);
+                // Four S005 by barcode between them are chosen in the basket and deleted again.
+                urunEkle(f, "8690000005001", "4");
                 urunEkle(f, "S004", "3");
                 urunEkle(f, "S00", "1");
+                Assert.Equal(3, sepet.BindingContext[sepet.DataSource].Count);
+                sepet.CurrentCell = new DataGridCell(1, 0);
+                Ekran.Tikla(f, "btnSil_Click");
+                Assert.Equal(new[] { "S001", "S004" }, Enumerable.Range(0, 2).Select(i => sepet[i, 1].ToString()));
+                Assert.Equal(2, sepet.VisibleRowCount);
                 sekmeler.SelectedIndex = 2;
                 Assert.Equal("664.2000", Ekran.Kontrol<TextBox>(f, "txtIskontoluGenelToplam").Text);
                 Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde1").Text = "10";
@@ -234,7 +242,7 @@ namespace TorbeLix.Tests
             });
             Ekran.Tikla(menu, "imgOnClick", menu.Controls["SATIS FATURASI"]);
             menu.Close();
-            Assert.Equal(new[] { "Evrak Kaydedildi!", "Evrağı silmek istediğinizden eminmisiniz ?\nKaydedilmiş evrak tamamen silinecektir." }, MesajKutusu.Metinler);
+            Assert.Equal(new[] { "Seçili ürünü silmek istediğinizden eminmisiniz ?", "Evrak Kaydedildi!", "Evrağı silmek istediğinizden eminmisiniz ?\nKaydedilmiş evrak tamamen silinecektir." }, MesajKutusu.Metinler);
             Assert.Equal(s001, Convert.ToDouble(oku(stok + "'S001'")));
             Assert.Equal(s004, Convert.ToDouble(oku(stok + "'S004'")));
             foreach (string tablo in new[] { "STOKHAR", "FATURAMASTER", "IRSALIYEMASTER", "CARIHAREKETLER" })
