@@ -218,7 +218,9 @@ namespace TorbeLix.Tests
                 sepet.CurrentCell = new DataGridCell(1, 0);
                 Ekran.Tikla(f, "btnSil_Click");
                 Assert.Equal(new[] { "S001", "S004" }, Enumerable.Range(0, 2).Select(i => sepet[i, 1].ToString()));
-                Assert.Equal(2, sepet.VisibleRowCount);
+                // The chosen second line is scrolled into view above the horizontal scroll bar.
+                sepet.CurrentCell = new DataGridCell(1, 0);
+                Assert.True(sepet.GetCellBounds(1, 1).Bottom <= sepet.Controls.OfType<HScrollBar>().Single().Top);
                 sekmeler.SelectedIndex = 2;
                 Assert.Equal("664.2000", Ekran.Kontrol<TextBox>(f, "txtIskontoluGenelToplam").Text);
                 Ekran.Kontrol<TextBox>(f, "txtGenelIskontoYuzde1").Text = "10";
