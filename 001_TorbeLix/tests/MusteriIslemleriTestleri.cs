@@ -239,7 +239,7 @@ namespace TorbeLix.Tests
                 Assert.Equal(597.78, Convert.ToDouble(oku("SELECT BORC FROM CARIHAREKETLER WHERE MUSTERIKODU='PA' AND EVRAKSERI='PF'")), 2);
                 Assert.Equal(508.5, Convert.ToDouble(oku("SELECT ARATOPLAM FROM FATURAMASTER WHERE EVRAKSERI='PF' AND EVRAKSIRA='1'")), 2);
                 // The number is kept in the series row it was read from (PF, OZELKOD R); PFG keeps its own.
-                Assert.Equal("PF/1/R PFG/0/G", string.Join(" ", new[] { "R", "G" }.Select(k => oku("SELECT EVRAKSERI+'/'+EVRAKSIRA+'/'+OZELKOD FROM EVRAKSERITAKIP WHERE TIPI='SATIS' AND EVRAKTIPI='FATURA' AND NORMALIADE='NORMAL' AND OZELKOD='" + k + "'"))));
+                Assert.Equal("PF 1 R;PFG 0 G", oku("SELECT GROUP_CONCAT(EVRAKSERI||' '||EVRAKSIRA||' '||OZELKOD,';') FROM (SELECT * FROM EVRAKSERITAKIP WHERE TIPI='SATIS' AND EVRAKTIPI='FATURA' AND NORMALIADE='NORMAL' ORDER BY EVRAKSERI)"));
                 Ekran.Tikla(f, "btnEvrakIptal_Click");
                 Ekran.Tikla(f, "btnEvrakKapat_Click");
                 return true;
