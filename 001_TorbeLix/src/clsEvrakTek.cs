@@ -1477,8 +1477,8 @@ namespace TorbeLix
             ",'" + clsFormat.altFiyatCevir(kdv2Toplam) + "'," + kdvOrani3 + ",'" + clsFormat.altFiyatCevir(kdv3Toplam) + "'," + kdvOrani4 + ",'" + clsFormat.altFiyatCevir(kdv4Toplam) + "'," + kdvOrani5 + ",'" + clsFormat.altFiyatCevir(kdv5Toplam) +
             "','" + evrakTipi + "','" + odemeTipi + "', '" + plasiyerKodu + "','" + normalIade + "','0','" + adresNo.ToString() + "','" + sevkMusteriKodu + "', '" + clsFormat.sayiCevir(genelIskontoYuzde1, 4) + "', '" + clsFormat.sayiCevir(genelIskontoYuzde2, 4) + "', '" + clsFormat.sayiCevir(genelIskontoYuzde3, 4) + "', '" + clsFormat.altFiyatCevir(genelIskonto1) + "', '" + clsFormat.altFiyatCevir(genelIskonto2) + "', '" + clsFormat.altFiyatCevir(genelIskonto3) + "','" + depoKodu + "','" + ozelKod + "', '" + clsFormat.altFiyatCevir(araToplamSiparisAlti) + "', '" + clsFormat.altFiyatCevir(kdvToplamSiparisAlti) + "', '" + clsFormat.altFiyatCevir(genelToplamSiparisAlti) + "'," + zaman + "," + kdvDahilmi + "," + kalemAdedi + "," + faturalastimi + ",'" + baglananEvrakTipi + "','" + yetkiKodu + "','" + projeKodu + "','" + enlem.Replace(",",".") + "','" + boylam.Replace(",",".") + "')";
 
-            clsIslemler.sqlCalistir("DELETE FROM EVRAKSERITAKIP WHERE TIPI='" + tipi + "' AND EVRAKTIPI='" + evrakTipi + "' AND NORMALIADE='" + normalIade + "'", false);
-            clsIslemler.sqlCalistir("INSERT INTO EVRAKSERITAKIP (TIPI,EVRAKTIPI,NORMALIADE,EVRAKSERI,EVRAKSIRA) VALUES ('" + tipi + "','" + evrakTipi + "','"+normalIade+"','" + evrakSeri + "','" + evrakSira + "')",false);
+            clsIslemler.sqlCalistir("DELETE FROM EVRAKSERITAKIP WHERE TIPI='" + tipi + "' AND EVRAKTIPI='" + evrakTipi + "' AND NORMALIADE='" + normalIade + "' AND OZELKOD='R'", false);
+            clsIslemler.sqlCalistir("INSERT INTO EVRAKSERITAKIP (TIPI,EVRAKTIPI,NORMALIADE,EVRAKSERI,EVRAKSIRA,OZELKOD) VALUES ('" + tipi + "','" + evrakTipi + "','"+normalIade+"','" + evrakSeri + "','" + evrakSira + "','R')",false);
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ceConnStringSirket);
             try

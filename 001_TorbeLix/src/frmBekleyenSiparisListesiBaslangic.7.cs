@@ -551,7 +551,7 @@ namespace TorbeLix
             // The connection is opened outside any try block, so a failure here is passed on to
             // the caller.
             baglan.Open();
-            sqlSorgu = "SELECT EVRAKSERI,EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI=@tipi AND EVRAKTIPI=@evrakTipi AND NORMALIADE=@normalIade";
+            sqlSorgu = "SELECT EVRAKSERI,EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI=@tipi AND EVRAKTIPI=@evrakTipi AND NORMALIADE=@normalIade AND OZELKOD='R' ORDER BY ID DESC";
             System.Data.SqlServerCe.SqlCeCommand komut = new System.Data.SqlServerCe.SqlCeCommand(sqlSorgu, baglan);
             komut.Parameters.AddWithValue("@tipi", alisSatisTipi ?? "");
             komut.Parameters.AddWithValue("@evrakTipi", cmbDonusecekEvrakTipi.Text);

@@ -1719,7 +1719,7 @@ namespace TorbeLix
             {
                 SqlCeConnection sqlCeConnection = new SqlCeConnection(frmGiris.ceConnStringSirket);
                 sqlCeConnection.Open();
-                SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA,OZELKOD FROM EVRAKSERITAKIP WHERE TIPI=@tipi AND EVRAKTIPI=@evrakTipi AND NORMALIADE=@normalIade", sqlCeConnection);
+                SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA,OZELKOD FROM EVRAKSERITAKIP WHERE TIPI=@tipi AND EVRAKTIPI=@evrakTipi AND NORMALIADE=@normalIade AND OZELKOD='R' ORDER BY ID DESC", sqlCeConnection);
                 sqlCeCommand.Parameters.AddWithValue("@tipi", frmPerakendeSatis.tipi ?? "");
                 sqlCeCommand.Parameters.AddWithValue("@evrakTipi", frmPerakendeSatis.evrakTipi ?? "");
                 sqlCeCommand.Parameters.AddWithValue("@normalIade", frmPerakendeSatis.normalIade ?? "");

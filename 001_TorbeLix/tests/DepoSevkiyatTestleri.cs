@@ -167,6 +167,15 @@ namespace TorbeLix.Tests
             ListViewItem satir = Ekran.Kontrol<ListView>(devam, "lvListeKontrol").Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { "S004", "2" }, new[] { satir.SubItems[1].Text, satir.SubItems[4].Text });
             Assert.Equal("SANAYI MAH. DEPO SOK. NO:2", frmBekleyenSiparisListesiBaslangic.cmbAdresler.Text);
+            // Finished with the other four: DF 1 goes into the series row DF R and DFG stays; 1,080.00 is stored as a number.
+            Ekran.Kontrol<CheckBox>(devam, "cbSeriOkuma").Checked = false;
+            Enter(devam, "txtBarkod", "8690000004001");
+            Ekran.Kontrol<TextBox>(devam, "txtMiktar").Text = "4";
+            Ekran.Tikla(devam, "btnEkle_Click");
+            Ekran.Kontrol<TabControl>(devam, "tabControl1").SelectedIndex = 4;
+            Ekran.Tikla(devam, "btnEvrakKaydet_Click");
+            Assert.Equal("DF 1 R;DFG 0 G", TestVeritabani.Oku(frmGiris.ceConnStringSirket, "SELECT GROUP_CONCAT(EVRAKSERI||' '||EVRAKSIRA||' '||OZELKOD,';') FROM (SELECT * FROM EVRAKSERITAKIP WHERE TIPI='SATIS' AND EVRAKTIPI='FATURA' AND NORMALIADE='NORMAL' ORDER BY EVRAKSERI)"));
+            Assert.Equal(2160, Say("SELECT SUM(GENELTOPLAM) FROM (SELECT GENELTOPLAM FROM FATURAMASTER WHERE EVRAKSERI='DF' UNION ALL SELECT GENELTOPLAM FROM STOKHAR WHERE EVRAKSERI='DF')"));
             devam.Close();
         }
 

@@ -245,7 +245,6 @@ namespace TorbeLix.Tests
                 return true;
             });
             Ekran.Tikla(menu, "imgOnClick", menu.Controls["SATIS FATURASI"]);
-            menu.Close();
             Assert.Equal(new[] { "Seçili ürünü silmek istediğinizden eminmisiniz ?", "Evrak Kaydedildi!", "Evrağı silmek istediğinizden eminmisiniz ?\nKaydedilmiş evrak tamamen silinecektir." }, MesajKutusu.Metinler);
             Assert.Equal(s001, Convert.ToDouble(oku(stok + "'S001'")));
             Assert.Equal(s004, Convert.ToDouble(oku(stok + "'S004'")));
@@ -253,6 +252,12 @@ namespace TorbeLix.Tests
             {
                 Assert.Equal(0, Convert.ToInt32(oku("SELECT COUNT(*) FROM " + tablo + " WHERE EVRAKSERI='PF'")));
             }
+            // Opened again, the screen goes on from the saved PF 1, as the invoice screen does.
+            string numara = null;
+            Ekran.Acilinca<frmPerakendeSatis>(f => numara = Ekran.Kontrol<TextBox>(f, "txtEvrakSeri").Text + " " + Ekran.Kontrol<TextBox>(f, "txtEvrakSira").Text);
+            Ekran.Tikla(menu, "imgOnClick", menu.Controls["SATIS FATURASI"]);
+            menu.Close();
+            Assert.Equal("PF 2", numara);
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server Compact's System.Data.SqlServerCe, rebuilt over SQLite (Mono.Data.Sqlite).
 // This file: the SQL functions the translator calls (CE_DATEDIFF, CE_DATEADD, CE_DATEPART,
-// CE_DATETIME, CE_MONEY1, and CE_COLINFO for INFORMATION_SCHEMA.COLUMNS), registered with Mono.Data.Sqlite for every connection, and the date
+// CE_DATETIME, CE_MONEY1, CE_NUMBER, and CE_COLINFO for INFORMATION_SCHEMA.COLUMNS), registered with Mono.Data.Sqlite for every connection, and the date
 // parsing and formatting they share with the data reader.
 using System;
 using System.Globalization;
@@ -23,6 +23,7 @@ namespace System.Data.SqlServerCe
                 SqliteFunction.RegisterFunction(typeof(DatePartFunction));
                 SqliteFunction.RegisterFunction(typeof(DateTimeFunction));
                 SqliteFunction.RegisterFunction(typeof(Money1Function));
+                SqliteFunction.RegisterFunction(typeof(NumberFunction));
                 SqliteFunction.RegisterFunction(typeof(ColumnInfoFunction));
             }
         }
@@ -175,6 +176,18 @@ namespace System.Data.SqlServerCe
             }
         }
     
+        /// <summary>Text in the current culture's number format ("1,080.00", "1.080,00") as a number; other
+        /// text stays as it is.</summary>
+        [SqliteFunction(Name = "CE_NUMBER", Arguments = 1, FuncType = FunctionType.Scalar)]
+        sealed class NumberFunction : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                double d;
+                return double.TryParse(args[0] as string, NumberStyles.Number, CultureInfo.CurrentCulture, out d) ? d : args[0];
+            }
+        }
+
         [SqliteFunction(Name = "CE_COLINFO", Arguments = 4, FuncType = FunctionType.Scalar)]
         sealed class ColumnInfoFunction : SqliteFunction
         {

@@ -1,7 +1,7 @@
 // Stand-in for SQL Server Compact's System.Data.SqlServerCe, rebuilt over SQLite (Mono.Data.Sqlite).
 // This file: table definitions (CE column types kept as SQLite declared types), ALTER TABLE forms
-// SQLite lacks (done by rebuilding the table), the triggers that keep bit values 1/0 and datetimes
-// as 'yyyy-MM-dd HH:mm:ss' text, IDENTITY columns that are not the primary key, and the
+// SQLite lacks (done by rebuilding the table), the triggers that keep bit values 1/0, datetimes
+// as 'yyyy-MM-dd HH:mm:ss' text and numbers written as text as numbers, IDENTITY columns that are not the primary key, and the
 // INFORMATION_SCHEMA views (temp views over sqlite_master and the table_info pragmas).
 using System;
 using System.Collections.Generic;
@@ -44,6 +44,14 @@ namespace System.Data.SqlServerCe
         {
             string b = BaseOf(type);
             return b == "datetime" || b == "smalldatetime" || b == "date" || b == "datetime2";
+        }
+
+        /// <summary>A column CE reads as a number: text written into it in the current culture's number
+        /// format, such as "1,080.00", is stored as that number, as CE converts it.</summary>
+        internal static bool IsNumber(string type)
+        {
+            Type t = SqlCeDataReader.TypeOfDeclared(type);
+            return t == typeof(double) || t == typeof(int) || t == typeof(long);
         }
 
         // ---------------------------------------------------------------- small helpers
@@ -175,7 +183,7 @@ namespace System.Data.SqlServerCe
             if (t == null) return;
             DropCeTriggers(conn, t);
             var cols = ReadCols(conn, t);
-            var norm = cols.FindAll(c => !c.Identity && (c.BaseType == "bit" || IsDate(c.Type)));
+            var norm = cols.FindAll(c => !c.Identity && (c.BaseType == "bit" || IsDate(c.Type) || IsNumber(c.Type)));
             if (norm.Count > 0)
             {
                 var when = new List<string>();
@@ -187,6 +195,11 @@ namespace System.Data.SqlServerCe
                     {
                         when.Add("typeof(" + nw + ")='text'");
                         set.Add(col + " = CASE WHEN typeof(" + col + ")='text' THEN CASE lower(trim(" + col + ")) WHEN 'true' THEN 1 WHEN 'false' THEN 0 ELSE " + col + " END ELSE " + col + " END");
+                    }
+                    else if (IsNumber(c.Type))
+                    {
+                        when.Add("typeof(" + nw + ")='text'");
+                        set.Add(col + " = CASE WHEN typeof(" + col + ")='text' THEN CE_NUMBER(" + col + ") ELSE " + col + " END");
                     }
                     else
                     {

@@ -112,7 +112,7 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>CE's CLR type for a declared column type, or null for an expression column.</summary>
-        static Type TypeOfDeclared(string decl)
+        internal static Type TypeOfDeclared(string decl)
         {
             if (string.IsNullOrEmpty(decl)) return null;
             switch (SchemaSupport.BaseOf(decl))
