@@ -119,8 +119,6 @@ namespace TorbeLix
         public static string tabloDetay = "";
         private string evrakSeri;
         private string evrakSira;
-        // OZELKOD of the series row the number was read from: the save replaces that row only.
-        private string evrakOzelKod = "";
         private int idNo;
         /// <summary>
         /// These three flags are static, so their values carry over to the next instance of the
@@ -1719,7 +1717,7 @@ namespace TorbeLix
             {
                 SqlCeConnection sqlCeConnection = new SqlCeConnection(frmGiris.ceConnStringSirket);
                 sqlCeConnection.Open();
-                SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA,OZELKOD FROM EVRAKSERITAKIP WHERE TIPI=@tipi AND EVRAKTIPI=@evrakTipi AND NORMALIADE=@normalIade AND OZELKOD='R' ORDER BY ID DESC", sqlCeConnection);
+                SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI=@tipi AND EVRAKTIPI=@evrakTipi AND NORMALIADE=@normalIade AND OZELKOD='R' ORDER BY ID DESC", sqlCeConnection);
                 sqlCeCommand.Parameters.AddWithValue("@tipi", frmPerakendeSatis.tipi ?? "");
                 sqlCeCommand.Parameters.AddWithValue("@evrakTipi", frmPerakendeSatis.evrakTipi ?? "");
                 sqlCeCommand.Parameters.AddWithValue("@normalIade", frmPerakendeSatis.normalIade ?? "");
@@ -1728,7 +1726,6 @@ namespace TorbeLix
                 {
                     this.txtEvrakSeri.Text = sqlCeDataReader["EVRAKSERI"].ToString();
                     this.txtEvrakSira.Text = (int.Parse(sqlCeDataReader["EVRAKSIRA"].ToString()) + 1).ToString();
-                    this.evrakOzelKod = sqlCeDataReader["OZELKOD"].ToString();
                 }
                 sqlCeDataReader.Close();
                 sqlCeConnection.Close();
@@ -2335,14 +2332,14 @@ namespace TorbeLix
                 faturalastimi
             };
             // The tracker keeps one row per type, document type, normal/return value and OZELKOD. The
-            // row the number was read from holds the last saved number, and evrakNumarasiYukle adds
-            // one to it on the next document.
+            // row with OZELKOD 'R', the one evrakNumarasiYukle reads, holds the last saved number, and
+            // evrakNumarasiYukle adds one to it on the next document.
             frmPerakendeSatis.parametreliCalistir("DELETE FROM EVRAKSERITAKIP WHERE TIPI=@p0 AND EVRAKTIPI=@p1 AND NORMALIADE=@p2 AND OZELKOD=@p3", new object[]
             {
                 tipi,
                 evrakTipi,
                 normalIade,
-                this.evrakOzelKod
+                "R"
             });
             frmPerakendeSatis.parametreliCalistir("INSERT INTO EVRAKSERITAKIP (TIPI,EVRAKTIPI,NORMALIADE,EVRAKSERI,EVRAKSIRA,OZELKOD) VALUES (@p0,@p1,@p2,@p3,@p4,@p5)", new object[]
             {
@@ -2351,7 +2348,7 @@ namespace TorbeLix
                 normalIade,
                 evrakSeri,
                 evrakSira,
-                this.evrakOzelKod
+                "R"
             });
             SqlCeConnection sqlCeConnection = new SqlCeConnection(frmGiris.ceConnStringSirket);
             try
