@@ -181,6 +181,7 @@ namespace TorbeLix
                 {
                     sayi += "0000";
                     sayiStr1 = float.Parse(sayi.Substring(0, indexof)).ToString();
+                    if (sayi.StartsWith("-") && !sayiStr1.StartsWith("-")) sayiStr1 = "-" + sayiStr1;
                     digerGelenSayiUzunlugu = sayi.Length - sayiStr1.Length - 1;
                     if (digerGelenSayiUzunlugu <= uzunluk)
                     {
@@ -226,6 +227,7 @@ namespace TorbeLix
                 {
                     sayi += "0000";
                     sayiStr1 = float.Parse(sayi.Substring(0, indexof)).ToString();
+                    if (sayi.StartsWith("-") && !sayiStr1.StartsWith("-")) sayiStr1 = "-" + sayiStr1;
                     digerGelenSayiUzunlugu = sayi.Length - sayiStr1.Length - 1;
                     if (digerGelenSayiUzunlugu <= uzunluk)
                     {
@@ -360,7 +362,7 @@ namespace TorbeLix
             float toplamKDVToplami = 0;
             float toplamGenelToplam = 0;
 
-            string sql = "SELECT D.*,S.STOKADI FROM DATDETAY D, ARACSTOK S WHERE S.STOKKODU=D.STOKKODU AND D.EVRAKSERI='" + evrakSeri + "' AND D.EVRAKSIRA='" + evrakSira + "' AND D.KAYNAKDEPO='" + depoKodu + "'";
+            string sql = "SELECT D.*,S.STOKADI FROM DATDETAY D, ARACSTOK S WHERE S.STOKKODU=D.STOKKODU AND D.EVRAKSERI='" + evrakSeri + "' AND D.EVRAKSIRA='" + evrakSira + "' AND D.KAYNAKDEPO='" + depoKodu + "' AND (S.DEPOKODU=D.KAYNAKDEPO OR (D.KAYNAKDEPO='' AND S.DEPOKODU=D.HEDEFDEPO))";
             string evrakDizin = frmGiris.evrakDizin;
             string mesaj = "";
 
@@ -434,8 +436,9 @@ namespace TorbeLix
                 writer.WriteLine(satir(bosluk(32) + "KDV TOPLAM : " + (bosluk(15 - String.Format("{0:0.00}", toplamKDVToplami).Length) + String.Format("{0:0.00}", toplamKDVToplami)).Substring(0, 15), sutun));
                 writer.WriteLine(satir(bosluk(30) + "GENEL TOPLAM : " + (bosluk(15 - String.Format("{0:0.00}", toplamGenelToplam).Length) + String.Format("{0:0.00}", toplamGenelToplam)).Substring(0, 15), sutun));
             }
-            catch (SqlCeException hata)
+            catch (Exception hata)
             {
+                conn.Close();
                 sonuc = false;
                 MessageBox.Show("Satırlar oluşturulurken hata! Açıklama : " + hata.Message.ToString(), "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
@@ -489,7 +492,7 @@ namespace TorbeLix
             float toplamKDVToplami = 0;
             float toplamGenelToplam = 0;
 
-            string sql = "SELECT D.*,S.STOKADI FROM DATDETAY D, ARACSTOK S WHERE S.STOKKODU=D.STOKKODU AND D.EVRAKSERI='" + evrakSeri + "' AND D.EVRAKSIRA='" + evrakSira + "' AND D.KAYNAKDEPO='" + depoKodu + "'";
+            string sql = "SELECT D.*,S.STOKADI FROM DATDETAY D, ARACSTOK S WHERE S.STOKKODU=D.STOKKODU AND D.EVRAKSERI='" + evrakSeri + "' AND D.EVRAKSIRA='" + evrakSira + "' AND D.KAYNAKDEPO='" + depoKodu + "' AND (S.DEPOKODU=D.KAYNAKDEPO OR (D.KAYNAKDEPO='' AND S.DEPOKODU=D.HEDEFDEPO))";
             string evrakDizin = frmGiris.evrakDizin;
             string mesaj = "";
 
@@ -559,8 +562,9 @@ namespace TorbeLix
                 writer.WriteLine(mesaj.Substring(0, sutun));
                 writer.WriteLine(mesaj.Substring(sutun, sutun));
             }
-            catch (SqlCeException hata)
+            catch (Exception hata)
             {
+                conn.Close();
                 sonuc = false;
                 MessageBox.Show("Satırlar oluşturulurken hata! Açıklama : " + hata.Message.ToString(), "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
@@ -609,6 +613,7 @@ namespace TorbeLix
                         comBluetooth.Close();
                     }
                     MessageBox.Show("Evrak Yazdırılıyor.");
+                    sonuc = true;
                 }
                 catch
                 {
@@ -1100,7 +1105,7 @@ namespace TorbeLix
                     {
                         if (bireBirmi == "0")
                         {
-                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                         else
                         {
@@ -1376,9 +1381,9 @@ namespace TorbeLix
                 con.Open();
                 SqlCeCommand com = new SqlCeCommand(sql, con);
                 SqlCeDataReader dr = com.ExecuteReader();
-                if (dr.Read())
+                while (dr.Read())
                 {
-                    donecek = int.Parse(dr["SAYI"].ToString());
+                    donecek++;
                 }
                 dr.Close();
                 con.Close();
@@ -1399,7 +1404,7 @@ namespace TorbeLix
              "','" + clsFormat.sayiCevir(kdvOrani, 2) + "','" + clsFormat.altFiyatCevir(kdvToplami) +
             "','" + clsFormat.altFiyatCevir(aktarilacakKdvTutar) + "','" + clsFormat.altFiyatCevir(araToplam) +
             "','" + clsFormat.altFiyatCevir(aktarilacakAraToplam) + "','" + clsFormat.altFiyatCevir(genelToplam) +
-            "','" + clsFormat.altFiyatCevir(aktarilacakGenelToplam) + "','" + aciklama + "','" + irsaliyeSeri + "','" + irsaliyeSira + "','" + String.Format("{0:yyyy-MM-dd}", irsaliyeTarihi) +
+            "','" + clsFormat.altFiyatCevir(aktarilacakGenelToplam) + "','" + (aciklama + "").Replace("'", "''") + "','" + irsaliyeSeri + "','" + irsaliyeSira + "','" + String.Format("{0:yyyy-MM-dd}", irsaliyeTarihi) +
             "','" + dovizTipi + "','" + clsFormat.fiyatCevir(dovizKuru) + "','" + clsFormat.altFiyatCevir(dovizTutari) + "','" + ozelKod + "','" + muhasebeKodu + "','" + iptal +
              "','" + acik + "','" + aktarildi + "','" + clsFormat.fiyatCevir(iskonto1Tutar) +
             "','" + clsFormat.fiyatCevir(iskonto2Tutar) + "','" + clsFormat.fiyatCevir(iskonto3Tutar) + "','" + clsFormat.fiyatCevir(iskonto4Tutar) + "','" + clsFormat.fiyatCevir(iskontoMTutar) + "','" + clsFormat.altFiyatCevir(iskontoToplami) +
@@ -1430,7 +1435,7 @@ namespace TorbeLix
              "','" + clsFormat.sayiCevir(kdvOrani, 2) + "','" + clsFormat.altFiyatCevir(kdvToplami) +
             "','" + clsFormat.altFiyatCevir(aktarilacakKdvTutar) + "','" + clsFormat.altFiyatCevir(araToplam) +
             "','" + clsFormat.altFiyatCevir(aktarilacakAraToplam) + "','" + clsFormat.altFiyatCevir(genelToplam) +
-            "','" + clsFormat.altFiyatCevir(aktarilacakGenelToplam) + "','" + aciklama + "','" + irsaliyeSeri + "','" + irsaliyeSira + "','" + String.Format("{0:yyyy-MM-dd}", irsaliyeTarihi) +
+            "','" + clsFormat.altFiyatCevir(aktarilacakGenelToplam) + "','" + (aciklama + "").Replace("'", "''") + "','" + irsaliyeSeri + "','" + irsaliyeSira + "','" + String.Format("{0:yyyy-MM-dd}", irsaliyeTarihi) +
             "','" + dovizTipi + "','" + clsFormat.fiyatCevir(dovizKuru) + "','" + clsFormat.altFiyatCevir(dovizTutari) + "','" + ozelKod + "','" + muhasebeKodu + "','" + iptal +
              "','" + acik + "','" + aktarildi + "','" + clsFormat.fiyatCevir(iskonto1Tutar) +
             "','" + clsFormat.fiyatCevir(iskonto2Tutar) + "','" + clsFormat.fiyatCevir(iskonto3Tutar) + "','" + clsFormat.fiyatCevir(iskonto4Tutar) + "','" + clsFormat.fiyatCevir(iskontoMTutar) + "','" + clsFormat.altFiyatCevir(iskontoToplami) +
@@ -1472,7 +1477,7 @@ namespace TorbeLix
             " VALUES ('" + evrakSeri + "','" + evrakSira + "','" + irsaliyeSeri + "','" + irsaliyeSira + "','" + musteriKodu + "','" + tipi + "','" + evrakSeri + "-" + evrakSira + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", tarih) +
             "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", sevkiyatTarihi) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", vadeTarihi) + "','" + clsFormat.sayiCevir(malFazlasiKdv, 2) + "','" + clsFormat.altFiyatCevir(musteriIskontoToplami) + "','" + clsFormat.altFiyatCevir(genelIskontoToplami) + "','" + clsFormat.altFiyatCevir(iskontoToplami) + "','" + clsFormat.altFiyatCevir(araToplam) +
             "','" + clsFormat.altFiyatCevir(kdvToplam) + "','" + clsFormat.altFiyatCevir(genelToplam) + "','" + clsFormat.altFiyatCevir(iskontosuzAraToplam) +
-            "','" + clsFormat.altFiyatCevir(iskontosuzKdvToplam) + "','" + clsFormat.altFiyatCevir(iskontosuzGenelToplam) + "','" + aciklama + "','" + dovizTipi +
+            "','" + clsFormat.altFiyatCevir(iskontosuzKdvToplam) + "','" + clsFormat.altFiyatCevir(iskontosuzGenelToplam) + "','" + (aciklama + "").Replace("'", "''") + "','" + dovizTipi +
             "','" + clsFormat.fiyatCevir(dovizKuru) + "','" + clsFormat.altFiyatCevir(genelToplam / dovizKuru) + "','" + aktarildi + "','" + iptal + "'," + kdvOrani1 + ",'" + clsFormat.altFiyatCevir(kdv1Toplam) + "'," + kdvOrani2 +
             ",'" + clsFormat.altFiyatCevir(kdv2Toplam) + "'," + kdvOrani3 + ",'" + clsFormat.altFiyatCevir(kdv3Toplam) + "'," + kdvOrani4 + ",'" + clsFormat.altFiyatCevir(kdv4Toplam) + "'," + kdvOrani5 + ",'" + clsFormat.altFiyatCevir(kdv5Toplam) +
             "','" + evrakTipi + "','" + odemeTipi + "', '" + plasiyerKodu + "','" + normalIade + "','0','" + adresNo.ToString() + "','" + sevkMusteriKodu + "', '" + clsFormat.sayiCevir(genelIskontoYuzde1, 4) + "', '" + clsFormat.sayiCevir(genelIskontoYuzde2, 4) + "', '" + clsFormat.sayiCevir(genelIskontoYuzde3, 4) + "', '" + clsFormat.altFiyatCevir(genelIskonto1) + "', '" + clsFormat.altFiyatCevir(genelIskonto2) + "', '" + clsFormat.altFiyatCevir(genelIskonto3) + "','" + depoKodu + "','" + ozelKod + "', '" + clsFormat.altFiyatCevir(araToplamSiparisAlti) + "', '" + clsFormat.altFiyatCevir(kdvToplamSiparisAlti) + "', '" + clsFormat.altFiyatCevir(genelToplamSiparisAlti) + "'," + zaman + "," + kdvDahilmi + "," + kalemAdedi + "," + faturalastimi + ",'" + baglananEvrakTipi + "','" + yetkiKodu + "','" + projeKodu + "','" + enlem.Replace(",",".") + "','" + boylam.Replace(",",".") + "')";
@@ -1508,7 +1513,7 @@ namespace TorbeLix
                 SqlCeDataReader dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
-                    deger = float.Parse(dr["MIKTAR"].ToString());
+                    deger = (dr["MIKTAR"].ToString() != "") ? float.Parse(dr["MIKTAR"].ToString()) : 0;
                 }
                 else
                 {
@@ -1941,7 +1946,7 @@ namespace TorbeLix
                             print1300.Dispose();
                         }                        
                     }
-                    pidionPrinterSonuc = true;
+                    pidionPrinterSonuc = pidionPrinterSonuc || yazdirmaSatiri == 0;
                     break;
                 }
                 catch (Exception)
