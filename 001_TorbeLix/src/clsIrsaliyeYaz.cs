@@ -17,12 +17,13 @@ namespace TorbeLix
     {
         private clsEvraklar clsCariHareket = new clsEvraklar();
         private SqlCeConnection connCls = new SqlCeConnection(frmGiris.ceConnStringSirket);
+        private string tabloAdi;
 
         public string TabloAdi
         {
             get
             {
-                return TabloAdi;
+                return tabloAdi;
             }
         }
         #region sayıyı yazıya çeviren deyişkenler
@@ -1161,6 +1162,7 @@ namespace TorbeLix
                     // them from a short fraction.
                     sayi = sayi + "0000";
                     kismin1 = float.Parse(sayi.Substring(0, virgulIndex)).ToString();
+                    if (sayi.StartsWith("-") && !kismin1.StartsWith("-")) kismin1 = "-" + kismin1;
                     virguldenSonraKacHaneVar = sayi.Length - kismin1.Length - 1;
                     if (virguldenSonraKacHaneVar <= uzunluk)
                     {
