@@ -289,7 +289,7 @@ namespace TorbeLix
                     // Builds an OLE DB connection string from the stored login. Values containing
                     // ';' would break its key/value parsing.
                     frmGiris.connStringSirketTicariSistem = "Provider=SQLOLEDB.1;User ID=" + TicariSistem.kullaniciAdi + ";Password=" + TicariSistem.sifre + ";Initial Catalog=" + TicariSistem.db + ";Data Source=" + TicariSistem.sunucu + ";Auto Translate=false";
-                    TicariSistem.connString = "Provider=SQLOLEDB.1;User ID=" + TicariSistem.kullaniciAdi + ";Password=" + TicariSistem.sifre + ";Initial Catalog=" + TicariSistem.sirketAdi + ";Data Source=" + TicariSistem.db + ";Auto Translate=false";
+                    TicariSistem.connString = "Provider=SQLOLEDB.1;User ID=" + TicariSistem.kullaniciAdi + ";Password=" + TicariSistem.sifre + ";Initial Catalog=" + TicariSistem.db + ";Data Source=" + TicariSistem.sunucu + ";Auto Translate=false";
                 }
                 else
                 {
