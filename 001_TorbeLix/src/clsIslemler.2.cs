@@ -23,6 +23,16 @@ namespace TorbeLix
         }
 
         /// <summary>
+        /// Kolon icin esitlik kosulu olusturur (NULL degerler dahil)
+        /// </summary>
+        private static string sqlEsit(string kolon, object deger)
+        {
+            if (deger == null || deger is DBNull)
+                return kolon + " IS NULL";
+            return kolon + "='" + sqlMetni(deger) + "'";
+        }
+
+        /// <summary>
         /// Sayim Aktarim islemi
         /// </summary>
         /// <param name="aktarilaniSil">Aktarilani Sil</param>
@@ -85,12 +95,20 @@ namespace TorbeLix
                                 sql = "DELETE FROM SAYIM WHERE EVRAKSERI='" + sqlMetni(reader["EVRAKSERI"]) +
                                                    "' AND FISNO='" + sqlMetni(reader["FISNO"]) +
                                                    "' AND STOKKODU='" + sqlMetni(reader["STOKKODU"]) +
-                                                   "' AND BIRIMKODU='" + sqlMetni(reader["BIRIMKODU"]) + "'";
+                                                   "' AND BIRIMKODU='" + sqlMetni(reader["BIRIMKODU"]) + "'" +
+                                                   " AND " + sqlEsit("DEPOKODU", reader["DEPOKODU"]) +
+                                                   " AND " + sqlEsit("BARKOD", reader["BARKOD"]) +
+                                                   " AND " + sqlEsit("SERINO", reader["SERINO"]) +
+                                                   " AND " + sqlEsit("LOTNO", reader["LOTNO"]);
                             else
                                 sql = "UPDATE SAYIM SET AKTARILDI='True' WHERE EVRAKSERI='" + sqlMetni(reader["EVRAKSERI"]) +
                                                    "' AND FISNO='" + sqlMetni(reader["FISNO"]) +
                                                    "' AND STOKKODU='" + sqlMetni(reader["STOKKODU"]) +
-                                                   "' AND BIRIMKODU='" + sqlMetni(reader["BIRIMKODU"]) + "'";
+                                                   "' AND BIRIMKODU='" + sqlMetni(reader["BIRIMKODU"]) + "'" +
+                                                   " AND " + sqlEsit("DEPOKODU", reader["DEPOKODU"]) +
+                                                   " AND " + sqlEsit("BARKOD", reader["BARKOD"]) +
+                                                   " AND " + sqlEsit("SERINO", reader["SERINO"]) +
+                                                   " AND " + sqlEsit("LOTNO", reader["LOTNO"]);
 
                             SqlCeCommand comm = new SqlCeCommand(sql, conn);
                             comm.ExecuteNonQuery();
@@ -107,7 +125,8 @@ namespace TorbeLix
                     {
                         conn.Close();
                         sonuc = false;
-
+                        conn.Dispose();
+                        return sonuc;
                     }
                     conn.Dispose();
                     conn = null;
@@ -126,6 +145,7 @@ namespace TorbeLix
         public void evrakMasterAktarHepsi(string evrakMaster, string gelenEvrakTipi, bool aktarilaniSil)
         {
             int kayitSayisi = 0;
+            bool hataOlustu = false;
             do
             {
                 kayitSayisi = AktarilmamisKayitSayisi(evrakMaster);
@@ -135,6 +155,7 @@ namespace TorbeLix
 
                     string sql = "";
                     SqlCeConnection conn = new SqlCeConnection(frmGiris.ceConnStringSirket);
+                    SqlCeRemoteDataAccess SqlAct = null;
                     try
                     {
                         conn.Open();
@@ -143,7 +164,7 @@ namespace TorbeLix
                         SqlCeCommand queryCommand = new SqlCeCommand(queryString, conn);
                         SqlCeDataReader reader = queryCommand.ExecuteReader();
 
-                        SqlCeRemoteDataAccess SqlAct = new SqlCeRemoteDataAccess(frmGiris.kullanilacakCesa, frmGiris.ceConnStringSirket);
+                        SqlAct = new SqlCeRemoteDataAccess(frmGiris.kullanilacakCesa, frmGiris.ceConnStringSirket);
 
                         while (reader.Read())
                         {
@@ -229,7 +250,11 @@ namespace TorbeLix
                                     catch
                                     {
                                     }
-                                } while (!aktarildi);
+                                    if (!aktarildi)
+                                        hataOlustu = true;
+                                } while (!aktarildi && !hataOlustu);
+                                if (hataOlustu)
+                                    break;
                             }
 
                             string durumSql = "";
@@ -257,12 +282,17 @@ namespace TorbeLix
                     catch (SqlCeException ex)
                     {
                         conn.Close();
+                        if (SqlAct != null)
+                            SqlAct.Dispose();
+                        hataOlustu = true;
                     }
                     conn.Dispose();
                     conn = null;
+                    if (hataOlustu)
+                        break;
                 }
                 kayitSayisi = AktarilmamisKayitSayisi(evrakMaster);
-            } while (kayitSayisi > 0);
+            } while (kayitSayisi > 0 && !hataOlustu);
 
 
             if (evrakMaster == "FATURAMASTER" || evrakMaster == "IRSALIYEMASTER") cariHareketAktarSadeceFatura(aktarilaniSil);
@@ -282,6 +312,11 @@ namespace TorbeLix
             catch (System.Data.SqlClient.SqlException exSql)
             {
                 MessageBox.Show(exSql.Message.ToString());
+            }
+            catch (SqlCeException exCe)
+            {
+                rda.Dispose();
+                MessageBox.Show(exCe.Message.ToString());
             }
             rda = null;
         }
