@@ -112,11 +112,12 @@ namespace TorbeLix
 
 
             int kayitSayisi;
+            bool aktarimHatasi = false;
             do
             {
                 kayitSayisi = AktarilmamisKayitSayisi(evrakDetay);
 
-                for (int i = 0; i < (Math.Abs((kayitSayisi / 5)) + 1); i++)
+                for (int i = 0; i < (Math.Abs((kayitSayisi / 5)) + 1) && !aktarimHatasi; i++)
                 {
                     mbtws.Url = frmGiris.kullanilacalWS;
 
@@ -173,8 +174,12 @@ namespace TorbeLix
                                         ex.Message.ToString();
 
                                     }
+                                    if (!donenCeva)
+                                    {
+                                        aktarimHatasi = true;
+                                    }
                                 }
-                                while (!donenCeva);
+                                while (!donenCeva && !aktarimHatasi);
                             }
      
                             string sql1 = "";
@@ -209,6 +214,7 @@ namespace TorbeLix
                     catch (SqlCeException ex)
                     {
                         con.Close();
+                        aktarimHatasi = true;
                         clsSistem.sqlExceptionGoster(ex, sql, evrakDetay + " Aktar", "clsIslemler");
 
                     }
@@ -217,7 +223,7 @@ namespace TorbeLix
                 }
                 kayitSayisi = AktarilmamisKayitSayisi(evrakDetay);
             } 
-            while(kayitSayisi>0);
+            while(kayitSayisi>0 && !aktarimHatasi);
         }
 
 
