@@ -63,18 +63,18 @@ namespace TorbeLix
                         ",URETIMKONTROL,ADSSTOKIPTAL,KDVDAHILMI,YAZDIRMASAYISI,EVRAKTIPI,ODEMETIPI" +
                         ",NORMALIADE,ZAMAN,SEVKMUSTERIKODU,TERMINALID) " +
                         "VALUES('" + SqlMetin(dtrdM["SATIRTIPI"]) + "','" + SqlMetin(dtrdM["FISNO"]) + "','" + SqlMetin(dtrdM["EVRAKSERI"]).Trim() + "','" + SqlMetin(dtrdM["EVRAKSIRA"]) +
-                        "','" + SqlMetin(dtrdM["STOKKODU"]) + "','" + SqlMetin(dtrdM["MUSTERIKODU"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["TARIH"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["TESLIMTARIHI"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["ODEMETARIHI"]) + "','" + float.Parse(dtrdM["MIKTAR"].ToString()).ToString().Replace(",", ".") +
-                        "','" + float.Parse(dtrdM["AKTARILACAKFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["AKTARILACAKBIRIMFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + SqlMetin(dtrdM["BIRIMKODU"]) + "','" + float.Parse(dtrdM["ISKONTO1"].ToString()).ToString().Replace(",", ".") +
-                        "','" + float.Parse(dtrdM["ISKONTO2"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["ISKONTO3"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["ISKONTO4"].ToString()).ToString().Replace(",", ".") +
-                        "','" + float.Parse(dtrdM["ISKONTOM"].ToString()).ToString().Replace(",", ".") + "','" + SqlMetin(dtrdM["DEPOKODU"]).Replace(",", ".") + "','" + SqlMetin(dtrdM["HEDEFDEPO"]) + "','" + SqlMetin(dtrdM["PLASIYERKODU"]) + "','" + SqlMetin(dtrdM["SIRANO"]) +
+                        "','" + SqlMetin(dtrdM["STOKKODU"]) + "','" + SqlMetin(dtrdM["MUSTERIKODU"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["TARIH"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["TESLIMTARIHI"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["ODEMETARIHI"]) + "','" + double.Parse(dtrdM["MIKTAR"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["AKTARILACAKFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["AKTARILACAKBIRIMFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + SqlMetin(dtrdM["BIRIMKODU"]) + "','" + double.Parse(dtrdM["ISKONTO1"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["ISKONTO2"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["ISKONTO3"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["ISKONTO4"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["ISKONTOM"].ToString()).ToString().Replace(",", ".") + "','" + SqlMetin(dtrdM["DEPOKODU"]).Replace(",", ".") + "','" + SqlMetin(dtrdM["HEDEFDEPO"]) + "','" + SqlMetin(dtrdM["PLASIYERKODU"]) + "','" + SqlMetin(dtrdM["SIRANO"]) +
                         "','" + SqlMetin(dtrdM["TIPI"]) + "','" + SqlMetin(dtrdM["GIRISCIKISTIPI"]) + 
-                        "','" + float.Parse(dtrdM["IADEFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["KDVORANI"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["AKTARILACAKKDVTUTAR"].ToString()).ToString().Replace(",", ".") +
-                        "','" + float.Parse(dtrdM["AKTARILACAKARATOPLAM"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["AKTARILACAKGENELTOPLAM"].ToString()).ToString().Replace(",", ".") + "','" + SqlMetin(dtrdM["ACIKLAMA"]) +
-                        "','" + SqlMetin(dtrdM["DOVIZTIPI"]) + "','" + float.Parse(dtrdM["DOVIZKURU"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["DOVIZTUTARI"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["IADEFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["KDVORANI"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["AKTARILACAKKDVTUTAR"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["AKTARILACAKARATOPLAM"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["AKTARILACAKGENELTOPLAM"].ToString()).ToString().Replace(",", ".") + "','" + SqlMetin(dtrdM["ACIKLAMA"]) +
+                        "','" + SqlMetin(dtrdM["DOVIZTIPI"]) + "','" + double.Parse(dtrdM["DOVIZKURU"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["DOVIZTUTARI"].ToString()).ToString().Replace(",", ".") +
                         "','" + SqlMetin(dtrdM["OZELKOD"]) + "','" + SqlMetin(dtrdM["MUHASEBEKODU"]) +
-                        "','" + SqlMetin(dtrdM["IPTAL"]) + "','" + SqlMetin(dtrdM["ACIK"]) + "','" + SqlMetin(dtrdM["AKTARILDI"]) + "','" + float.Parse(dtrdM["ISKONTO1TUTAR"].ToString()).ToString().Replace(",", ".") +
-                        "','" + float.Parse(dtrdM["ISKONTO2TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["ISKONTO3TUTAR"].ToString()).ToString().Replace(",", ".") +
-                        "','" + float.Parse(dtrdM["ISKONTO4TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["ISKONTOMTUTAR"].ToString()).ToString().Replace(",", ".") + "','" + float.Parse(dtrdM["ISKONTOTOPLAMI"].ToString()).ToString().Replace(",", ".") +
+                        "','" + SqlMetin(dtrdM["IPTAL"]) + "','" + SqlMetin(dtrdM["ACIK"]) + "','" + SqlMetin(dtrdM["AKTARILDI"]) + "','" + double.Parse(dtrdM["ISKONTO1TUTAR"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["ISKONTO2TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["ISKONTO3TUTAR"].ToString()).ToString().Replace(",", ".") +
+                        "','" + double.Parse(dtrdM["ISKONTO4TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["ISKONTOMTUTAR"].ToString()).ToString().Replace(",", ".") + "','" + double.Parse(dtrdM["ISKONTOTOPLAMI"].ToString()).ToString().Replace(",", ".") +
                         "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", dtrdM["KAYITZAMANI"]) + "','" + SqlMetin(dtrdM["FATURALASTIMI"]) + "','" + SqlMetin(dtrdM["MAMULMU"]) + "','" + SqlMetin(dtrdM["ANASTOKKODU"]) +
                         "','" + SqlMetin(dtrdM["URETIMKONTROL"]) + "','" + SqlMetin(dtrdM["ADSSTOKIPTAL"]) + 
                         "','" + SqlMetin(dtrdM["KDVDAHILMI"]) + "','" + SqlMetin(dtrdM["YAZDIRMASAYISI"]) + "','" + SqlMetin(dtrdM["EVRAKTIPI"]) +
@@ -113,6 +113,7 @@ namespace TorbeLix
         public void cariHareketAktarSadeceFatura(bool aktarilaniSil)
         {
             int AktarilacakKayitSayisi;
+            bool hataOlustu = false;
             do
             {
                 AktarilacakKayitSayisi = AktarilmamisKayitSayisiFatura();
@@ -162,7 +163,9 @@ namespace TorbeLix
                                     {
                                         
                                     }
-                                } while (!AktarimBasarili);
+                                } while (false);
+                                if (!AktarimBasarili)
+                                    throw new Exception("Aktarim basarisiz");
                             }
                             string sqlStr1 = "";
                             if (aktarilaniSil)
@@ -194,6 +197,7 @@ namespace TorbeLix
                     }
                     catch
                     {
+                        hataOlustu = true;
                         connCARIHAREKET.Close();
                     }
                     connCARIHAREKET.Dispose();
@@ -201,7 +205,7 @@ namespace TorbeLix
                 }
                 
                 AktarilacakKayitSayisi = AktarilmamisKayitSayisiFatura();
-            } while (AktarilacakKayitSayisi > 0);
+            } while (AktarilacakKayitSayisi > 0 && !hataOlustu);
       }
         public void cariHareketAktarSadeceFaturaSirkete(bool aktarilaniSil)
         {
