@@ -103,9 +103,14 @@ namespace TorbeLix
                                                                       SatisOku["EVRAKSERI"].ToString(),
                                                                       SatisOku["EVRAKSIRANO"].ToString(),
                                                                       SatisOku["PLASIYERKODU"].ToString());
+                                        if (cevap == false)
+                                        {
+                                            throw new Exception("Aktarim basarisiz");
+                                        }
                                     }
                                     catch
                                     {
+                                        throw;
                                     }
                                 } while (cevap == false);
                             }
@@ -147,6 +152,8 @@ namespace TorbeLix
                     catch
                     {
                         PdaBaglanti.Close();
+                        PdaBaglanti.Dispose();
+                        return;
                     }
                     PdaBaglanti.Dispose();
                     PdaBaglanti = null;
