@@ -24,7 +24,7 @@ namespace TorbeLix
 
                 string sqlcommand;
 
-                sqlcommand = "SELECT * FROM DATDETAY WHERE EVRAKSERI=@evrakSeri AND EVRAKSIRA=@evrakSira";
+                sqlcommand = "SELECT * FROM DATDETAY WHERE (AKTARILDI=0 OR AKTARILDI IS NULL) AND EVRAKSERI=@evrakSeri AND EVRAKSIRA=@evrakSira";
                 SqlCeCommand komut = new SqlCeCommand(sqlcommand, conn);
                 komut.Parameters.AddWithValue("@evrakSeri", evrakSeri ?? "");
                 komut.Parameters.AddWithValue("@evrakSira", evrakSira ?? "");
@@ -65,8 +65,9 @@ namespace TorbeLix
                                 string Plasiyer = ((((oku["PLASIYERKODU"])).ToString()));
 
                                 donenCevap = mbtws.kontrolluAktar("535353", sqlcommand, "STOKHAR2", Id, EvrakSeri, EvrakSira, Plasiyer);
+                                if (donenCevap != true) throw new InvalidOperationException("Aktarım başarısız: STOKHAR2");
                             }
-                            catch { }
+                            catch { throw; }
                         } while (donenCevap != true);
                     }
 
@@ -164,11 +165,13 @@ namespace TorbeLix
                             try
                             {
                                 donenCevap = mbtws.kontrolluAktar("535353", sqlcommand, "IRSALIYEMASTER2", ((oku["ID"])).ToString(), ((oku["EVRAKSERI"])).ToString(), ((oku["EVRAKSIRA"])).ToString(), ((oku["PLASIYERKODU"])).ToString());
+                                if (donenCevap != true) throw new InvalidOperationException("Aktarım başarısız: IRSALIYEMASTER2");
                             }
 
                             catch (Exception Ex)
                             {
                                 Ex.ToString();
+                                throw;
                             }
                         } while (donenCevap != true);
                     }
@@ -301,9 +304,10 @@ namespace TorbeLix
                             try
                             {
                                 donenCevap = mbtws.kontrolluAktar("535353", sqlcommand, "OKUTULANBARKODLAR", ((oku["ID"])).ToString(), ((oku["EVRAKSERI"])).ToString(), ((oku["EVRAKSIRA"])).ToString(), ((oku["PLASIYERKODU"])).ToString());
+                                if (donenCevap != true) throw new InvalidOperationException("Aktarım başarısız: OKUTULANBARKODLAR");
 
                             }
-                            catch { }
+                            catch { throw; }
                         } while (donenCevap != true);
                     }
 
