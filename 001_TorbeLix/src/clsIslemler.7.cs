@@ -95,7 +95,10 @@ namespace TorbeLix
                             catch (Exception ex)
                             {
                                 ex.ToString();
+                                throw;
                             }
+                            if (!bitti)
+                                throw new Exception("IRSALIYEMASTER2 aktarılamadı: " + MyDataReader1["EVRAKSERI"].ToString() + "-" + MyDataReader1["EVRAKSIRA"].ToString());
                         } while (!bitti);
                     }
 
@@ -180,7 +183,9 @@ namespace TorbeLix
                                                                          MyDataReader2["EVRAKSIRA"].ToString(), MyDataReader2["PLASIYERKODU"].ToString());
                                 }
                                 catch
-                                { }
+                                { throw; }
+                                if (!detayBitti)
+                                    throw new Exception("STOKHAR2 aktarılamadı: " + MyDataReader2["EVRAKSERI"].ToString() + "-" + MyDataReader2["EVRAKSIRA"].ToString());
                             } while (!detayBitti);
                         }
 
