@@ -390,12 +390,11 @@ namespace TorbeLix
                 while (ceReader.Read())
                 {
                     // Every occurrence of "DAT" inside EVRAKTIPI is replaced with "DEPOTRANSFER"
-                    // before the row reaches the server. MIKTAR and TESLIMMIKTAR are sent as
-                    // ToString() returns them, so the decimal separator follows the device
-                    // culture.
+                    // before the row reaches the server. MIKTAR and TESLIMMIKTAR have each comma
+                    // turned into a dot, so a value such as 12,5 is sent as 12.5.
                     txt = "SET DATEFORMAT ymd INSERT INTO STOKHAR_BEDEN_HAREKETLERI (EVRAKSERI,EVRAKSIRA,SATIRNO,SERINO,STOKKODU,RENKKODU,BEDENKODU,KAVALAKODU,MIKTAR,TESLIMMIKTAR,BIRIMKODU,GIRISCIKISTIPI,NORMALIADE,EVRAKTIPI,BAGLISATIRID) VALUES ('" +
                         tirnak(ceReader["EVRAKSERI"]) + "','" + tirnak(ceReader["EVRAKSIRA"]) + "','" + tirnak(ceReader["SATIRNO"]) + "','" + tirnak(ceReader["SERINO"]) + "','" + tirnak(ceReader["STOKKODU"]) +
-                        "','" + tirnak(ceReader["RENKKODU"]) + "','" + tirnak(ceReader["BEDENKODU"]) + "','" + tirnak(ceReader["KAVALAKODU"]) + "','" + tirnak(ceReader["MIKTAR"]) + "','" + tirnak(ceReader["TESLIMMIKTAR"]) +
+                        "','" + tirnak(ceReader["RENKKODU"]) + "','" + tirnak(ceReader["BEDENKODU"]) + "','" + tirnak(ceReader["KAVALAKODU"]) + "','" + tirnak(ceReader["MIKTAR"]).Replace(",", ".") + "','" + tirnak(ceReader["TESLIMMIKTAR"]).Replace(",", ".") +
                         "','" + tirnak(ceReader["BIRIMKODU"]) + "','" + tirnak(ceReader["GIRISCIKISTIPI"]) + "','" + tirnak(ceReader["NORMALIADE"]) + "','" + tirnak(ceReader["EVRAKTIPI"]).Replace("DAT", "DEPOTRANSFER") + "','" + tirnak(ceReader["BAGLISATIRID"]) + "')";
                     yedekyaz.WriteLine(txt);
                     // As above, the local delete or flag runs only after the server accepts the
