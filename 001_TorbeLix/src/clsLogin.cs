@@ -30,6 +30,7 @@ namespace TorbeLix
                 {
                     sayi = sayi + "000000000000000";
                     kusurat = Single.Parse(sayi.Substring(0, v)).ToString();
+                    if (sayi.StartsWith("-") && !kusurat.StartsWith("-")) kusurat = "-" + kusurat;
                     uz = sayi.Length - kusurat.Length - 1;
 
                     if (uz <= uzunluk)
