@@ -7,12 +7,12 @@ namespace TorbeLix
     public class clsStok
     {
         /// <summary>
-        /// Values are bound as ToString() text, and null becomes "". A float miktar is therefore
-        /// written with the current culture's separator.
+        /// Values are bound with their own type, and null becomes "". A float miktar is therefore
+        /// written as a number, independent of the current culture.
         /// </summary>
         private static void parametreEkle(SqlCeCommand cmd, string ad, object deger)
         {
-            cmd.Parameters.AddWithValue(ad, deger == null ? "" : deger.ToString());
+            cmd.Parameters.AddWithValue(ad, deger == null ? (object)"" : deger);
         }
 
         /// <summary>
