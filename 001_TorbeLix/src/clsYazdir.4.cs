@@ -9,13 +9,14 @@ namespace TorbeLix
         /// <summary>
         /// Prints the slip on the 68-column layout. Reads one sales document with its lines,
         /// customer and vehicle stock, then writes it line by line to the Bluetooth serial port. If
-        /// anything throws, the catch closes only the database connection and nothing more is
+        /// anything throws, the catch closes the database connection and the port, and nothing more is
         /// printed.
         /// </summary>
         public void FisYazdirWoosim(string tabloMaster, string tabloDetay,
                                      string evrakSeri, string evrakSira, string evrakTipi,string alisSatisTipi,string normalIade)
         {
             SqlCeConnection baglanti = new SqlCeConnection(frmGiris.ceConnStringSirket);
+            SerialPort port = null;
             try
             {
 
@@ -42,7 +43,6 @@ namespace TorbeLix
                 komut.Parameters.AddWithValue("@alisSatisTipi", alisSatisTipi ?? "");
                 SqlCeDataReader dr = komut.ExecuteReader();
 
-                SerialPort port;
 
                 // The port is opened before any row is read. A printer that cannot be reached
                 // fails here, before any output.
@@ -229,6 +229,8 @@ namespace TorbeLix
             catch
             {
                 baglanti.Close();
+                if (port != null && port.IsOpen)
+                    port.Close();
             }
         }
 
@@ -240,6 +242,7 @@ namespace TorbeLix
                                      string evrakSeri, string evrakSira, string evrakTipi,string alisSatisTipi,string normalIade)
         {
             SqlCeConnection baglanti = new SqlCeConnection(frmGiris.ceConnStringSirket);
+            SerialPort port = null;
             try
             {
 
@@ -260,7 +263,6 @@ namespace TorbeLix
                 komut.Parameters.AddWithValue("@alisSatisTipi", alisSatisTipi ?? "");
                 SqlCeDataReader dr = komut.ExecuteReader();
 
-                SerialPort port;
 
                 // The port opens before reading so a connection failure stops the run before any
                 // output.
@@ -399,6 +401,8 @@ namespace TorbeLix
             catch
             {
                 baglanti.Close();
+                if (port != null && port.IsOpen)
+                    port.Close();
             }
         }
         /// <summary>
@@ -409,6 +413,7 @@ namespace TorbeLix
                                      string evrakSeri, string evrakSira, string evrakTipi, string alisSatisTipi, string normalIade)
         {
             SqlCeConnection baglanti = new SqlCeConnection(frmGiris.ceConnStringSirket);
+            SerialPort port = null;
             try
             {
 
@@ -429,7 +434,6 @@ namespace TorbeLix
                 komut.Parameters.AddWithValue("@alisSatisTipi", alisSatisTipi ?? "");
                 SqlCeDataReader dr = komut.ExecuteReader();
 
-                SerialPort port;
 
                 // The port opens before the rows are read, so an unreachable printer fails before
                 // any output.
@@ -571,6 +575,8 @@ namespace TorbeLix
             catch
             {
                 baglanti.Close();
+                if (port != null && port.IsOpen)
+                    port.Close();
             }
         }
 
