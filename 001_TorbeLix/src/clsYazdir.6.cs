@@ -7,6 +7,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Data.SqlClient;
 using System.Text;
+using System.Globalization;
 
 using Api = Calib.BluetoothLibNet.Api;
 using BTST_LOCALINFO = Calib.BluetoothLibNet.BTST_LOCALINFO;
@@ -392,7 +393,7 @@ namespace TorbeLix
             {
                 conn.Open();
                 // The amounts come back as text made by CONVERT style 1, with thousands commas
-                // (e.g. "1,234.50"). float.Parse here uses the device's current culture.
+                // (e.g. "1,234.50"). float.Parse here uses the invariant culture.
                 string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu ORDER BY TARIH ASC";
 
                 SqlCeCommand cmd = new SqlCeCommand(strListe, conn);
@@ -401,8 +402,8 @@ namespace TorbeLix
                 while (reader.Read())
                 {
 
-                    toplamAlacak = toplamAlacak + float.Parse(reader["ALACAK"].ToString());
-                    toplamBorc = toplamBorc + float.Parse(reader["BORC"].ToString());
+                    toplamAlacak = toplamAlacak + float.Parse(reader["ALACAK"].ToString(), CultureInfo.InvariantCulture);
+                    toplamBorc = toplamBorc + float.Parse(reader["BORC"].ToString(), CultureInfo.InvariantCulture);
                     writefile234.WriteLine(
                       staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (reader["TARIH"])), 12) + "  " +
                       staticSoldanOkuSolaDayali((reader["EVRAKSERI"]).ToString() + (reader["EVRAKSIRANO"]).ToString(), 10) + "  " +
@@ -433,15 +434,18 @@ namespace TorbeLix
 
                 writefile234.WriteLine("***********************************************************");
                 writefile234.WriteLine("***********************************************************");
-                // The writer is closed only on success. On an exception the file stays open and
-                // may not be flushed, and the print step below still runs.
+                // The writer is closed here on success. On an exception it is closed in the catch
+                // block, the error is shown and nothing is printed.
                 writefile234.Close();
                 writefile234 = null;
             }
-            catch
+            catch (Exception ex)
             {
+                if (writefile234 != null) { writefile234.Close(); }
                 writefile234 = null;
                 conn.Close();
+                MessageBox.Show(ex.Message, "Error");
+                return;
             }
 
             // yazdirmaTipi chooses the printer path: "0" to "2" are 80-column direct prints and
@@ -492,8 +496,8 @@ namespace TorbeLix
                 while (reader.Read())
                 {
 
-                    toplamAlacak = toplamAlacak + float.Parse(reader["ALACAK"].ToString());
-                    toplamBorc = toplamBorc + float.Parse(reader["BORC"].ToString());
+                    toplamAlacak = toplamAlacak + float.Parse(reader["ALACAK"].ToString(), CultureInfo.InvariantCulture);
+                    toplamBorc = toplamBorc + float.Parse(reader["BORC"].ToString(), CultureInfo.InvariantCulture);
 
                     writefile234.WriteLine(
                       staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (reader["TARIH"])), 12) + "  " +
@@ -515,13 +519,16 @@ namespace TorbeLix
                 writefile234.Close();
                 writefile234 = null;
             }
-            catch
+            catch (Exception ex)
 
             {
 
 
+                if (writefile234 != null) { writefile234.Close(); }
                 writefile234 = null;
                 conn.Close();
+                MessageBox.Show(ex.Message, "Error");
+                return;
             }
 
 
@@ -579,8 +586,8 @@ namespace TorbeLix
                 while (reader.Read())
                 {
 
-                    toplamAlacak = toplamAlacak + float.Parse(reader["ALACAK"].ToString());
-                    toplamBorc = toplamBorc + float.Parse(reader["BORC"].ToString());
+                    toplamAlacak = toplamAlacak + float.Parse(reader["ALACAK"].ToString(), CultureInfo.InvariantCulture);
+                    toplamBorc = toplamBorc + float.Parse(reader["BORC"].ToString(), CultureInfo.InvariantCulture);
                     writefile234.WriteLine(
                       staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (reader["TARIH"])), 12) + "  " +
                       staticSoldanOkuSolaDayali((reader["EVRAKSERI"]).ToString() + (reader["EVRAKSIRANO"]).ToString(), 10) + " " +
@@ -610,10 +617,13 @@ namespace TorbeLix
                 writefile234.Close();
                 writefile234 = null;
             }
-            catch
+            catch (Exception ex)
             {
+                if (writefile234 != null) { writefile234.Close(); }
                 writefile234 = null;
                 conn.Close();
+                MessageBox.Show(ex.Message, "Error");
+                return;
             }
 
             if (yazdirmaTipi == "0")
