@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
+using System.Globalization;
 using Microsoft.WindowsCE.Forms;
 
 namespace TorbeLix
@@ -121,24 +122,19 @@ namespace TorbeLix
                         try
                         {
 
-                            // Worked example: "4807.038" / 100 = 48.07038, giving ss[0] "48" and
-                            // ss[1] "07038". Then 7038 / 60 = 117.3, formatted "#####" as "117".
-                            // With hemisphere "N" the result is "N48.117".
-                            double deger = Convert.ToDouble(gpgga[2]);
-                            deger = deger / 100;
-                            string s1 = deger.ToString();
-                            // Convert and ToString use the current culture. If its decimal
-                            // separator isn't '.', ss has one element and ss[1] throws.
-                            string[] ss = s1.Split('.');
+                            // Worked example: "4807.038" is 48 degrees and 7.038 minutes, so
+                            // 48 + 7.038 / 60 = 48.1173. With hemisphere "N" the result is "N48.1173".
+                            double deger = Convert.ToDouble(gpgga[2], CultureInfo.InvariantCulture);
+                            double derece = Math.Floor(deger / 100);
+                            deger = derece + (deger - derece * 100) / 60;
 
-                            Latitude = gpgga[3].ToString() + ss[0].ToString() + "." + (Convert.ToDouble(ss[1]) / 60).ToString("#####");
+                            Latitude = gpgga[3].ToString() + deger.ToString("0.#####", CultureInfo.InvariantCulture);
 
-                            double deger1 = Convert.ToDouble(gpgga[4]);
-                            deger1 = deger1 / 100;
-                            string s11 = deger1.ToString();
-                            string[] ss1 = s11.Split('.');
+                            double deger1 = Convert.ToDouble(gpgga[4], CultureInfo.InvariantCulture);
+                            double derece1 = Math.Floor(deger1 / 100);
+                            deger1 = derece1 + (deger1 - derece1 * 100) / 60;
 
-                            Longitude = gpgga[5].ToString() + ss1[0].ToString() + "." + (Convert.ToDouble(ss1[1]) / 60).ToString("#####");
+                            Longitude = gpgga[5].ToString() + deger1.ToString("0.#####", CultureInfo.InvariantCulture);
 
                             txtEnlem.Text = Latitude;
                             txtBoylam.Text = Longitude;
@@ -165,7 +161,7 @@ namespace TorbeLix
         {
             if (lat == string.Empty || lon == string.Empty)
             {
-                this.Dispose();
+                return;
             }
             try
             {
@@ -274,8 +270,17 @@ namespace TorbeLix
         private void btnKaydet_Click(object sender, EventArgs e)
         {
             Int32 aracKmTemp = 0;
-            // txtAracKm must hold a whole number in Int32 range. Otherwise Parse throws.
-            aracKmTemp = Int32.Parse(txtAracKm.Text);
+            // txtAracKm must hold a whole number in Int32 range.
+            try
+            {
+                aracKmTemp = Int32.Parse(txtAracKm.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Km Değeri Geçersiz");
+                txtAracKm.SelectAll();
+                return;
+            }
             
             
             // A reading equal to the last one is accepted.
