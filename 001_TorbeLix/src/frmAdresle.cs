@@ -345,7 +345,10 @@ namespace TorbeLix
             partiNo = txtPartiNo.Text;
             pay = 1;
             payda = float.Parse(cevrimDegeri.ToString());
-            miktar = float.Parse(txtMiktar.Text);
+            if (txtMiktar.Text != "")
+            {
+                miktar = float.Parse(txtMiktar.Text);
+            }
             // Stores the quantity in converted units: entering 2 with a factor of 12 saves 24.
             // PAYDA is saved as the factor and PAY as 1.
             miktar = float.Parse(cevrimMiktar.ToString()) * miktar;
@@ -646,12 +649,13 @@ namespace TorbeLix
             {
                 conn.Open();
                 eskiMiktar = adresKontrol(adresKodu, stokKodu, partiNo, uretimTarihi, birimKodu, yerlestirmeTarihi, girisCikisTipi, tipi);
-                string sql = "UPDATE ADRESYERLESIM SET MIKTAR=@miktar WHERE STOKKODU=@stokKodu AND PARTINO=@partiNo AND GIRISCIKISTIPI=@girisCikisTipi AND TIPI=@tipi AND URETIMTARIHI=@uretimTarihi AND YERLESTIRMETARIHI=@yerlestirmeTarihi AND BIRIMKODU=@birimKodu AND EVRAKSERI=@evrakSeri AND EVRAKSIRA=@evrakSira AND ASILCARI=@asilCari AND  ADRESCARI=@adresCari";
+                string sql = "UPDATE ADRESYERLESIM SET MIKTAR=@miktar WHERE STOKKODU=@stokKodu AND ADRESKODU=@adresKodu AND PARTINO=@partiNo AND GIRISCIKISTIPI=@girisCikisTipi AND TIPI=@tipi AND URETIMTARIHI=@uretimTarihi AND YERLESTIRMETARIHI=@yerlestirmeTarihi AND BIRIMKODU=@birimKodu AND EVRAKSERI=@evrakSeri AND EVRAKSIRA=@evrakSira AND ASILCARI=@asilCari AND  ADRESCARI=@adresCari";
                 SqlCeCommand command = new SqlCeCommand(sql, conn);
                 // The value written here is the raw txtMiktar value. It is not multiplied by the
                 // conversion factor the way satirKaydet multiplies it.
                 command.Parameters.AddWithValue("@miktar", miktar);
                 command.Parameters.AddWithValue("@stokKodu", stokKodu ?? "");
+                command.Parameters.AddWithValue("@adresKodu", adresKodu ?? "");
                 command.Parameters.AddWithValue("@partiNo", partiNo ?? "");
                 command.Parameters.AddWithValue("@girisCikisTipi", girisCikisTipi ?? "");
                 command.Parameters.AddWithValue("@tipi", tipi ?? "");
@@ -685,7 +689,6 @@ namespace TorbeLix
         private void adresKaydet(string adresKodu, string stokKodu, string partiNo, String uretimTarihi, string birimKodu, float pay, float payda, string yerlestirmeTarihi, float miktar, string girisCikisTipi, string tipi, string terminaID, string subeKodu, string depoKodu, string evrakSeri, string evrakSira, string asilCari, string adresCari, string stokAdi)
         {
             float eskiMiktar = 0;
-            float toplam = 0;
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ceConnStringSirket);
             try
             {
@@ -693,10 +696,32 @@ namespace TorbeLix
                 // Merges a repeat placement of the same key into one row. If 24 is already stored
                 // and 12 is added, the row is updated to 36. A first placement is inserted.
                 eskiMiktar = adresKontrol(adresKodu, stokKodu, partiNo, uretimTarihi, birimKodu, yerlestirmeTarihi, girisCikisTipi, tipi);
-                toplam = miktar + eskiMiktar;
                 // A stored quantity of 0 also looks like a missing row to this check, so it leads
-                // to an INSERT.
-                if (eskiMiktar == 0)
+                // to an INSERT. So does a row under another document or account, which the UPDATE
+                // does not match.
+                int guncellenen = 0;
+                if (eskiMiktar != 0)
+                {
+                    // This WHERE clause also requires the document and account columns to match,
+                    // in addition to the eight columns adresKontrol matches on.
+                    string sql = "UPDATE ADRESYERLESIM SET MIKTAR=MIKTAR+@miktar WHERE STOKKODU=@stokKodu AND ADRESKODU=@adresKodu AND PARTINO=@partiNo AND GIRISCIKISTIPI=@girisCikisTipi AND TIPI=@tipi AND URETIMTARIHI=@uretimTarihi AND YERLESTIRMETARIHI=@yerlestirmeTarihi AND BIRIMKODU=@birimKodu AND EVRAKSERI=@evrakSeri AND EVRAKSIRA=@evrakSira AND ASILCARI=@asilCari AND ADRESCARI=@adresCari";
+                    SqlCeCommand command = new SqlCeCommand(sql, conn);
+                    command.Parameters.AddWithValue("@miktar", miktar);
+                    command.Parameters.AddWithValue("@stokKodu", stokKodu ?? "");
+                    command.Parameters.AddWithValue("@adresKodu", adresKodu ?? "");
+                    command.Parameters.AddWithValue("@partiNo", partiNo ?? "");
+                    command.Parameters.AddWithValue("@girisCikisTipi", girisCikisTipi ?? "");
+                    command.Parameters.AddWithValue("@tipi", tipi ?? "");
+                    command.Parameters.AddWithValue("@uretimTarihi", uretimTarihi ?? "");
+                    command.Parameters.AddWithValue("@yerlestirmeTarihi", yerlestirmeTarihi ?? "");
+                    command.Parameters.AddWithValue("@birimKodu", birimKodu ?? "");
+                    command.Parameters.AddWithValue("@evrakSeri", evrakSeri ?? "");
+                    command.Parameters.AddWithValue("@evrakSira", evrakSira ?? "");
+                    command.Parameters.AddWithValue("@asilCari", asilCari ?? "");
+                    command.Parameters.AddWithValue("@adresCari", adresCari ?? "");
+                    guncellenen = command.ExecuteNonQuery();
+                }
+                if (guncellenen == 0)
                 {
                     string sql = "INSERT INTO ADRESYERLESIM(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,PAY,PAYDA,YERLESTIRMETARIHI,MIKTAR,GIRISCIKISTIPI,TIPI,TERMINALID,SUBEKODU,DEPOKODU,EVRAKSERI,EVRAKSIRA,ASILCARI,ADRESCARI,STOKADI)VALUES(@adresKodu,@stokKodu,@partiNo,@uretimTarihi,@birimKodu,@pay,@payda,@yerlestirmeTarihi,@miktar,@girisCikisTipi,@tipi,@terminalID,@subeKodu,@depoKodu,@evrakSeri,@evrakSira,@asilCari,@adresCari,@stokAdi)";
                     SqlCeCommand command = new SqlCeCommand(sql, conn);
@@ -719,27 +744,6 @@ namespace TorbeLix
                     command.Parameters.AddWithValue("@asilCari", asilCari ?? "");
                     command.Parameters.AddWithValue("@adresCari", adresCari ?? "");
                     command.Parameters.AddWithValue("@stokAdi", stokAdi ?? "");
-                    command.ExecuteNonQuery();
-                }
-                else
-                {
-                    // This WHERE clause also requires the document and account columns to match,
-                    // in addition to the eight columns adresKontrol matches on.
-                    string sql = "UPDATE ADRESYERLESIM SET MIKTAR=@toplam WHERE STOKKODU=@stokKodu AND ADRESKODU=@adresKodu AND PARTINO=@partiNo AND GIRISCIKISTIPI=@girisCikisTipi AND TIPI=@tipi AND URETIMTARIHI=@uretimTarihi AND YERLESTIRMETARIHI=@yerlestirmeTarihi AND BIRIMKODU=@birimKodu AND EVRAKSERI=@evrakSeri AND EVRAKSIRA=@evrakSira AND ASILCARI=@asilCari AND ADRESCARI=@adresCari";
-                    SqlCeCommand command = new SqlCeCommand(sql, conn);
-                    command.Parameters.AddWithValue("@toplam", toplam);
-                    command.Parameters.AddWithValue("@stokKodu", stokKodu ?? "");
-                    command.Parameters.AddWithValue("@adresKodu", adresKodu ?? "");
-                    command.Parameters.AddWithValue("@partiNo", partiNo ?? "");
-                    command.Parameters.AddWithValue("@girisCikisTipi", girisCikisTipi ?? "");
-                    command.Parameters.AddWithValue("@tipi", tipi ?? "");
-                    command.Parameters.AddWithValue("@uretimTarihi", uretimTarihi ?? "");
-                    command.Parameters.AddWithValue("@yerlestirmeTarihi", yerlestirmeTarihi ?? "");
-                    command.Parameters.AddWithValue("@birimKodu", birimKodu ?? "");
-                    command.Parameters.AddWithValue("@evrakSeri", evrakSeri ?? "");
-                    command.Parameters.AddWithValue("@evrakSira", evrakSira ?? "");
-                    command.Parameters.AddWithValue("@asilCari", asilCari ?? "");
-                    command.Parameters.AddWithValue("@adresCari", adresCari ?? "");
                     command.ExecuteNonQuery();
                 }
                 // Clears the lookup state only after the write succeeds. If a SqlCeException
@@ -869,7 +873,7 @@ namespace TorbeLix
             String adresKodu = "";
             String stokKodu = "";
             String partiNo = "";
-            string girisTipi = "G";
+            string girisTipi = girisCikisTipi;
             string tipi = "ADRESLEME";
             string plasiyerKodu = "";
             string subeKodu = "";
@@ -1175,7 +1179,8 @@ namespace TorbeLix
             conn.Open();
             SqlCeCommand Command1 = new SqlCeCommand("SELECT EVRAKSERI,EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='ADRESLEME'", conn);
             SqlCeDataReader A_read = Command1.ExecuteReader();
-            if (A_read.Read())
+            bool kayitVar = A_read.Read();
+            if (kayitVar)
             {
                 txtEvrakSeri.Text = A_read["EVRAKSERI"].ToString();
                 txtEvrakSira.Text = (int.Parse(A_read["EVRAKSIRA"].ToString()) + 1).ToString();
@@ -1185,7 +1190,7 @@ namespace TorbeLix
             // If no ADRESLEME row exists, a row with series 'A' and number '1' is inserted and the
             // method runs again. The screen then shows A and 2. EVRAKTIPI is given ('', as
             // btnAktar_Click writes it) because the column takes no NULL.
-            if (txtEvrakSeri.Text == "")
+            if (!kayitVar)
             {
                 string sql = "INSERT INTO EVRAKSERITAKIP (EVRAKSERI,EVRAKSIRA,TIPI,EVRAKTIPI) VALUES ('A','1','ADRESLEME','')";
                 clsIslemler.sqlCalistir(sql, false);
