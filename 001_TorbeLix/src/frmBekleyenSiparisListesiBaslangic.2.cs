@@ -156,7 +156,7 @@ namespace TorbeLix
                     // In the LOGO branch, table names are built as company prefix plus period
                     // prefix plus the base name. Card tables such as CLCARD, ITEMS and PROJECT
                     // take only the company prefix.
-                    this.clsIslemler.TabloCekSirketTicariSistem("EVRAKDETAY3", "SELECT top 5 dbo.siparisSevkAdresiOku(FM.SHIPINFOREF,FM.CLIENTREF) AS SEVKADRESI, (SELECT CODE FROM " +
+                    this.clsIslemler.TabloCekSirketTicariSistem("EVRAKDETAY3", "SELECT dbo.siparisSevkAdresiOku(FM.SHIPINFOREF,FM.CLIENTREF) AS SEVKADRESI, (SELECT CODE FROM " +
                     frmGiris.sirketDonemi + "PROJECT WHERE LOGICALREF=FM.PROJECTREF) AS PROJEKODU,SH.DUEDATE AS SEVKTARIHI,SUBSTRING(FM.FICHENO,0,2) AS EVRAKSERI,SUBSTRING(FM.FICHENO,2,LEN(FM.FICHENO)) AS EVRAKSIRA," +
                     "M.CODE AS MUSTERIKODU,M.DEFINITION_ AS UNVAN,SH.DATE_ AS TARIH,COUNT(SH.LOGICALREF) AS KALEMSAYISI " +
                     "FROM " + frmGiris.sirketDonemi + frmGiris.calismaDonemi + "ORFICHE FM," + frmGiris.sirketDonemi + frmGiris.calismaDonemi + "ORFLINE SH," +
@@ -174,7 +174,7 @@ namespace TorbeLix
                 {
                     // Dispatch-note lines with INVOICEREF=0 have not yet been invoiced, so this
                     // lists dispatch notes that are still open.
-                    this.clsIslemler.TabloCekSirketTicariSistem("EVRAKDETAY3", "SELECT top 5 dbo.siparisSevkAdresiOku(FM.SHIPINFOREF,FM.CLIENTREF) AS SEVKADRESI, (SELECT CODE FROM " +
+                    this.clsIslemler.TabloCekSirketTicariSistem("EVRAKDETAY3", "SELECT dbo.siparisSevkAdresiOku(FM.SHIPINFOREF,FM.CLIENTREF) AS SEVKADRESI, (SELECT CODE FROM " +
                     frmGiris.sirketDonemi + "PROJECT WHERE LOGICALREF=FM.PROJECTREF) AS PROJEKODU,SH.DATE_ AS SEVKTARIHI,SUBSTRING(FM.FICHENO,0,2) AS EVRAKSERI,SUBSTRING(FM.FICHENO,2,LEN(FM.FICHENO)) AS EVRAKSIRA," +
                     "M.CODE AS MUSTERIKODU,M.DEFINITION_ AS UNVAN,SH.DATE_ AS TARIH,COUNT(SH.LOGICALREF) AS KALEMSAYISI " +
                     "FROM " + frmGiris.sirketDonemi + frmGiris.calismaDonemi + "STFICHE FM," + frmGiris.sirketDonemi + frmGiris.calismaDonemi + "STLINE SH," +
@@ -191,7 +191,7 @@ namespace TorbeLix
                 {
                     // The invoice query joins the lines through INVOICEREF and requires it to be
                     // greater than 0, so only invoiced lines are counted.
-                    this.clsIslemler.TabloCekSirketTicariSistem("EVRAKDETAY3", "SELECT  top 5 dbo.siparisSevkAdresiOku(FM.SHIPINFOREF,FM.CLIENTREF) AS SEVKADRESI, (SELECT CODE FROM " +
+                    this.clsIslemler.TabloCekSirketTicariSistem("EVRAKDETAY3", "SELECT dbo.siparisSevkAdresiOku(FM.SHIPINFOREF,FM.CLIENTREF) AS SEVKADRESI, (SELECT CODE FROM " +
                     frmGiris.sirketDonemi + "PROJECT WHERE LOGICALREF=FM.PROJECTREF) AS PROJEKODU,SH.DATE_ AS SEVKTARIHI,SUBSTRING(FM.FICHENO,0,2) AS EVRAKSERI,SUBSTRING(FM.FICHENO,2,LEN(FM.FICHENO)) AS EVRAKSIRA," +
                     "M.CODE AS MUSTERIKODU,M.DEFINITION_ AS UNVAN,SH.DATE_ AS TARIH,COUNT(SH.LOGICALREF) AS KALEMSAYISI " +
                     "FROM " + frmGiris.sirketDonemi + frmGiris.calismaDonemi + "INVOICE FM," + frmGiris.sirketDonemi + frmGiris.calismaDonemi + "STLINE SH," +
