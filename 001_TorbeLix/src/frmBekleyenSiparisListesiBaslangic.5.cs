@@ -173,6 +173,8 @@ namespace TorbeLix
                             // warning sound plays.
                             if (kontrolMiktar == 0)
                             {
+                                veriOku.Close();
+                                baglanti.Close();
                                 MessageBox.Show("Sevk edeceğiniz Ürün Listede bulunmuyor", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 
                                 stokBilgileriniYukle("");
@@ -350,6 +352,9 @@ namespace TorbeLix
 
                             if (kontrolMiktar == 0)
                             {
+                                veriOku.Close();
+                                veriOku.Dispose();
+                                baglanti.Close();
                                 MessageBox.Show("Sevk edeceğiniz Ürün Listede bulunmuyor", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 
                                 stokBilgileriniYukle("");
