@@ -44,9 +44,20 @@ namespace TorbeLix
                     num2 = (this.kontrolMiktar - num3) * num;
                 }
                 // Entered quantity converted the same way, so it can be compared with num2. An
-                // empty box is filtered above, but text that is not a number makes float.Parse
-                // throw.
-                float num4 = float.Parse(this.txtMiktar.Text) * floatValue2 / floatValue;
+                // empty box is filtered above, and text that is not a number is rejected with a
+                // warning.
+                float girilenMiktar;
+                try
+                {
+                    girilenMiktar = float.Parse(this.txtMiktar.Text);
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Geçersiz miktar", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                    this.txtMiktar.Focus();
+                    return;
+                }
+                float num4 = girilenMiktar * floatValue2 / floatValue;
                 bool flag = false;
                 // The over-delivery permission lifts the limit only for GIRIS and CIKIS movements.
                 // In every other case the quantity must fit within num2.
@@ -158,11 +169,11 @@ namespace TorbeLix
 							" SET OKUMAMIKTARI=OKUMAMIKTARI+1,KASAMIKTARI=KASAMIKTARI+",
 							ikinciBirimMiktar,
 							",MIKTAR2=(MIKTAR2+",
-							num4 / num,
+							(num4 / num).ToString(CultureInfo.InvariantCulture),
 							"),TESLIMANABIRIMMIKTAR=TESLIMANABIRIMMIKTAR+",
-							_float.Parse(num4),
+							num4.ToString(CultureInfo.InvariantCulture),
 							",KALANANABIRIMMIKTAR=ANABIRIMMIKTAR-TESLIMANABIRIMMIKTAR-",
-							_float.Parse(num4),
+							num4.ToString(CultureInfo.InvariantCulture),
 							text,
 							" WHERE STOKKODU='",
 							this.txtStokKodu.Text.Replace("'", "''"),
@@ -213,11 +224,11 @@ namespace TorbeLix
 							" SET OKUMAMIKTARI=OKUMAMIKTARI+1,KASAMIKTARI=KASAMIKTARI+",
 							ikinciBirimMiktar,
 							",MIKTAR2=(MIKTAR2+(",
-							num4,
+							num4.ToString(CultureInfo.InvariantCulture),
 							")*PAY/PAYDA),TESLIMANABIRIMMIKTAR=TESLIMANABIRIMMIKTAR+",
-							_float.Parse(num4),
+							num4.ToString(CultureInfo.InvariantCulture),
 							",KALANANABIRIMMIKTAR=ANABIRIMMIKTAR-TESLIMANABIRIMMIKTAR-",
-							_float.Parse(num4),
+							num4.ToString(CultureInfo.InvariantCulture),
 							text,
 							" WHERE STOKKODU='",
 							this.txtStokKodu.Text.Replace("'", "''"),
@@ -421,9 +432,11 @@ namespace TorbeLix
                     num += float.Parse(sqlCeDataReader["MIKTAR"].ToString()) - float.Parse(sqlCeDataReader["MIKTAR2"].ToString());
                     num2 = float.Parse(sqlCeDataReader["MIKTAR"].ToString()) - float.Parse(sqlCeDataReader["MIKTAR2"].ToString());
                     text = text + sqlCeDataReader["ID"].ToString() + "||" + num2.ToString().Replace(",", ".");
-                    // Returns with the reader and connection still open.
+                    // Closes the reader and connection before returning.
                     if (num >= eklenenMiktar)
                     {
+                        sqlCeDataReader.Close();
+                        sqlCeConnection.Close();
                         result = text;
                         return result;
                     }
@@ -452,6 +465,8 @@ namespace TorbeLix
                         text = text + sqlCeDataReader["ID"].ToString() + "||" + num2.ToString().Replace(",", ".");
                         if (num >= eklenenMiktar)
                         {
+                            sqlCeDataReader.Close();
+                            sqlCeConnection.Close();
                             result = text;
                             return result;
                         }
