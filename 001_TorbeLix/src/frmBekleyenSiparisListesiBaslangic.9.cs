@@ -559,6 +559,7 @@ namespace TorbeLix
             {
                 if (MessageBox.Show("Evrak daha önce yazdırıldı görünüyor. Tekrar yazdırmak istediğinizden emin misiniz ?", "Soru", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
+                    ((Button)sender).Enabled = true;
                     return;
                 }
             }
