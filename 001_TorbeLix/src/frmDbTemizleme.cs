@@ -12,7 +12,7 @@ namespace TorbeLix
 		/// <summary>
 		/// Appended to the WHERE clause of every filtered delete, so it must be empty or start with
 		/// a space and "AND". It starts out matching the checkbox, which is checked by default.
-		/// Because it is static, its value carries over to later instances of this form.
+		/// It is static, and each new instance of this form sets it again to match the checkbox.
 		/// </summary>
 		public static string aktarildi = " AND AKTARILDI=1";
 		private System.Windows.Forms.Panel panel1;
@@ -242,6 +242,7 @@ namespace TorbeLix
 		public frmDbTemizleme()
 		{
 			InitializeComponent();
+			checkBox1_CheckStateChanged(this, System.EventArgs.Empty);
 		}
 
 		private void InitializeComponent()
