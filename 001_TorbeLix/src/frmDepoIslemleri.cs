@@ -251,6 +251,13 @@ using System.Data.SqlServerCe;
             tX = tX + imgEn + distMenuX;
 
 
+            if (tX + imgEn + distMenuX >= this.Width)
+            {
+
+                tX = 0;
+                tY = tY + imgBoy + captionLBoy + distMenuY;
+            }
+
             pBox imgMenuCikis = new pBox();
             imgMenuCikis.Text = "SATIS NOKTASI ISLEMLERI";
             imgMenuCikis.Width = imgEn;
