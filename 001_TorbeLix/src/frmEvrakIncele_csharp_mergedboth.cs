@@ -303,9 +303,10 @@ namespace TorbeLix
                         // The form closes only when every step succeeded.
                         base.Close();
                     }
-                    catch 
+                    catch (Exception ex)
                     {
                         conn.Close();
+                        MessageBox.Show("Evrak silinemedi.\n" + ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
                 }
             }
@@ -360,9 +361,10 @@ namespace TorbeLix
                         conn.Close();
                         base.Close();
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         conn.Close();
+                        MessageBox.Show("Tahsilat silinemedi.\n" + ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
                 }
             }
