@@ -190,6 +190,11 @@ namespace TorbeLix
 					MessageBox.Show("En güncel versiyonu kullanıyorsunuz. Güncellemeleri kontrol ettiğiniz için teşekkür ederiz.","Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 				}
 			}
+			catch(Exception ex)
+			{
+				lblDurumBilgisi.Text		= "Güncelleme kontrolü yapılamadı";
+				MessageBox.Show(ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+			}
 			finally
 			{
 				if(program != null)
