@@ -35,10 +35,19 @@ namespace TorbeLix
         private void btnKaydet_Click(object sender, EventArgs e)
         {
             int aracKm = 0;
-            // Empty or non-numeric text makes int.Parse throw here, before any check runs.
-            aracKm = int.Parse(txtAracKm.Text);
-            // An equal reading is accepted. sonAracKm stays 0 unless Load found today's entry, so
-            // until then any non-negative reading passes.
+            // Empty or non-numeric text is rejected here, before any check runs.
+            try
+            {
+                aracKm = int.Parse(txtAracKm.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Geçerli Km Giriniz.");
+                txtAracKm.SelectAll();
+                return;
+            }
+            // An equal reading is accepted. sonAracKm stays 0 unless today's entry was found at
+            // Load or saved on this form, so until then any non-negative reading passes.
             if (aracKm < sonAracKm)
             {
                 MessageBox.Show("Yeni Km Son Km Den Küçük Olamaz");
@@ -101,6 +110,7 @@ namespace TorbeLix
                 MessageBox.Show("Bugunun İrsaliyesi Eklendi.");
                 listele();
                 irsaliyeGirildimi = true;
+                sonAracKm = clsIslemler.sonKmYaz();
             }
             catch
             {
