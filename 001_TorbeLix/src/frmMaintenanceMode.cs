@@ -729,7 +729,10 @@ namespace TorbeLix
 					che.Open();
 					SqlCeDataAdapter da = new SqlCeDataAdapter(txtSorgu.Text, che);
 					da.Fill(ds, "SONUC");
-					dgSorguCevap.DataSource = ds.Tables[0];
+					if (ds.Tables.Count > 0)
+						dgSorguCevap.DataSource = ds.Tables[0];
+					else
+						MessageBox.Show("İşlem Yapıldı.", "...:::Bilgi:::...", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 					// Mono's grid makes a table style's columns only when the style joins a bound
 					// grid with none, so the last result's columns are dropped and the style joins again.
 					dataGridTableStyle1.GridColumnStyles.Clear();
