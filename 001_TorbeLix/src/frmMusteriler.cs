@@ -245,10 +245,10 @@ namespace TorbeLix
                 lblMusteriUnvan.Text = myReader["UNVAN"].ToString();
                 musteriOzelKodu = myReader["OZELKOD1"].ToString();
                 // RISKSINIRI is already text from CONVERT with style 1, for example "12,345.67",
-                // so the format string has no effect on it. float.Parse on the next line then
-                // depends on the device culture reading that comma and dot.
+                // so the format string has no effect on it. float.Parse on the next line reads
+                // that comma and dot with the invariant culture, whatever the device culture is.
                 lblRisk.Text = String.Format("{0:#,##0.00}", myReader["RISKSINIRI"]) + " " + dovizBilgileri[0];
-                riskSiniri = float.Parse(myReader["RISKSINIRI"].ToString());
+                riskSiniri = float.Parse(myReader["RISKSINIRI"].ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                 // An empty discount rate counts as 0. A null converts to an empty string, so it
                 // also becomes 0.
                 genelIskonto1 = float.Parse(myReader["ISKONTOORANI"].ToString() != "" ? myReader["ISKONTOORANI"].ToString() : "0");
