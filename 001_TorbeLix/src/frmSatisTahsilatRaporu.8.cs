@@ -108,6 +108,7 @@ namespace TorbeLix
               textWriter.WriteLine(this.bosluk(47));
               textWriter.WriteLine(this.bosluk(47));
               textWriter.WriteLine(this.bosluk(47));
+              sqlCeConnection1.Close();
           }
           else if (tipi == "ZIYARET")
           {
