@@ -9,6 +9,7 @@ namespace TorbeLix
     {
         clsIslemler clsIslemler = new clsIslemler();
         public static string secilenMusteriKodu = "";
+        private bool etiketEklendi = false;
 
         public frmSevkiyatEtiketi()
         {
@@ -235,6 +236,7 @@ namespace TorbeLix
         {
             // The single & still evaluates as a logical AND on bools, so all three fields must be
             // non-empty.
+            etiketEklendi = false;
             if (txtEvrakSeri.Text != "" && txtEvrakSira.Text != "" & txtEtiketSayisi.Text !="")
             {
                 
@@ -264,6 +266,7 @@ namespace TorbeLix
                         cmd.Parameters.AddWithValue("@tarih", tarih);
                         cmd.Parameters.AddWithValue("@miktar", txtEtiketSayisi.Text);
                         cmd.ExecuteNonQuery();
+                        etiketEklendi = true;
                         conn.Close();
                     }
                     catch
@@ -281,6 +284,11 @@ namespace TorbeLix
         {
             if (txtEvrakSeri.Text != "" && clsIslemler.baglantiVarmi(chkBaglantiDurumu.Checked) == true)
             {
+                if (txtEvrakSira.Text == "" || txtEtiketSayisi.Text == "" || cmbAdresler.SelectedIndex < 0)
+                {
+                    MessageBox.Show("Lütfen önce Bilgileri Giriniz!", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                    return;
+                }
               
                     
                     string adresno;
@@ -301,6 +309,8 @@ namespace TorbeLix
                     // it cannot be pressed twice.
                     clsIslemler.sevkiyatIzlemeAktar(sqlQuery);
                     etiketEkle();
+                    if (!etiketEklendi)
+                        return;
 
                     btnEtiketYazdir.Enabled = false;
                     clsIslemler.etiketAktar();                        
