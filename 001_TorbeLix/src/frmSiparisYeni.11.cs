@@ -119,6 +119,8 @@ namespace TorbeLix
                         catch (Exception ee)
                         {
                             ceConn.Close();
+                            MessageBox.Show("Evrak silinirken hata oluştu, evrak kısmen silinmiş olabilir.\n" + ee.Message, "Hata"
+                                                , MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                         }
 
                     }
@@ -297,7 +299,7 @@ namespace TorbeLix
             if (evrakKaydedildiMi == false)
             {
                 if (MessageBox.Show("Kaydedilmiş evrak tamamen silinecektir.", "Soru"
-                                                , MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+                                                , MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
                     SqlCeConnection ceConn = new SqlCeConnection(frmGiris.ceConnStringSirket);
 
@@ -364,6 +366,8 @@ namespace TorbeLix
                     catch (Exception ee)
                     {
                         ceConn.Close();
+                        MessageBox.Show("Evrak silinirken hata oluştu, evrak kısmen silinmiş olabilir.\n" + ee.Message, "Hata"
+                                            , MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
 
                     evrakKaydedildiMi = false;
@@ -452,7 +456,17 @@ namespace TorbeLix
         {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Enter)
             {
-                if (double.Parse(txtMiktar.Text) > 0)
+                double satirMiktar = 0;
+                try
+                {
+                    satirMiktar = double.Parse(txtMiktar.Text);
+                }
+                catch (FormatException)
+                {
+                    satirMiktar = 0;
+                }
+
+                if (satirMiktar > 0)
                 {
                     btnEkle_Click(sender, e);
                     e.Handled = true;
