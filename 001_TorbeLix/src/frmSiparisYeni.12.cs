@@ -93,24 +93,33 @@ namespace TorbeLix
                         TorbeLix.WS.Service1 ws = new TorbeLix.WS.Service1();
                         ws.Url = frmGiris.WebServisUrlDis;
 
-                        // A failed connection test only shows a message, but an exception from
-                        // either web call skips the cursor reset and leaves the wait cursor
-                        // showing.
-                        if (ws.baglantiTesti() == true)
+                        // A failed connection test or a failed web call only shows a message,
+                        // and the cursor is reset in every case.
+                        try
                         {
-                            float miktar = ws.logoDepodakiMiktar(TicariSistem.db, TicariSistem.sirketDonemi, TicariSistem.calismaDonemi, kullanilacakDepoKodu, this.txtStokKodu.Text);
-                            string sMiktar = miktar.ToString();
-                            // Format example: 1234.5 is shown as "1,234.50000", with separators
-                            // that follow the current culture.
-                            sMiktar = String.Format("{0:#,##0.00000}", miktar);
-                            MessageBox.Show("Depodaki Miktar: " + sMiktar);
-                            ws = null;
+                            if (ws.baglantiTesti() == true)
+                            {
+                                float miktar = ws.logoDepodakiMiktar(TicariSistem.db, TicariSistem.sirketDonemi, TicariSistem.calismaDonemi, kullanilacakDepoKodu, this.txtStokKodu.Text);
+                                string sMiktar = miktar.ToString();
+                                // Format example: 1234.5 is shown as "1,234.50000", with separators
+                                // that follow the current culture.
+                                sMiktar = String.Format("{0:#,##0.00000}", miktar);
+                                MessageBox.Show("Depodaki Miktar: " + sMiktar);
+                                ws = null;
+                            }
+                            else
+                            {
+                                MessageBox.Show("MERKEZ ILE BAGLANTI SAGLANAMADI");
+                            }
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            MessageBox.Show("MERKEZ ILE BAGLANTI SAGLANAMADI");
+                            MessageBox.Show(ex.Message);
                         }
-                        System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                        finally
+                        {
+                            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                        }
                     }
                     else if (this.chkBaglantiDurumu.Checked == false)
                     {
@@ -118,19 +127,29 @@ namespace TorbeLix
                         TorbeLix.WS.Service1 ws = new TorbeLix.WS.Service1();
                         ws.Url = frmGiris.WebServisUrlIc;
 
-                        if (ws.baglantiTesti() == true)
+                        try
                         {
-                            string sMiktar = ws.logoDepodakiMiktar(TicariSistem.db, TicariSistem.sirketDonemi, TicariSistem.calismaDonemi, kullanilacakDepoKodu, this.txtStokKodu.Text).ToString();
-                            // The quantity is turned into text and then parsed back with the same
-                            // culture, so the shown number matches the external branch.
-                            sMiktar = String.Format("{0:#,##0.00000}", float.Parse(sMiktar));
-                            MessageBox.Show("Depodaki Miktar: " + sMiktar);
+                            if (ws.baglantiTesti() == true)
+                            {
+                                string sMiktar = ws.logoDepodakiMiktar(TicariSistem.db, TicariSistem.sirketDonemi, TicariSistem.calismaDonemi, kullanilacakDepoKodu, this.txtStokKodu.Text).ToString();
+                                // The quantity is turned into text and then parsed back with the same
+                                // culture, so the shown number matches the external branch.
+                                sMiktar = String.Format("{0:#,##0.00000}", float.Parse(sMiktar));
+                                MessageBox.Show("Depodaki Miktar: " + sMiktar);
+                            }
+                            else
+                            {
+                                MessageBox.Show("MERKEZ ILE BAGLANTI SAGLANAMADI");
+                            }
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            MessageBox.Show("MERKEZ ILE BAGLANTI SAGLANAMADI");
+                            MessageBox.Show(ex.Message);
                         }
-                        System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                        finally
+                        {
+                            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                        }
                     }
                 }
             }
