@@ -67,8 +67,8 @@ namespace TorbeLix
         {
             float mikDeger = 0.00f;
             float gelen = 0.00f;
-            // Campaign lines live in their own table, so both tables must be scanned; dropping
-            // either loop would under-count a product given as a campaign gift.
+            // Campaign lines live in their own table, so both tables must be scanned; campaign
+            // lines already present in STOKHAR (same ID) are counted only once.
             foreach (DataRow drw in ds.Tables["STOKHAR"].Rows)
             {
                 if (drw["STOKKODU"].ToString() == stokKodu)
@@ -78,7 +78,7 @@ namespace TorbeLix
             }
             foreach (DataRow drw in ds.Tables["STOKHAR_KAMPANYA"].Rows)
             {
-                if (drw["STOKKODU"].ToString() == stokKodu)
+                if (drw["STOKKODU"].ToString() == stokKodu && !ds.Tables["STOKHAR"].Rows.Contains(drw["ID"]))
                 {
                     gelen += float.Parse(drw["MIKTAR"].ToString());
                 }
