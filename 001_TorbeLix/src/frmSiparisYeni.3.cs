@@ -75,6 +75,32 @@ namespace TorbeLix
             return sonuc;
         }
 
+        private static string filtreKacis(string deger)
+        {
+            return deger.Replace("'", "''");
+        }
+
+        private static string likeKacis(string deger)
+        {
+            string sonuc = "";
+            foreach (char c in deger)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                {
+                    sonuc += "[" + c + "]";
+                }
+                else if (c == '\'')
+                {
+                    sonuc += "''";
+                }
+                else
+                {
+                    sonuc += c;
+                }
+            }
+            return sonuc;
+        }
+
         /// <summary>
         /// On Enter, this filters the URUNLER view from the search box. If exactly one row matches,
         /// it selects that row as if the user pressed Enter on the grid; if several match, it moves
@@ -91,6 +117,7 @@ namespace TorbeLix
             //Enter basildimi?
             if (e.KeyCode == Keys.Enter)
             {
+                miktarBarkodumu = false;
                 // In starts-with mode an empty search would list every name, so the box is only
                 // reselected.
                 if (txtStokAra.Text.Length == 0 && chkSadeceAdiIleBaslayanAra.Checked)
@@ -181,9 +208,8 @@ namespace TorbeLix
 
                         if (!PlasiyerBilgileri.negatifSatis && normalIade == "NORMAL")
                         {
-                            // Normal text searches need positive stock. miktarBarkodumu is a
-                            // field, so this reads the value from an earlier path; it is cleared
-                            // only at the end of a completed Enter.
+                            // Normal text searches need positive stock. miktarBarkodumu is
+                            // cleared at the start of each Enter.
                             if (!miktarBarkodumu)
                             {
                                 negatif = " AND MIKTAR>0";
@@ -203,6 +229,7 @@ namespace TorbeLix
                 catch
                 {
                     //miktarlý barkod görürse
+                    miktarBarkodumu = false;
                     birimFiyati = 1;
                     txtMiktar.Text = birimFiyati.ToString();
 
@@ -236,22 +263,22 @@ namespace TorbeLix
                     {
                         // Weighed scans match only the 7-character product part against BARKOD,
                         // because the full text includes the amount.
-                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + barkod + "')";
+                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + filtreKacis(barkod) + "')";
                     }
                     else if (cbSeriOkuma.Checked && !miktarBarkodumu)//metin barkoddan okunmus ise sadece barkoda bakilir
                     {
                         // No stock filter is added in serial-read mode.
-                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + txtStokAra.Text + "')";
+                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + filtreKacis(txtStokAra.Text) + "')";
                     }
                     else
                     {
                         // Free text matches anywhere in the code or the name.
-                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(STOKKODU LIKE '%" + txtStokAra.Text + "%' OR STOKADI LIKE '%" + txtStokAra.Text + "%')" + negatif;
+                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(STOKKODU LIKE '%" + likeKacis(txtStokAra.Text) + "%' OR STOKADI LIKE '%" + likeKacis(txtStokAra.Text) + "%')" + negatif;
                     }
                 }
                 else//stok adinda bas harfinden aranir
                 {
-                    ds.Tables["URUNLER"].DefaultView.RowFilter = "(STOKADI LIKE '" + txtStokAra.Text + "%')" + negatif;
+                    ds.Tables["URUNLER"].DefaultView.RowFilter = "(STOKADI LIKE '" + likeKacis(txtStokAra.Text) + "%')" + negatif;
                 }
                 // Mono's DataGrid does not redraw a view whose filter went from no rows to some
                 // rows, so the grid is unbound before it is bound again.
@@ -309,8 +336,8 @@ namespace TorbeLix
                     }
                     //bulunamazsa.
                 }
-                // This is cleared only on completed Enter paths; the early returns above leave it
-                // set.
+                // This is cleared on completed Enter paths; the early returns above leave it set
+                // until the next Enter clears it.
                 miktarBarkodumu = false;
             }
         }
@@ -329,8 +356,8 @@ namespace TorbeLix
         /// <summary>
         /// Returns the unit price without VAT, converted by parite. If no price row is found the
         /// price is 0, and any failure also returns 0. A customer-specific row and the general row
-        /// (MUSTERIKODU '0') can both match, and TOP(1) has no ORDER BY, so which one wins is not
-        /// fixed.
+        /// (MUSTERIKODU '0') can both match; the descending sort on MUSTERIKODU puts the
+        /// customer-specific row first.
         /// </summary>
         private float fiyatBul(string stokKodu, string birimKodu, string musteriKodu)
         {
@@ -338,7 +365,7 @@ namespace TorbeLix
             float fiyat = 0;
             bool kdvDahilmi = false;
 
-            kSql = "SELECT TOP(1) FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI='" + fiyatListesiTipi + "' AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu)";
+            kSql = "SELECT TOP(1) FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI='" + fiyatListesiTipi + "' AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) ORDER BY MUSTERIKODU DESC";
             SqlCeConnection conn1 = new SqlCeConnection(frmGiris.ceConnStringSirket);
             try
             {
@@ -355,6 +382,7 @@ namespace TorbeLix
                     kdvDahilmi = bool.Parse(reader1["KDVDAHIL"].ToString());
                 }
                 reader1.Close();
+                conn1.Close();
 
                 if (kdvDahilmi)
                 {
