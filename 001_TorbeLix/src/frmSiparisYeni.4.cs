@@ -135,7 +135,9 @@ namespace TorbeLix
                                         // Setting cmbBirim.Text can change the selection and raise
                                         // cmbBirim_SelectedIndexChanged, which calls this method
                                         // again with the new unit.
-                                        cmbBirim.Text = okuyucu["STOKSEVIYESIBIRIMI"].ToString();
+                                        string anaBirimKodu = okuyucu["STOKSEVIYESIBIRIMI"].ToString();
+                                        cmbBirim.Text = anaBirimKodu;
+                                        if (cmbBirim.Text == anaBirimKodu) fiyat = float.Parse(okuyucu["FIYAT"].ToString());
                                     }
                                     else
                                     {
@@ -397,9 +399,11 @@ namespace TorbeLix
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Enter || e.KeyCode == System.Windows.Forms.Keys.Return)
             {
-                // float.Parse throws on text that is not a number, and nothing in this handler
-                // catches it.
-                if (float.Parse(txtMiktar.Text) > 0)
+                // Text that is not a number is treated as a quantity of 0.
+                float miktarDegeri = 0;
+                try { miktarDegeri = float.Parse(txtMiktar.Text); }
+                catch { }
+                if (miktarDegeri > 0)
                 {
                     cmbBirim.Focus();
                 }
@@ -439,7 +443,10 @@ namespace TorbeLix
             {
                 // Only the quantity is checked here, not the price. A quantity of 0 or less keeps
                 // focus on the price field.
-                if (float.Parse(txtMiktar.Text) > 0)
+                float miktarDegeri = 0;
+                try { miktarDegeri = float.Parse(txtMiktar.Text); }
+                catch { }
+                if (miktarDegeri > 0)
                 {
                     if (cbSeriOkuma.Checked)
                     {
