@@ -37,7 +37,7 @@ namespace TorbeLix
             //************************************************
             //HATA TESPIT
             //************************************************
-            if (float.Parse(txtMiktar.Text) <= 0)
+            if (_float.Parse(txtMiktar.Text) <= 0)
             {
                 txtMiktar.Focus();
                 return;
@@ -123,7 +123,7 @@ namespace TorbeLix
             }
             // A product whose term is longer than the one already fixed for this document is
             // refused. Such a product has to go on a separate document.
-            if (odemeVadesi > musterininOdemeVadesi)
+            if (odemeVadesi > musterininOdemeVadesi && odemeVadesiVar != false)
             {
                 MessageBox.Show("Dikkat!!! Bu ürünün Stok Vadesi Diğer Üründen fazla olduğu için bu evrakta bu ürünü satamazsınız. Ancak yeni bir evrakta bu ürünü faturalaştırabilirsiniz."); return;
             }
@@ -342,7 +342,7 @@ namespace TorbeLix
                 iskontoSizKdvTutari = iskontoSizMikFiyatTutari * _float.Parse(stokBilgileri[10]) / 100;
                 iskontoSizGenelToplam = iskontoSizMikFiyatTutari + iskontoSizKdvTutari;
 
-                minTisk = _float.Parse(stokBilgileri[12]) - toplamIskontoTutari;
+                minTisk = _float.Parse(stokBilgileri[12]) - toplamIskontoTutari / _float.Parse(txtMiktar.Text);
 
                 // The total is converted using the rate stored in dovizBilgileri[1].
                 double dovizliToplam = Toplam * double.Parse(dovizBilgileri[1]);
@@ -358,9 +358,9 @@ namespace TorbeLix
                     string kampanyaDetay = "";
                     kampanyaDetay = kampanyaAdiBul(kampanyaID);
                     bool kampanyayaUygunla = false;
-                    // A matching campaign can only be applied when the user is allowed to
-                    // intervene in campaigns and answers Yes. Otherwise the whole entry is
-                    // discarded, not added without the campaign.
+                    // A user allowed to intervene in campaigns is asked, and No discards the
+                    // whole entry rather than adding it without the campaign. For any other user
+                    // the campaign is applied.
                     if (frmGiris.kampanyayaMudahale == true)
                     {
                         if (MessageBox.Show("Bu ürün eklenirken " + kampanyaDetay + " adlı kampanyaya uygun olduğu bulundu.\nUygulansın mı ?", "Soru", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
@@ -370,7 +370,7 @@ namespace TorbeLix
                     }
                     else
                     {
-                        kampanyayaUygunla = false;
+                        kampanyayaUygunla = true;
                     }
                     if (kampanyayaUygunla == false)
                     {
@@ -624,7 +624,7 @@ namespace TorbeLix
                         // counted again.
                         if (urunNumber == "0")
                         {
-                            if ((stokKod == kampanyaStokKodu) || (stokKodKampanya == kampanyaKategoriKodu))
+                            if ((stokKod == kampanyaStokKodu) || (kampanyaKategoriKodu != "" && stokKodKampanya == kampanyaKategoriKodu))
                             {
                                 double kampanyaMiktar = float.Parse(dr["MIKTAR"].ToString());
                                 double dataTableMiktar = float.Parse(tempTableRow["MIKTAR"].ToString());
