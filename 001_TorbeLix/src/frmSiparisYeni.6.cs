@@ -87,12 +87,13 @@ namespace TorbeLix
             {
                 // With no reward stock set, the campaign gives more of the same product. Both the
                 // trigger fields and the reward fields are filled from the current stock and unit.
-                // The VAT parse here has no empty-string guard, so an empty SATISKDV would throw.
+                // An empty SATISKDV value here is also read as 0.
                 dizi[0] = stokKodu;
                 dizi[2] = birimKodu;
                 dizi[4] = stokKodu;
                 dizi[6] = birimKodu;
-                kdvOrani = float.Parse(clsStok.stokKartindanBul(dizi[4], "SATISKDV"));
+                string kdvStrAyni = clsStok.stokKartindanBul(dizi[4], "SATISKDV");
+                kdvOrani = float.Parse(kdvStrAyni == "" ? "0" : kdvStrAyni);
             }
             float miktarr = stoktanKactaneAlmis(stokKodu);
             // Counts campaign units of the reward stock already on the document under
@@ -426,7 +427,7 @@ namespace TorbeLix
                 dr["DOVIZTUTARI"] = ((araToplam + kdvToplami) * dovizKuru);
                 dr["AKTARILACAKARATOPLAM"] = iskontosuzAraToplam;
                 dr["AKTARILACAKKDVTUTAR"] = kdvToplami;
-                dr["AKTARILACAKGENELTOPLAM"] = iskontosuzAraToplam + iskontosuzKdvToplami;
+                dr["AKTARILACAKGENELTOPLAM"] = iskontosuzAraToplam + kdvToplami;
                 dr["MIKTAR2"] = Math.Round(miktar2, frmGiris.miktarVirgulSonrasi);
                 dr["KAMPANYAKODU"] = kampanyaKodu;
                 dr["ISKONTOKODU"] = iskontoKodu;
@@ -530,7 +531,7 @@ namespace TorbeLix
                 newRow["AKTARILACAKKDVTUTAR"] = String.Format("{0:0.0000}", kdvToplami);
                 newRow["AKTARILACAKGENELTOPLAM"] = String.Format("{0:0.0000}", iskontosuzAraToplam + kdvToplami);
                 newRow["ZAMAN"] = clsIslemler.timeStamp(tarih);
-                newRow["SEVKMUSTERIKODU"] = musteriKodu;
+                newRow["SEVKMUSTERIKODU"] = sevkMusteriKodu;
                 newRow["MIKTAR2"] = Math.Round(miktar2, frmGiris.miktarVirgulSonrasi);
                 newRow["BIRIMTIPI"] = birimTipi;
                 newRow["KAMPANYAKODU"] = kampanyaKodu;
@@ -686,7 +687,7 @@ namespace TorbeLix
                     "','" + iskontosuzKdvToplami + "','" + iskontosuzGenelToplam +
                     "','" + String.Format("{0:0.0000}", miktar2) +
                     "', '" + sqlTirnak(birimTipi) + "','" + sqlTirnak(stokAdi) + "','" + sqlTirnak(birimKodu2) + "')";
-            clsIslemler.sqlCalistir(sorgu, false);
+            if (!clsIslemler.sqlCalistir(sorgu, false)) return;
 
             // Only invoices and delivery notes move van stock. Purchases add the quantity to the
             // current van stock, and every other type subtracts it. The new level is then passed
