@@ -49,7 +49,7 @@ namespace TorbeLix
                 // takes the discounted VAT. Both write paths follow this rule.
                 drow["AKTARILACAKARATOPLAM"] = iskontosuzAraToplam;
                 drow["AKTARILACAKKDVTUTAR"] = kdvToplami;
-                drow["AKTARILACAKGENELTOPLAM"] = iskontosuzAraToplam + iskontosuzKdvToplami;
+                drow["AKTARILACAKGENELTOPLAM"] = iskontosuzAraToplam + kdvToplami;
                 drow["MIKTAR2"] = miktar2;
                 drow["KAMPANYAKODU"] = kampanyaKodu;
                 drow["ISKONTOKODU"] = iskontoKodu;
@@ -86,8 +86,7 @@ namespace TorbeLix
                 // detay
                 drow["ID"] = idNo;
                 // The row type is fixed to "STOK" whatever satirTipi is passed. Likewise OZELKOD,
-                // ODEMETIPI and EVRAKTIPI come from form state, and SEVKMUSTERIKODU comes from
-                // musteriKodu, not from their parameters.
+                // ODEMETIPI and EVRAKTIPI come from form state, not from their parameters.
                 drow["SATIRTIPI"] = "STOK";
                 // FISNO joins series and sequence with a dash. For example, series "A" and
                 // sequence "12" give "A-12".
@@ -162,10 +161,10 @@ namespace TorbeLix
                 drow["AKTARILACAKARATOPLAM"] = clsFormat.altFiyatCevir(iskontosuzAraToplam);
                 drow["AKTARILACAKKDVTUTAR"] = clsFormat.altFiyatCevir(kdvToplami);
                 // The transfer grand total here adds the discounted VAT to the undiscounted
-                // subtotal. The ustuneEkle path above uses the undiscounted VAT instead.
+                // subtotal. The ustuneEkle path above does the same.
                 drow["AKTARILACAKGENELTOPLAM"] = clsFormat.altFiyatCevir(iskontosuzAraToplam + kdvToplami);
                 drow["ZAMAN"] = clsIslemler.timeStamp(tarih);
-                drow["SEVKMUSTERIKODU"] = musteriKodu;
+                drow["SEVKMUSTERIKODU"] = sevkMusteriKodu;
                 drow["MIKTAR2"] = miktar2;
                 drow["BIRIMTIPI"] = birimTipi;
                 drow["BAGLISATIRID"] = bagliSatirID;
