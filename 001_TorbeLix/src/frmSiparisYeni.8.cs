@@ -58,7 +58,7 @@ namespace TorbeLix
 					}
 					else
 					{
-						txtGenelIskontoYuzde1.Text = (_float.Parse(txtGenelIskontoYuzde3.Text) + plasiyerIskontosu).ToString();
+						txtGenelIskontoYuzde3.Text = (_float.Parse(txtGenelIskontoYuzde3.Text) + plasiyerIskontosu).ToString();
 					}
 				}
 			}
@@ -82,7 +82,7 @@ namespace TorbeLix
 					}
 					else
 					{
-						txtGenelIskontoYuzde1.Text = (_float.Parse(txtGenelIskontoYuzde3.Text) + plasiyerIskontosu).ToString();
+						txtGenelIskontoYuzde3.Text = (_float.Parse(txtGenelIskontoYuzde3.Text) + plasiyerIskontosu).ToString();
 					}
 				}
 			}
@@ -104,7 +104,7 @@ namespace TorbeLix
 					}
 					else
 					{
-						txtGenelIskontoYuzde1.Text = (_float.Parse(txtGenelIskontoYuzde3.Text) + plasiyerIskontosu).ToString();
+						txtGenelIskontoYuzde3.Text = (_float.Parse(txtGenelIskontoYuzde3.Text) + plasiyerIskontosu).ToString();
 					}
 			}
 			
@@ -149,9 +149,9 @@ namespace TorbeLix
 			txtGenelIskonto1.Text = _String.Format("{0:0.0000}",evrakIsk1Tutar);
 			txtGenelIskonto2.Text = _String.Format("{0:0.0000}",evrakIsk2Tutar);
 			txtGenelIskonto3.Text = _String.Format("{0:0.0000}",evrakIsk3Tutar);
-			// The working subtotal is reset to the line-discounted subtotal. A later run then
+			// The working subtotal keeps its base, which excludes campaign totals. A later run then
 			// starts from the undiscounted base again instead of from its own result.
-			txtGeciciAraToplam.Text = _String.Format("{0:0.0000}",_float.Parse(txtIskontoluAraToplam.Text));
+			txtGeciciAraToplam.Text = _String.Format("{0:0.0000}",_float.Parse(txtGeciciAraToplam.Text));
 			txtGenelIskontoToplam.Text = _String.Format("{0:0.0000}",(evrakIsk1Tutar + evrakIsk2Tutar + evrakIsk3Tutar));
 			txtSiparisAltiiskontoToplam.Text = _String.Format("{0:0.0000}",(evrakIsk1Tutar + evrakIsk2Tutar + evrakIsk3Tutar));
 
