@@ -207,6 +207,10 @@ namespace TorbeLix
                 catch
                 {
                     myConnection.Close();
+                    MessageBox.Show("Evrağın önceki satırları silinemedi, evrak kaydedilemedi!", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    Cursor.Current = Cursors.Default;
+                    btnEvrakKaydet.Enabled = true;
+                    return;
                 }
                 #endregion
 
