@@ -83,9 +83,9 @@ namespace TorbeLix
             // on paper depends on that code page matching the printer.
             System.IO.TextWriter TextWrite = new System.IO.StreamWriter(yolG, false, Encoding.Default);
 
-            // This outer block covers both ADP400 and ARGOX3230B. The inner branches then choose
-            // the layout by language and model.
-            if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ADP400 || PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B)//adppp 400
+            // This outer block covers ADP400, and ARGOX3230B only for Dutch. Other languages reach
+            // the Argox layout further down. The inner branches choose the layout by language and model.
+            if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ADP400 || (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B && PlasiyerBilgileri.dil == PlasiyerBilgileri.dilSecenekleri.NL))//adppp 400
             {
                 if (chkAlmanca.Checked && PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.PIDION1300)
                 {
@@ -112,7 +112,7 @@ namespace TorbeLix
                     // rows instead of failing on a null parameter.
                     myCommand2.Parameters.AddWithValue("@MUSTERIKODU", musteriKodu ?? "");
 
-                    float TOPLAMGENEL2 = 0;
+                    double TOPLAMGENEL2 = 0;
 
                     SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                     TextWrite.WriteLine("--------------------------------");
@@ -126,10 +126,9 @@ namespace TorbeLix
                         // column can shift. For example, "KREDIKARTI" (10) becomes "PINBETALING"
                         // (11).
                         TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10).Replace("NAKIT", "CONTANT").Replace("KREDIKARTI", "PINBETALING").Replace("CEK", "PERBANK") + "            " + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                        // TOPLAM is written with ToString and read back with float.Parse under the
-                        // same current culture, so the decimal separator round-trips. The running
-                        // sum is a float, so large totals can lose cents.
-                        TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                        // TOPLAM is written with ToString and read back with double.Parse under the
+                        // same current culture, so the decimal separator round-trips.
+                        TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     }
 
                     myReader2.Close();
@@ -168,7 +167,7 @@ namespace TorbeLix
                     SqlCeCommand myCommand2 = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + (string.Format("{0:yyyy-MM-dd}", System.DateTime.Today)) + "' AND CH.MUSTERIKODU=@MUSTERIKODU", myConnx);
                     myCommand2.Parameters.AddWithValue("@MUSTERIKODU", musteriKodu ?? "");
 
-                    float TOPLAMGENEL2 = 0;
+                    double TOPLAMGENEL2 = 0;
 
                     SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                     TextWrite.WriteLine("--------------------------------");
@@ -180,7 +179,7 @@ namespace TorbeLix
                         // Same 10-character cut before word replacement as the German layout, so
                         // long replacements push the amount right.
                         TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10).Replace("NAKIT", "CONTANT").Replace("KREDIKARTI", "PINBETALING").Replace("CEK", "PERBANK") + "            " + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                        TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                        TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     }
 
                     myReader2.Close();
@@ -215,7 +214,7 @@ namespace TorbeLix
                     SqlCeCommand myCommand2 = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.TARIH='" + (string.Format("{0:yyyy-MM-dd}", System.DateTime.Today)) + "' AND CH.MUSTERIKODU=@MUSTERIKODU", myConnx);
                     myCommand2.Parameters.AddWithValue("@MUSTERIKODU", musteriKodu ?? "");
 
-                    float TOPLAMGENEL2 = 0;
+                    double TOPLAMGENEL2 = 0;
 
                     SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                     TextWrite.WriteLine("--------------------------------");
@@ -225,7 +224,7 @@ namespace TorbeLix
                     {
 
                         TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10).Replace("NAKIT", "CONTANT").Replace("KREDIKARTI", "PINBETALING").Replace("CEK", "PERBANK") + "            " + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                        TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                        TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     }
 
                     myReader2.Close();
@@ -259,7 +258,7 @@ namespace TorbeLix
                     myCommand2.Parameters.AddWithValue("@EVRAKSERI", txtEvrakSeri.Text);
                     myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
 
-                    float TOPLAMGENEL2 = 0;
+                    double TOPLAMGENEL2 = 0;
 
                     SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                     // This counts the printed rows. It lets the address block print only once, and
@@ -282,7 +281,7 @@ namespace TorbeLix
                         // Columns are 10 for description, 10 spaces, 25 right-aligned for cheque
                         // number and 10 for amount, giving 55 characters per line.
                         TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10) + bosluk(10) + clsYazdir.soldanOkuSagaDayali(myReader2["CEKNO"].ToString(), 25) + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                        TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                        TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                         i2++;
                     }
 
@@ -326,7 +325,7 @@ namespace TorbeLix
                 myCommand2.Parameters.AddWithValue("@EVRAKSERI", txtEvrakSeri.Text);
                 myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
 
-                float TOPLAMGENEL2 = 0;
+                double TOPLAMGENEL2 = 0;
 
                 SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                 int i2 = 0;
@@ -347,7 +346,7 @@ namespace TorbeLix
                     // Columns are 10 + 1 + 10 + 10 = 31 characters, so a row fits a 32-column
                     // line.
                     TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10) + bosluk(1) + clsYazdir.soldanOkuSagaDayali(myReader2["CEKNO"].ToString(), 10) + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                    TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                    TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     i2++;
                 }
 
@@ -387,7 +386,7 @@ namespace TorbeLix
                 myCommand2.Parameters.AddWithValue("@EVRAKSERI", txtEvrakSeri.Text);
                 myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
 
-                float TOPLAMGENEL2 = 0;
+                double TOPLAMGENEL2 = 0;
 
                 SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                 // The header labels are spaced to match the row layout below: 1 + 10 + 5 + 10 + 7
@@ -402,7 +401,7 @@ namespace TorbeLix
                     // go through soldanOkuSolaDayali. Changing either width means moving the
                     // header labels too.
                     TextWrite.WriteLine(' ' + clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10) + "     " + clsYazdir.sagdanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10) + "       " + clsYazdir.soldanOkuSolaDayali(myReader2["BANKA"].ToString(), 10) + "        " + clsYazdir.sagdanOkuSagaDayali(myReader2["CEKNO"].ToString(), 10) + "      " + clsYazdir.soldanOkuSolaDayali(myReader2["EVRAKSERI"].ToString() + "-" + myReader2["EVRAKSIRANO"].ToString(), 10));
-                    TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                    TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
 
                 }
 
@@ -439,7 +438,7 @@ namespace TorbeLix
                 myCommand2.Parameters.AddWithValue("@EVRAKSERI", txtEvrakSeri.Text);
                 myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
 
-                float TOPLAMGENEL2 = 0;
+                double TOPLAMGENEL2 = 0;
 
                 SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                 TextWrite.WriteLine(" Tahsil edilen yekun ve detayları asagidaki gibidir.");
@@ -452,7 +451,7 @@ namespace TorbeLix
                     // In the format string, '/' is replaced by the current culture's date
                     // separator. A null VADETARIHI formats as an empty string, padded to 11.
                     TextWrite.WriteLine(" " + clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10) + " " + clsYazdir.sagdanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10) + "   " + clsYazdir.soldanOkuSolaDayali(myReader2["BANKA"].ToString(), 10) + clsYazdir.sagdanOkuSagaDayali(myReader2["CEKNO"].ToString(), 10) + " " + clsYazdir.soldanOkuSolaDayali(myReader2["SUBE"].ToString(), 10) + " " + clsYazdir.soldanOkuSolaDayali(string.Format("{0:dd/MM/yyyy}", myReader2["VADETARIHI"]), 11));
-                    TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                    TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
 
                 }
 
@@ -482,8 +481,8 @@ namespace TorbeLix
                 myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
                 myCommand2.Parameters.AddWithValue("@MUSTERIKODU", musteriKodu ?? "");
 
-                float TOPLAMGENEL2 = 0;
-                float NAKITTOPLAM = 0;
+                double TOPLAMGENEL2 = 0;
+                double NAKITTOPLAM = 0;
 
                 SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                 // Row lines are collected into one string, so they can be printed after the header
@@ -505,12 +504,12 @@ namespace TorbeLix
                     {
                         satirlar = satirlar + clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 25) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 30) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 25) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 20) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 15) + clsYazdir.sagdanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10) + "\n";
                     }
-                    TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                    TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     // The cash subtotal counts only rows whose description is exactly "NAKIT".
                     // Other payment types go only into the grand total.
                     if (myReader2["ACIKLAMA"].ToString() == "NAKIT")
                     {
-                        NAKITTOPLAM += float.Parse(myReader2["TOPLAM"].ToString());
+                        NAKITTOPLAM += double.Parse(myReader2["TOPLAM"].ToString());
                     }
                     i2++;
                 }
@@ -607,7 +606,7 @@ namespace TorbeLix
                 myCommand2.Parameters.AddWithValue("@EVRAKSERI", txtEvrakSeri.Text);
                 myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
 
-                float TOPLAMGENEL2 = 0;
+                double TOPLAMGENEL2 = 0;
 
                 SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                 int i2 = 0;
@@ -626,7 +625,7 @@ namespace TorbeLix
                     }
 
                     TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10) + bosluk(2) + clsYazdir.soldanOkuSagaDayali(myReader2["CEKNO"].ToString(), 10) + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                    TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                    TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     i2++;
                 }
 
@@ -677,7 +676,7 @@ namespace TorbeLix
                 myCommand2.Parameters.AddWithValue("@EVRAKSERI", txtEvrakSeri.Text);
                 myCommand2.Parameters.AddWithValue("@EVRAKSIRA", txtEvrakSira.Text);
 
-                float TOPLAMGENEL2 = 0;
+                double TOPLAMGENEL2 = 0;
 
                 SqlCeDataReader myReader2 = myCommand2.ExecuteReader();
                 int i2 = 0;
@@ -694,7 +693,7 @@ namespace TorbeLix
                     }
 
                     TextWrite.WriteLine(clsYazdir.soldanOkuSolaDayali(myReader2["ACIKLAMA"].ToString(), 10) + bosluk(2) + clsYazdir.soldanOkuSagaDayali(myReader2["CEKNO"].ToString(), 10) + clsYazdir.soldanOkuSagaDayali(clsYazdir.sayiCevir(myReader2["TOPLAM"].ToString(), 2), 10));
-                    TOPLAMGENEL2 += float.Parse(myReader2["TOPLAM"].ToString());
+                    TOPLAMGENEL2 += double.Parse(myReader2["TOPLAM"].ToString());
                     i2++;
                 }
 
@@ -751,10 +750,10 @@ namespace TorbeLix
                         }
                     }
 
-                    if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.QSPRINTER)
+                    else if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.QSPRINTER)
                     {
-                        // This if/else is separate from the Zebra check above. For any model other
-                        // than QSPRINTER, the else branch calls direkYazdir0.
+                        // This if/else follows the Zebra check above. For any model other than
+                        // ZEBRAMZ320 or QSPRINTER, the else branch calls direkYazdir0.
                         clsYazdir.direkYazdirQSPRINTER(frmGiris.blueToothPort2, yolG, sutunSayisi);
                         if (chkCiftNusha.Checked)
                         {
