@@ -329,8 +329,8 @@ namespace TorbeLix
                 CeKomut.Parameters.AddWithValue("@evrakSeri", txtEvrakSeri.Text);
                 CeKomut.Parameters.AddWithValue("@evrakSira", txtEvrakSira.Text);
                 CeKomut.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
-                float toplamhangi = 0;
-                float nakittoplamhangi = 0;
+                double toplamhangi = 0;
+                double nakittoplamhangi = 0;
                 SqlCeDataReader CeDr = CeKomut.ExecuteReader();
 
                 String yazacak = "";
@@ -352,12 +352,12 @@ namespace TorbeLix
                         yazacak = yazacak + clsYazdir.soldanOkuSolaDayali(CeDr["ACIKLAMA"].ToString(), 25) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 30) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 25) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 20) + clsYazdir.soldanOkuSolaDayali(bosluk(50), 15) + clsYazdir.sagdanOkuSagaDayali(clsYazdir.sayiCevir(CeDr["TOPLAM"].ToString(), 2), 10) + "\n";
                     }
 
-                    toplamhangi += (float)float.Parse(CeDr["TOPLAM"].ToString());
+                    toplamhangi += double.Parse(CeDr["TOPLAM"].ToString());
                     // Only rows whose type is exactly NAKIT count toward the cash subtotal printed
                     // near the bottom of the form.
                     if (CeDr["ACIKLAMA"].ToString() == "NAKIT")
                     {
-                        nakittoplamhangi += (float)float.Parse(CeDr["TOPLAM"].ToString());
+                        nakittoplamhangi += double.Parse(CeDr["TOPLAM"].ToString());
                     }
                     sayac++;
                 }
@@ -373,7 +373,7 @@ namespace TorbeLix
                     }
                 }
                 string yaziyaCevir = "";
-                // Splits the float total on the configured decimal separator into lira and kuruş
+                // Splits the total on the configured decimal separator into lira and kuruş
                 // parts. Example: 125.5 gives "125" and "5".
                 string[] sonuc = toplamhangi.ToString().Split(Convert.ToChar(frmGiris.clsDecimalDegeri)); // ondalıklı noktalı aldığı için sonucu ikiye ayırıyor
                 yaziyaCevir = yaziyaCevir + (clsYazdir.ParaOku(sonuc[0]) + " TL ");
