@@ -68,7 +68,7 @@ namespace TorbeLix
                 SqlCeCommand komut = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.EVRAKSERI=@seri AND CH.EVRAKSIRANO=@sira", connection);
                 komut.Parameters.AddWithValue("@seri", txtEvrakSeri.Text);
                 komut.Parameters.AddWithValue("@sira", txtEvrakSira.Text);
-                float toplam = 0;
+                decimal toplam = 0;
                 SqlCeDataReader dr = komut.ExecuteReader();
                 toplananEvraklar.WriteLine("--------------------------------");
                 toplananEvraklar.WriteLine("BETALING                   TOTAL");
@@ -81,7 +81,7 @@ namespace TorbeLix
 
                     // The total is summed from the same TOPLAM values that are printed, so the
                     // total line matches the listed rows.
-                    toplam += float.Parse(dr["TOPLAM"].ToString());
+                    toplam += decimal.Parse(dr["TOPLAM"].ToString());
                 }
                 dr.Close();
                 connection.Close();
@@ -114,7 +114,7 @@ namespace TorbeLix
                 SqlCeCommand komut = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.EVRAKSERI=@seri AND CH.EVRAKSIRANO=@sira", connection);
                 komut.Parameters.AddWithValue("@seri", txtEvrakSeri.Text);
                 komut.Parameters.AddWithValue("@sira", txtEvrakSira.Text);
-                float toplam = 0;
+                decimal toplam = 0;
                 SqlCeDataReader dr = komut.ExecuteReader();
                 toplananEvraklar.WriteLine("======================================================================");
                 toplananEvraklar.WriteLine("TIPI                 TUTAR        BANKA           CEKNO               ");
@@ -123,7 +123,7 @@ namespace TorbeLix
                 {
                     toplananEvraklar.WriteLine(" " + (dr["ACIKLAMA"].ToString() + bosluk(10)).Substring(0, 10) + "     " + (bosluk(10 - dr["TOPLAM"].ToString().Length) + dr["TOPLAM"].ToString()).Substring(0, 10) + "       " + dr["BANKA"].ToString() + "        " + dr["CEKNO"].ToString());
 
-                    toplam += float.Parse(dr["TOPLAM"].ToString());
+                    toplam += decimal.Parse(dr["TOPLAM"].ToString());
                 }
                 dr.Close();
                 connection.Close();
