@@ -100,6 +100,7 @@ namespace TorbeLix
                         }
                     }
                 }
+                Fill();
             }
             else
             {
