@@ -166,6 +166,7 @@ namespace TorbeLix
 			// Nothing is added unless both parts of the document number are filled in.
 			if(txtEvrakSira.Text=="") return;
 			if(txtEvrakSeri.Text=="") return;
+			if(txtMiktar.Text=="") return;
 			if(uretimKaydet()==true)
 			{
 				uretimListele();
@@ -320,6 +321,11 @@ namespace TorbeLix
 				ceBaglanti.Close();
 				evrakSeri=txtEvrakSeri.Text;
 				evrakSira=txtEvrakSira.Text;
+			}
+			else
+			{
+				txtEvrakSeri.Text=evrakSeri;
+				txtEvrakSira.Text=evrakSira;
 			}
 		}
 
