@@ -87,8 +87,7 @@ namespace TorbeLix
                             okunanBarkod = txtStokAra.Text;
                             // Unless negative sales are allowed, only products with stock above
                             // zero are listed. The looser limit of minus negatifMiktar applies
-                            // only while miktarBarkodumu is still set from an earlier weighed
-                            // scan.
+                            // only while miktarBarkodumu is set.
                             if (!PlasiyerBilgileri.negatifSatis)
                             {
                                 if (!miktarBarkodumu)
@@ -131,6 +130,7 @@ namespace TorbeLix
                         }
                         
                         ustuneEkle = false;
+                        miktarBarkodumu = false;
                     }
                 }
                 if (miktarBarkodumu)
@@ -201,10 +201,11 @@ namespace TorbeLix
 
 
                     }
-                    // The weighed-barcode flag is cleared only on this no-match path. After a
-                    // match it stays set and still affects the next search.
+                    // The weighed-barcode flag is cleared on this no-match path, and after a
+                    // match it is cleared once the search has finished.
                     miktarBarkodumu = false;
                 }
+                miktarBarkodumu = false;
             }
         }
         private void txtStokAra_KeyPress_1(object sender, KeyPressEventArgs e)
