@@ -55,6 +55,18 @@ namespace TorbeLix
             komut.Parameters.AddWithValue(ad, deger == null ? "" : deger.ToString());
         }
 
+        private float miktarOku()
+        {
+            try
+            {
+                return float.Parse(txtMiktar.Text);
+            }
+            catch
+            {
+                return 0;
+            }
+        }
+
         /// <summary>
         /// Looks up a unit price in up to three passes and writes it, with and without VAT, into
         /// txtFiyat and txtFiyatKdvSizHesaplanan. stokBilgileri must already be loaded for the same
@@ -145,9 +157,9 @@ namespace TorbeLix
                 if (!fiyatBulundu)
                 {
                     // The second pass drops the special code and payment type conditions. It also
-                    // has no ORDER BY, so when both a customer row and a '0' row exist, which one
-                    // is read first is not fixed.
-                    sqlStmt = "SELECT SF.* FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B WHERE SF.STOKKODU=B.STOKKODU AND B.BIRIMKODU=SF.BIRIMLER AND " + whereClouse + " AND SF.BIRIMLER=@birimKodu AND (SF.MUSTERIKODU='0' OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@fiyatListesiTipi";
+                    // sorts MUSTERIKODU descending like the first pass, so a customer row is read
+                    // before a '0' row.
+                    sqlStmt = "SELECT SF.* FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B WHERE SF.STOKKODU=B.STOKKODU AND B.BIRIMKODU=SF.BIRIMLER AND " + whereClouse + " AND SF.BIRIMLER=@birimKodu AND (SF.MUSTERIKODU='0' OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@fiyatListesiTipi ORDER BY SF.MUSTERIKODU DESC";
 
                     selectCeCommand = new SqlCeCommand(sqlStmt, myCeConn);
                     parametreEkle(selectCeCommand, "@aranan", aranan);
@@ -205,6 +217,12 @@ namespace TorbeLix
                                     else
                                     {
                                         cmbBirim.Text = barkodOkutuluncaBulunanBirimKodu;
+                                    }
+                                    if (cmbBirim.Text != birimKodu && cmbBirim.Text != "")
+                                    {
+                                        srdr.Close();
+                                        myCeConn.Close();
+                                        return;
                                     }
                                 }
                                 srdr.Close();
@@ -363,9 +381,9 @@ namespace TorbeLix
 
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
-                // float.Parse throws on an empty or non-numeric quantity. Zero and negatives are
+                // An empty or non-numeric quantity counts as 0. Zero and negatives are
                 // refused with a message.
-                if (float.Parse(txtMiktar.Text) > 0)
+                if (miktarOku() > 0)
                 {
                     cmbBirim.Focus();
                 }
