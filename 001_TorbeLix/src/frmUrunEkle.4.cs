@@ -20,6 +20,7 @@ namespace TorbeLix
         private int kampanyaKontrol(string stokKodu, double miktar, string evrakSeri, string evrakSira, string tipi, string evrakTipi, string normalIade)
         {
             int kampanyaID = 0;
+            uygulamaKampanyaKodu = "";
 
             SqlCeConnection conn1 = new SqlCeConnection(frmGiris.ceConnStringSirket);
 
@@ -54,18 +55,17 @@ namespace TorbeLix
 
                         string stokKodu1 = rdr1["STOKKODU"].ToString();
                         string kategoriKodu = rdr1["KATEGORIKODU"].ToString();
-                        // Set for every basket line visited, so after the loop this field holds
-                        // the code of the last campaign row read, even when no campaign qualified.
-                        uygulamaKampanyaKodu = rdr1["KAMPANYAKODU"].ToString();
+                        // Code of the campaign row being tested; it is stored in the field only
+                        // when this campaign qualifies.
+                        string kampanyaKodu = rdr1["KAMPANYAKODU"].ToString();
 
                         // Only basket lines not already bound to a campaign (KAMPANYAID "0") can
                         // trigger a new one, so a free-goods line does not qualify twice.
                         if (depodakiListeKampanyaID == "0")
                         {
                             // A line matches either by the same stock code or when its stock
-                            // card's KAMPANYAKODU equals the campaign's category code. With two
-                            // empty strings on both sides, the category test is true.
-                            if (((dtStokKodu == stokKodu1) || (KampanyaUrunKodu == kategoriKodu)))
+                            // card's KAMPANYAKODU equals the campaign's non-empty category code.
+                            if (((dtStokKodu == stokKodu1) || (kategoriKodu != "" && KampanyaUrunKodu == kategoriKodu)))
                             {
                                 double kampanyaMiktar = float.Parse(rdr1["MIKTAR"].ToString());
 
@@ -74,7 +74,7 @@ namespace TorbeLix
 
                                 float stoktanAlinanMiktar = stoktanKactaneAlmis(dtStokKodu);
 
-                                float stoktanAlinanMiktarHediye = stoktanKactaneAlmisKampanyadan(rdr1["STOKKODUHEDIYE"].ToString(), uygulamaKampanyaKodu);
+                                float stoktanAlinanMiktarHediye = stoktanKactaneAlmisKampanyadan(rdr1["STOKKODUHEDIYE"].ToString(), kampanyaKodu);
                                                                 
                                 // The threshold is compared with the total already taken from
                                 // stock for this code, not with the quantity being added now.
@@ -83,6 +83,7 @@ namespace TorbeLix
                                 if (stoktanAlinanMiktar >= kampanyaMiktar)
                                 {
                                     kampanyaID = int.Parse(rdr1["ID"].ToString());
+                                    uygulamaKampanyaKodu = kampanyaKodu;
                                     // Returning here leaves conn1 and the reader open; only the
                                     // fall-through path closes the connection.
                                     return kampanyaID;
@@ -540,9 +541,8 @@ namespace TorbeLix
                 iskontoKdvTutarPotansiyel = iskontoSizTutar * _float.Parse((stokBilgileri[10])) / 100;
                 iskontosuzTutarFiyat = iskontoSizTutar + iskontoKdvTutarPotansiyel;
 
-                // Subtracts the whole line's discount from the unit price, mixing a per-unit price
-                // with a line total.
-                iskontoArtiFiyat = _float.Parse(stokBilgileri[12]) - toplamIskontoTutari;
+                // Subtracts the per-unit share of the line's discount from the unit price.
+                iskontoArtiFiyat = _float.Parse(stokBilgileri[12]) - toplamIskontoTutari / _float.Parse(txtMiktar.Text);
 
                 double dolarTutar = netTutar * double.Parse(dovizBilgileri[1]);
 
@@ -561,11 +561,11 @@ namespace TorbeLix
                     }
                     else
                     {
-                        kampanyaSorula = false;
+                        kampanyaSorula = true;
                     }
 
-                    // Declining the prompt, or having no permission to intervene, throws away the
-                    // entire line entry, not just the campaign.
+                    // Declining the prompt throws away the entire line entry, not just the
+                    // campaign.
                     if (kampanyaSorula == false)
                     {
                         verileriTemizle();
