@@ -126,7 +126,7 @@ namespace TorbeLix
           {
             kdvOranText = clsStok.stokKartindanBul(kampanyaBilgileri[4], "SATISKDV");
             // An empty VAT field on the stock card is treated as 0% so the parse does not throw.
-            // The else branch has no such guard.
+            // The else branch does the same.
             kdvOrani = float.Parse(kdvOranText == "" ? "0" : kdvOranText);
           }
           else
@@ -135,7 +135,8 @@ namespace TorbeLix
             kampanyaBilgileri[2] = birimKodu;
             kampanyaBilgileri[4] = stokKodu;
             kampanyaBilgileri[6] = birimKodu;
-            kdvOrani = float.Parse(clsStok.stokKartindanBul(kampanyaBilgileri[4], "SATISKDV"));
+            kdvOranText = clsStok.stokKartindanBul(kampanyaBilgileri[4], "SATISKDV");
+            kdvOrani = float.Parse(kdvOranText == "" ? "0" : kdvOranText);
           }
 
           float aracteMiktarhangisi = stoktanKactaneAlmis(stokKodu);
@@ -512,7 +513,7 @@ namespace TorbeLix
         // The exported grand total adds the VAT after discount to the subtotal before discount.
         dr["AKTARILACAKGENELTOPLAM"] = clsFormat.altFiyatCevir(iskontosuzAraToplam + kdvToplami);
         dr["ZAMAN"] = clsIslemler.timeStamp(tarih);
-        dr["SEVKMUSTERIKODU"] = musteriKodu;
+        dr["SEVKMUSTERIKODU"] = sevkMusteriKodu;
         dr["MIKTAR2"] = miktar2;
         dr["BIRIMTIPI"] = birimTipi;
         dr["BAGLISATIRID"] = bagliSatirID;
