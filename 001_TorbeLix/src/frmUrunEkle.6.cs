@@ -161,7 +161,7 @@ namespace TorbeLix
             float miktarf = 1.0f;
             key = okutulanBarkod;
             eankod = okutulanBarkod;
-            if (okutulanBarkod != "")
+            if (okutulanBarkod.Length > 7)
             {
                 aa = key.Substring(0, 2);
                 if (aa == "20" || aa == "21" || aa == "22" || aa == "23" || aa == "24" || aa == "25" || aa == "26" || aa == "27" || aa == "28" || aa == "29")
@@ -175,7 +175,7 @@ namespace TorbeLix
                     {
                         miktar = key.Substring(7, key.Length - 7);
                     }
-                    miktarf = (float)float.Parse(miktar) / 1000;
+                    miktarf = _float.Parse(miktar) / 1000;
 
                 }
                 else
@@ -220,7 +220,7 @@ namespace TorbeLix
                         lblBireBirStokKodu2.Text = readerRead["STOKKODU"].ToString();
                         lblBireBirStokAdi2.Text = readerRead["STOKADI"].ToString();
                     }
-                    else if (ikinciOkutulanStokKodu != "" && ikinciOkutulanStokKodu != readerRead["STOKKODU"].ToString() && siraNumarasi == 2)
+                    else if (ilkOkutulanStokKodu != readerRead["STOKKODU"].ToString() && siraNumarasi == 2)
                     {
                         sorunVarMi = true;
                         txtBireBirBarkod2.Text = "";
@@ -260,7 +260,7 @@ namespace TorbeLix
                         miktar1 = float.Parse(lblBireBirMiktar1.Text);
                         miktar2 = float.Parse(lblBireBirMiktar2.Text);
                         miktarFark = miktar2 - miktar1;
-                        if (miktarFark < miktar1)
+                        if (miktarFark < 0)
                         {
                             miktarFark = miktarFark * -1;
                         }
@@ -360,7 +360,7 @@ namespace TorbeLix
             }
             if (evrakKaydedildiMi == false)
             {
-                if (MessageBox.Show("Kaydedilmiş evrak tamamen silinecektir.", "Soru", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+                if (MessageBox.Show("Kaydedilmiş evrak tamamen silinecektir.", "Soru", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                 {
                     SqlCeConnection myReadConnection = new SqlCeConnection(frmGiris.ceConnStringSirket);
                     try
