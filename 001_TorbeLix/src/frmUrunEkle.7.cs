@@ -53,10 +53,9 @@ namespace TorbeLix
           }
           else
           {
-            // When all three slots are already filled, slot 1 is overwritten with slot 3 plus the
-            // representative rate. Slot 1's old value is dropped, not added to.
+            // When all three slots are already filled, the representative rate is added to slot 3.
             double num23 = (double) _float.Parse(this.txtGenelIskontoYuzde3.Text) + num22;
-            this.txtGenelIskontoYuzde1.Text = ((float) num23).ToString();
+            this.txtGenelIskontoYuzde3.Text = ((float) num23).ToString();
           }
         }
       }
@@ -82,7 +81,7 @@ namespace TorbeLix
           else
           {
             double num23 = (double) _float.Parse(this.txtGenelIskontoYuzde3.Text) + num22;
-            this.txtGenelIskontoYuzde1.Text = ((float) num23).ToString();
+            this.txtGenelIskontoYuzde3.Text = ((float) num23).ToString();
           }
         }
       }
@@ -107,7 +106,7 @@ namespace TorbeLix
         else
         {
           double num23 = (double) _float.Parse(this.txtGenelIskontoYuzde3.Text) + num22;
-          this.txtGenelIskontoYuzde1.Text = ((float) num23).ToString();
+          this.txtGenelIskontoYuzde3.Text = ((float) num23).ToString();
         }
       }
       // The text boxes hold percentages, so 10 becomes 0.10 here.
@@ -118,17 +117,17 @@ namespace TorbeLix
       // well, so the screen shows the rate that was actually used.
       if (PlasiyerBilgileri.evrakAltiIskontoLimiti)
       {
-        if ((double) PlasiyerBilgileri.evrakAltiIsk1Limiti < (double) num11)
+        if ((double) PlasiyerBilgileri.evrakAltiIsk1Limiti / 100.0 < (double) num11)
         {
           num11 = PlasiyerBilgileri.evrakAltiIsk1Limiti / 100f;
           this.txtGenelIskontoYuzde1.Text = PlasiyerBilgileri.evrakAltiIsk1Limiti.ToString();
         }
-        if ((double) PlasiyerBilgileri.evrakAltiIsk2Limiti < (double) num12)
+        if ((double) PlasiyerBilgileri.evrakAltiIsk2Limiti / 100.0 < (double) num12)
         {
           num12 = PlasiyerBilgileri.evrakAltiIsk2Limiti / 100f;
           this.txtGenelIskontoYuzde2.Text = PlasiyerBilgileri.evrakAltiIsk2Limiti.ToString();
         }
-        if ((double) PlasiyerBilgileri.evrakAltiIsk3Limiti < (double) num13)
+        if ((double) PlasiyerBilgileri.evrakAltiIsk3Limiti / 100.0 < (double) num13)
         {
           num13 = PlasiyerBilgileri.evrakAltiIsk3Limiti / 100f;
           this.txtGenelIskontoYuzde3.Text = PlasiyerBilgileri.evrakAltiIsk3Limiti.ToString();
@@ -231,13 +230,14 @@ namespace TorbeLix
                 this.sirketSqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI=@p0 AND EVRAKSIRA=@p1 AND NORMALIADE=@p2 AND TIPI=@p3 AND EVRAKTIPI=@p4", this.evrakSeri, this.evrakSira, this.normalIade, this.alisSatisTipi, this.evrakTipi);
                 this.sirketSqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI=@p0 AND EVRAKSIRANO=@p1 AND NORMALIADE=@p2 AND EVRAKTIPI='TAHSILAT'", this.evrakSeri, this.evrakSira, this.normalIade);
               }
-              // The form closes only when every step succeeds. Any exception is swallowed, so the
-              // form stays open with whatever deletions had already run.
+              // The form closes only when every step succeeds. On any exception the user is told,
+              // and the form stays open with whatever deletions had already run.
               this.Close();
             }
             catch
             {
               ((DbConnection) sqlCeConnection).Close();
+              MessageBox.Show("Evrak silinirken hata oluştu.", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
           }
         }
