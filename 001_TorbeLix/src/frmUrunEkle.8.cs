@@ -173,10 +173,11 @@ namespace TorbeLix
             catch (SqlCeException ex)
             {
                 MessageBox.Show("Evrak Kaydedilirken teknik bir hata oluştu!" + "\n" + "Detay : " + ex.Message.ToString() + "\n" + "Hata Kodu : " + ex.NativeError.ToString());
+                return;
             }
             
             // Only invoices and waybills move vehicle stock; orders are saved without touching it.
-            // This runs even if the detail insert above failed and was only reported.
+            // This is skipped when the detail insert above failed and was reported.
             if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
             {
                 double mevcutStokMiktari = 0;
