@@ -140,9 +140,13 @@ namespace TorbeLix
                             sqlCeDataReader.Close();
                             sqlCeConnection.Close();
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             sqlCeConnection.Close();
+                            System.Windows.Forms.MessageBox.Show(ex.Message, "Hata", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                            ((System.Windows.Forms.Control) this.btnEvrakKaydet).Enabled = true;
+                            return;
                         }
                         // An empty ship-to code means the goods go to the billing customer itself.
                         if (this.musteriKodu == sevkMusteriKodu)
