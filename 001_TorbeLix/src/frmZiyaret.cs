@@ -337,9 +337,18 @@ namespace TorbeLix
             int intYeniKm = 0;
             int intOncekiKilometre = 0;
             // lblSonKm always holds a number written in Load, but txtAracKm is free input, so a
-            // blank or too-large value makes int.Parse throw here.
+            // blank or too-large value is caught here and the save stops.
             intOncekiKilometre = int.Parse(this.lblSonKm.Text);
-            intYeniKm = int.Parse(this.txtAracKm.Text);
+            try
+            {
+                intYeniKm = int.Parse(this.txtAracKm.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Geçerli Bir Km Giriniz");
+                this.txtAracKm.SelectAll();
+                return;
+            }
             // The odometer may stay equal to the last reading but never go below it.
             if (intYeniKm < intOncekiKilometre)
             {
