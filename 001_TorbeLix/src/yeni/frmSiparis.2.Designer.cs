@@ -46,6 +46,8 @@ namespace TorbeLix.yeni
                     if (d == DialogResult.Yes)
                     {
                         Cursor.Current = Cursors.WaitCursor;
+                        try
+                        {
                         WS.Service1 client = new TorbeLix.WS.Service1();
                         client.Url = frmGiris.WebServisUrlDis;
                         if (client.baglantiTesti())
@@ -56,6 +58,11 @@ namespace TorbeLix.yeni
                             client = null;
                         }
                         else MessageBox.Show("MERKEZ ILE BAGLANTI SAGLANAMADI");
+                        }
+                        catch
+                        {
+                            MessageBox.Show("Veri Sorgulanamadı");
+                        }
                         Cursor.Current = Cursors.Default;
                     }
                     else if (d == DialogResult.No)
