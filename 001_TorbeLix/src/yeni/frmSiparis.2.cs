@@ -478,8 +478,8 @@ namespace TorbeLix.yeni
             {
                 conn_sqlCeSirket.Close();
             }
-            // This runs outside the try, so at least one currency must have been loaded.
-            cmbDovizTipi.SelectedIndex = 0;
+            // This runs outside the try, and selects the first currency when one was loaded.
+            if (cmbDovizTipi.Items.Count > 0) cmbDovizTipi.SelectedIndex = 0;
         }
         private void ozelKodlariYukle()
         {
