@@ -15,10 +15,13 @@ namespace TorbeLix.yeni
         {
             string cmdText = "SELECT MUSTERIKODU, UNVAN, DOVIZTURU, VERGIDAIRESI, VERGINUMARASI, ADRES, TELEFON, OZELKOD1, ISKONTOKODU, CONVERT(NVARCHAR,CONVERT(MONEY, RISKSINIRI),1) AS RISKSINIRI, ISKONTOORANI, ISKONTOORANI2, ISKONTOORANI3, ACIKLAMA, ORTALAMAVADE FROM MUSTERI WHERE MUSTERIKODU=@musteriKodu";
             SqlCeConnection sqlConn = new SqlCeConnection(frmGiris.ceConnStringSirket);
+            SqlCeDataReader okuMusteriBilgi = null;
+            try
+            {
             sqlConn.Open();
             SqlCeCommand cmdMusteriBilgi = new SqlCeCommand(cmdText, sqlConn);
             cmdMusteriBilgi.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
-            SqlCeDataReader okuMusteriBilgi = cmdMusteriBilgi.ExecuteReader();
+            okuMusteriBilgi = cmdMusteriBilgi.ExecuteReader();
             if (okuMusteriBilgi.Read())
             {
                 this.txtMusteriKodu.Text = musteriKodu;
@@ -49,8 +52,13 @@ namespace TorbeLix.yeni
                 cariDovizTipi = dovizBilgileri[0];
                 this.cmbDovizTipi.Text = dovizBilgileri[0];
             }
-            okuMusteriBilgi.Close();
-            sqlConn.Close();
+            }
+            finally
+            {
+                if (okuMusteriBilgi != null)
+                    okuMusteriBilgi.Close();
+                sqlConn.Close();
+            }
         }
         private void musteriAdresleriDoldur(string musteriKodu)
         {
