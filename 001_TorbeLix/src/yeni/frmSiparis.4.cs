@@ -113,7 +113,8 @@ namespace TorbeLix.yeni
 			try {
 				for (int i=0; i<=barkodTipi.Length-1; i++) {
 					if (barkodTipi[i].ToString()==barkod.Substring(0,2)) {
-						sonuc=false;
+						sonuc=true;
+						break;
 					} else {
 						sonuc=false;
 					}
@@ -167,7 +168,7 @@ namespace TorbeLix.yeni
 						if (myReader.Read()) {
 							stokBilgileriniYukle(myReader["STOKKODU"].ToString());
 							birimYukle(myReader["STOKKODU"].ToString(), myReader["BIRIMADI"].ToString());
-							iskontoListele(kod, frmSiparis.musteriKodu);
+							iskontoListele(myReader["STOKKODU"].ToString(), frmSiparis.musteriKodu);
 							// An empty stock code means the item has no row in ARACSTOK for the
 							// salesman's exit depot. The reader and connection are closed before
 							// leaving, because nothing can be sold.
@@ -199,6 +200,7 @@ namespace TorbeLix.yeni
 						// Stops before discounts and quantity are set when the item is not in van
 						// stock.
 						if (stokBilgileri[0]=="") {
+							myConnection.Close();
 							return;
 						}
 						iskontoListele(kod, frmSiparis.musteriKodu);
@@ -212,6 +214,7 @@ namespace TorbeLix.yeni
 							txtMiktar.SelectAll();
 						}
 					}
+					myConnection.Close();
 				} catch {
 					myConnection.Close();
 				}
