@@ -98,7 +98,7 @@ namespace TorbeLix.yeni
                         // Only lines whose KAMPANYAID is "0" are matched, meaning lines not yet
                         // linked to a promotion. A line matches by its own stock code or by the
                         // campaign code read from its stock card.
-                        if (dtKampanyaID == "0" && (dtStokKodu == stokKodu_kampanya || dtKategoriKodu == kategoriKodu_kampanya))
+                        if (dtKampanyaID == "0" && (dtStokKodu == stokKodu_kampanya || (kategoriKodu_kampanya != "" && dtKategoriKodu == kategoriKodu_kampanya)))
                         {
                             // The promotion quantity is a minimum. With a promotion MIKTAR of 10,
                             // a line of 12 qualifies and a line of 8 does not. Both values are
@@ -109,6 +109,7 @@ namespace TorbeLix.yeni
                                 kampanyaID = int.Parse(dr["ID"].ToString());
                                 // Leaves on the first match, so later promotions are never checked
                                 // for this call.
+                                dr.Close();
                                 return kampanyaID;
                             }
                         }
@@ -121,6 +122,10 @@ namespace TorbeLix.yeni
             {
                 baglanti.Close();
                 clsSistem.sqlExceptionGoster(ex, sorgu, "Kampanya verilerini alırken hata oluştu", Name);
+            }
+            finally
+            {
+                baglanti.Close();
             }
 
             return kampanyaID;
@@ -159,7 +164,7 @@ namespace TorbeLix.yeni
                 dtRow["DOVIZTUTARI"] = (araToplam + kdvToplami) * dovizKuru;
                 dtRow["AKTARILACAKARATOPLAM"] = iskontosuzAraToplam;
                 dtRow["AKTARILACAKKDVTUTAR"] = kdvToplami;
-                dtRow["AKTARILACAKGENELTOPLAM"] = iskontosuzAraToplam + iskontosuzKdvToplami;
+                dtRow["AKTARILACAKGENELTOPLAM"] = iskontosuzAraToplam + kdvToplami;
                 dtRow["MIKTAR2"] = miktar2;
 
                 // Marks the row unchanged, so it is not reported by GetChanges as modified.
