@@ -116,8 +116,12 @@ namespace TorbeLix.yeni
                     catch
                     {
                         // If reading or deleting fails partway, the connection is still closed and
-                        // the save carries on with the rows already handled.
+                        // the save stops so old and new lines are not mixed.
                         ceConnDetayTable.Close();
+                        MessageBox.Show("Evrak kaydedilemedi!", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                        Cursor.Current = Cursors.Default;
+                        btnEvrakKaydet.Enabled = true;
+                        return;
                     }
                    
                     // An address code equal to the customer code is stored as an empty string, so
@@ -260,7 +264,7 @@ namespace TorbeLix.yeni
                         // recorded as a collection of the same grand total.
                         if (cmbOdemeTipi.Text == "NAKIT" || cmbOdemeTipi.Text == "KREDIKARTI")
                         {
-                            clsMusteri.chKaydet(musteriKodu, dtpIslemTarihi.Value, dtpVadeTarihi.Value, evrakSeri + "-" + evrakSira, cmbOdemeTipi.Text, 0, iskontoluGenelToplam, 0, faturaTipi == "A" ? "B" : "A", 1, frmGiris.plasiyerKodu, dovizBilgileri[0], float.Parse(dovizBilgileri[1]), (iskontoluGenelToplam * float.Parse(dovizBilgileri[1])), 0, 0, evrakSeri, evrakSira, "", "", 0, cmbOzelKod.Text, "", "", "", "", dtpIslemTarihi.Value, "", "", 0, "TAHSILAT", normalIade);
+                            clsMusteri.chKaydet(musteriKodu, dtpIslemTarihi.Value, dtpVadeTarihi.Value, evrakSeri + "-" + evrakSira, cmbOdemeTipi.Text, 0, iskontoluGenelToplam, 0, faturaTipi == "A" ? "B" : "A", 1, frmGiris.plasiyerKodu, dovizBilgileri[0], float.Parse(dovizBilgileri[1]), (iskontoluGenelToplam / float.Parse(dovizBilgileri[1])), 0, 0, evrakSeri, evrakSira, "", "", 0, cmbOzelKod.Text, "", "", "", "", dtpIslemTarihi.Value, "", "", 0, "TAHSILAT", normalIade);
                         }
                     }
                     else
@@ -322,9 +326,9 @@ namespace TorbeLix.yeni
                     String anaDovizCinsi = anaDovizTipi;
                     string[] kampanyaBilgileri = kampanyaBilgileriniYukle(id);
                     string stokghGcTipi = tipi == "ALIS" ? "GIRIS" : "CIKIS";
-                    // Unlike the save method, this line is not guarded. With no address selected,
-                    // SelectedIndex is -1 and the indexer throws.
-                    string musteriAdresKodu = ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value1;
+                    // As in the save method, the customer's own code is used when no address is
+                    // selected.
+                    string musteriAdresKodu = this.cmbAdresler.SelectedIndex >= 0 ? ((MyComboItem)this.cmbAdresler.Items[this.cmbAdresler.SelectedIndex]).Value1 : musteriKodu;
 
                     float stokMiktari, iadeFiyati;
                     float stokAcialisFiyati, stokAcialisFiyati2;
@@ -350,7 +354,8 @@ namespace TorbeLix.yeni
                         kampanyaBilgileri[4] = stokKodu;
                         kampanyaBilgileri[6] = birimKodu;
 
-                        kampanyaKdvOrani = float.Parse(clsStok.stokKartindanBul(kampanyaBilgileri[4], "SATISKDV"));
+                        kampanyaKdvOranStr = clsStok.stokKartindanBul(kampanyaBilgileri[4], "SATISKDV");
+                        kampanyaKdvOrani = float.Parse(kampanyaKdvOranStr == "" ? "0" : kampanyaKdvOranStr);
                     }
 
                     // The gift quantity is the number of whole thresholds reached times the
