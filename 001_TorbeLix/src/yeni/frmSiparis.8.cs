@@ -41,7 +41,7 @@ namespace TorbeLix.yeni
                     mID = MessageBoxDefaultButton.Button1;
                 }
 				
-				if(Single.Parse(txtTahsilatTutar.Text) > 0)
+				if(tutarOku(txtTahsilatTutar.Text) > 0)
 				{
 					// Cheques and promissory notes always ask for confirmation of their term, with
 					// the overrun text appended when there is one. The other payment types only
@@ -280,6 +280,7 @@ namespace TorbeLix.yeni
                         catch
                         {
                             stokAracHesapla.Close();
+                            MessageBox.Show("Evrak silinirken hata oluştu! Evrak tamamen silinemedi.", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                         }
                     }
                 }
@@ -299,6 +300,18 @@ namespace TorbeLix.yeni
                 }
             }
 		}
+
+        private static Single tutarOku(string metin)
+        {
+            try
+            {
+                return Single.Parse(metin);
+            }
+            catch
+            {
+                return 0;
+            }
+        }
 
         private static void parametreliSqlCalistir(string sql, params string[] degerler)
         {
