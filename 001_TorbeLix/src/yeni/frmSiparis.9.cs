@@ -413,7 +413,7 @@ namespace TorbeLix.yeni
                             // Only BEDELSIZ campaigns are shown, and only the first matching row
                             // of each query.
                             cmdSorgu = new System.Data.SqlServerCe.SqlCeCommand("SELECT * FROM KAMPANYALAR WHERE KAMPANYATIPI='BEDELSIZ' AND (KAMPANYAKODU=@kosulKodu OR STOKKODUURUN=@stokKodu)", ceConn);
-                            sorguParametresiEkle(cmdSorgu, "@kosulKodu", kosulKodu);
+                            sorguParametresiEkle(cmdSorgu, "@kosulKodu", kampKod);
                             sorguParametresiEkle(cmdSorgu, "@stokKodu", stokKodu);
                             dr = cmdSorgu.ExecuteReader();
                             if (dr.Read())
