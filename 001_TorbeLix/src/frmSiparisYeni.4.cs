@@ -77,9 +77,9 @@ namespace TorbeLix
                 if (!fiyatlistesindeVarMi)
                 {
 
-                    // This second try drops the special code and payment type filters. It has no
-                    // ORDER BY, so when several rows match, which one TOP(1) returns is not fixed.
-                    sqlcum = "SELECT TOP(1) SF.* FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B WHERE SF.STOKKODU=B.STOKKODU AND B.BIRIMKODU=SF.BIRIMLER AND " + stokBilgi + " AND SF.BIRIMLER=@birimKodu" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi";
+                    // This second try drops the special code and payment type filters. As in the
+                    // first try, a row for this customer is taken before the general '0' row.
+                    sqlcum = "SELECT TOP(1) SF.* FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B WHERE SF.STOKKODU=B.STOKKODU AND B.BIRIMKODU=SF.BIRIMLER AND " + stokBilgi + " AND SF.BIRIMLER=@birimKodu" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi ORDER BY SF.MUSTERIKODU DESC";
                     try
                     {
                         komut = new SqlCeCommand(sqlcum, baglanti);
@@ -107,7 +107,7 @@ namespace TorbeLix
                             // (STOKSEVIYESIBIRIMI). It is keyed by stokKodu2 from the selected
                             // unit item, never by barcode, and it also accepts rows with an empty
                             // OZELKOD.
-                            sqlcum = "SELECT TOP(1) SF.*,S.STOKSEVIYESIBIRIMI FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B,ARACSTOK S WHERE S.STOKKODU=B.STOKKODU AND S.STOKSEVIYESIBIRIMI=B.BIRIMKODU AND SF.STOKKODU=S.STOKKODU AND SF.STOKKODU=B.STOKKODU AND SF.STOKKODU=@stokKodu2" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi" + " AND (SF.OZELKOD='' OR SF.OZELKOD=@ozelKod)";
+                            sqlcum = "SELECT TOP(1) SF.*,S.STOKSEVIYESIBIRIMI FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B,ARACSTOK S WHERE S.STOKKODU=B.STOKKODU AND S.STOKSEVIYESIBIRIMI=B.BIRIMKODU AND SF.STOKKODU=S.STOKKODU AND SF.STOKKODU=B.STOKKODU AND SF.STOKKODU=@stokKodu2" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi" + " AND (SF.OZELKOD='' OR SF.OZELKOD=@ozelKod) ORDER BY SF.MUSTERIKODU DESC";
 
                             try
                             {

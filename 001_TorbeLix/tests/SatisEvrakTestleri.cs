@@ -150,13 +150,13 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(f, "btnEvrakGonder_Click");
             });
 
-            // S001: 4 x 25 less 10%; S003: 2 x 30 less the 5% listed for it; S006: 1.250 kg from the
+            // S001: 4 x 23.5 (C001's own price before the general 25) less 10%; S003: 2 x 30 less the 5% listed for it; S006: 1.250 kg from the
             // weighed barcode x 200 less the same 5% listed for its category; all with 8% VAT; then
             // 5% off the document.
-            Assert.Equal(new[] { "415.2600", "394.4970" }, toplam);
-            Assert.Equal("394.497 ACIK 1", Oku("SELECT GENELTOPLAM||' '||ODEMETIPI||' '||AKTARILDI FROM FATURAMASTER WHERE MUSTERIKODU='C001' AND NORMALIADE='NORMAL'"));
-            Assert.Equal("S001 4.0 97.2;S003 2.0 61.56;S006 1.25 256.5", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||GENELTOPLAM,';') FROM (SELECT * FROM STOKHAR ORDER BY STOKKODU)"));
-            Assert.Equal("394.497", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
+            Assert.Equal(new[] { "409.4280", "388.9566" }, toplam);
+            Assert.Equal("388.9566 ACIK 1", Oku("SELECT GENELTOPLAM||' '||ODEMETIPI||' '||AKTARILDI FROM FATURAMASTER WHERE MUSTERIKODU='C001' AND NORMALIADE='NORMAL'"));
+            Assert.Equal("S001 4.0 91.37;S003 2.0 61.56;S006 1.25 256.5", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||GENELTOPLAM,';') FROM (SELECT * FROM STOKHAR ORDER BY STOKKODU)"));
+            Assert.Equal("388.9566", Oku("SELECT BORC FROM CARIHAREKETLER WHERE EVRAKTIPI='FATURA' AND MUSTERIKODU='C001'"));
             Assert.Equal("48.0 68.0 76.0 18.75", Oku("SELECT GROUP_CONCAT(MIKTAR,' ') FROM (SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU IN ('S001','S003','S004','S006') ORDER BY STOKKODU)"));
         }
 
@@ -171,9 +171,9 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(f, "btnEvrakKaydet_Click");
             });
 
-            // K1: 10 COLA bought, 2 MADEN SUYU free (100% off).
+            // K1: 10 COLA bought at C001's own 23.5, 2 MADEN SUYU free (100% off).
             Assert.Contains(MesajKutusu.Metinler, m => m.Contains("MADEN SUYU 200 ML URUNUNDEN 2"));
-            Assert.Equal("S001 10.0 -1 270.0;S002 2.0 1 0.0", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||KAMPANYAID||' '||GENELTOPLAM,';') FROM (SELECT * FROM SIPARISDETAY ORDER BY STOKKODU)"));
+            Assert.Equal("S001 10.0 -1 253.8;S002 2.0 1 0.0", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR||' '||KAMPANYAID||' '||GENELTOPLAM,';') FROM (SELECT * FROM SIPARISDETAY ORDER BY STOKKODU)"));
             Assert.Equal("1 0", Oku("SELECT (SELECT COUNT(*) FROM SIPARISMASTER)||' '||(SELECT COUNT(*) FROM FATURAMASTER)"));
             Assert.Equal("52", Oku("SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01'"));
         }
