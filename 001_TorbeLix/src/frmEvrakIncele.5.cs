@@ -84,9 +84,9 @@ namespace TorbeLix
 			// Encoding.Default is the device's ANSI code page, so non-ASCII letters in names and
 			// addresses are written in that code page.
 			TextWriter textWriter = new StreamWriter(dosyaYolu, false, System.Text.Encoding.Default);
-			// Only ADP400 and ARGOX3230B reach the two layouts below. Inside, Dutch is checked
-			// first and Turkish ADP400 second, so any other case writes no body.
-			if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ADP400 || PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B)
+			// Only ADP400 and Dutch ARGOX3230B reach the two layouts below (other Argox cases go further down).
+			// Inside, Dutch is checked first and Turkish ADP400 second, so any other case writes no body.
+			if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ADP400 || (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B && PlasiyerBilgileri.dil == PlasiyerBilgileri.dilSecenekleri.NL))
 			{
 				// This is the Dutch layout at 32 columns. Its query, unlike the others, does not
 				// filter on the document series and number, so it lists every collection entered
@@ -110,7 +110,7 @@ namespace TorbeLix
 					// A null customer code is sent as an empty string, so the query still runs and
 					// returns no rows instead of binding null.
 					sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
-					float toplamTutar = 0f;
+					double toplamTutar = 0.0;
 					SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 					textWriter.WriteLine("--------------------------------");
 					textWriter.WriteLine("BETALING                   TOTAL");
@@ -121,10 +121,10 @@ namespace TorbeLix
 						// are replaced with Dutch words. "KREDIKARTI" (10) becomes "PINBETALING"
 						// (11), which pushes the amount column one place to the right on that row.
 						textWriter.WriteLine(this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10).Replace("NAKIT", "CONTANT").Replace("KREDIKARTI", "PINBETALING").Replace("CEK", "PERBANK") + "            " + this.clsYazdir.soldanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10));
-						// The total is summed from the same text that is printed. float.Parse and
+						// The total is summed from the same text that is printed. double.Parse and
 						// ToString both use the current culture, so the decimal separator
 						// round-trips.
-						toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+						toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 					}
 					sqlCeDataReader.Close();
 					sqlCeConnection.Close();
@@ -153,7 +153,7 @@ namespace TorbeLix
 					sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 					sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 					sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
-					float toplamTutar = 0f;
+					double toplamTutar = 0.0;
 					SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 					int satirSayisi = 0;
 					while (sqlCeDataReader.Read())
@@ -170,7 +170,7 @@ namespace TorbeLix
 							textWriter.WriteLine(this.bosluk(32));
 						}
 						textWriter.WriteLine(this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10) + this.bosluk(10) + this.clsYazdir.soldanOkuSagaDayali(sqlCeDataReader["CEKNO"].ToString(), 25) + this.clsYazdir.soldanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10));
-						toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+						toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 						satirSayisi++;
 					}
 					sqlCeDataReader.Close();
@@ -213,7 +213,7 @@ namespace TorbeLix
 				SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO,CH.EVRAKSERI,CH.EVRAKSIRANO FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.FATURAEVRAKSERI=@evrakSeri AND CH.FATURAEVRAKSIRA=@evrakSira", sqlCeConnection);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
-				float toplamTutar = 0f;
+				double toplamTutar = 0.0;
 				SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 				textWriter.WriteLine("===================================================================================");
 				textWriter.WriteLine("TIPI                 TUTAR        BANKA           CEKNO          FISNUMARASI       ");
@@ -221,7 +221,7 @@ namespace TorbeLix
 				while (sqlCeDataReader.Read())
 				{
 					textWriter.WriteLine(" " + this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10) + "     " + TorbeLix.clsYazdir.sagdanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10) + "       " + this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["BANKA"].ToString(), 10) + "        " + TorbeLix.clsYazdir.sagdanOkuSagaDayali(sqlCeDataReader["CEKNO"].ToString(), 10) + "      " + this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["EVRAKSERI"].ToString() + "-" + sqlCeDataReader["EVRAKSIRANO"].ToString(), 10));
-					toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+					toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 				}
 				sqlCeDataReader.Close();
 				sqlCeConnection.Close();
@@ -255,7 +255,7 @@ namespace TorbeLix
 				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
-				float toplamTutar = 0f;
+				double toplamTutar = 0.0;
 				SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 				int satirSayisi = 0;
 				while (sqlCeDataReader.Read())
@@ -269,7 +269,7 @@ namespace TorbeLix
 						textWriter.WriteLine(this.bosluk(genislik));
 					}
 					textWriter.WriteLine(this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10) + this.bosluk(2) + this.clsYazdir.soldanOkuSagaDayali(sqlCeDataReader["CEKNO"].ToString(), 10) + this.clsYazdir.soldanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10));
-					toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+					toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 					satirSayisi++;
 				}
 				sqlCeDataReader.Close();
@@ -311,7 +311,7 @@ namespace TorbeLix
 				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
-				float toplamTutar = 0f;
+				double toplamTutar = 0.0;
 				SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 				int satirSayisi = 0;
 				while (sqlCeDataReader.Read())
@@ -325,7 +325,7 @@ namespace TorbeLix
 						textWriter.WriteLine(this.bosluk(genislik));
 					}
 					textWriter.WriteLine(this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10) + this.bosluk(2) + this.clsYazdir.soldanOkuSagaDayali(sqlCeDataReader["CEKNO"].ToString(), 10) + this.clsYazdir.soldanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10));
-					toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+					toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 					satirSayisi++;
 				}
 				sqlCeDataReader.Close();
@@ -369,7 +369,7 @@ namespace TorbeLix
 				sqlCeCommand.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
-				float toplamTutar = 0f;
+				double toplamTutar = 0.0;
 				SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 				int satirSayisi = 0;
 				while (sqlCeDataReader.Read())
@@ -385,7 +385,7 @@ namespace TorbeLix
 						textWriter.WriteLine(this.bosluk(genislik));
 					}
 					textWriter.WriteLine(this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10) + this.bosluk(1) + this.clsYazdir.soldanOkuSagaDayali(sqlCeDataReader["CEKNO"].ToString(), 10) + this.clsYazdir.soldanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10));
-					toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+					toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 					satirSayisi++;
 				}
 				sqlCeDataReader.Close();
@@ -421,7 +421,7 @@ namespace TorbeLix
 				SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT CH.MUSTERIKODU, M.UNVAN, CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI,CH.BANKA,CH.SUBE,CH.CEKNO,CH.EVRAKSERI,CH.EVRAKSIRANO,CH.VADETARIHI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' AND CH.FATURAEVRAKSERI=@evrakSeri AND CH.FATURAEVRAKSIRA=@evrakSira", sqlCeConnection);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSeri", this.txtEvrakSeri.Text);
 				sqlCeCommand.Parameters.AddWithValue("@evrakSira", this.txtEvrakSira.Text);
-				float toplamTutar = 0f;
+				double toplamTutar = 0.0;
 				SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
 				textWriter.WriteLine(" Tahsil edilen yekun ve detayları asagidaki gibidir.");
 				textWriter.WriteLine(" ===================================================================================");
@@ -432,7 +432,7 @@ namespace TorbeLix
 					// A null due date formats as an empty string, so the column is left blank and
 					// padded to 11.
 					textWriter.WriteLine(" " + this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["ACIKLAMA"].ToString(), 10) + " " + TorbeLix.clsYazdir.sagdanOkuSagaDayali(this.clsYazdir.sayiCevir(sqlCeDataReader["TOPLAM"].ToString(), 2), 10) + "   " + this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["BANKA"].ToString(), 10) + TorbeLix.clsYazdir.sagdanOkuSagaDayali(sqlCeDataReader["CEKNO"].ToString(), 10) + " " + this.clsYazdir.soldanOkuSolaDayali(sqlCeDataReader["SUBE"].ToString(), 10) + " " + this.clsYazdir.soldanOkuSolaDayali(string.Format("{0:dd/MM/yyyy}", sqlCeDataReader["VADETARIHI"]), 11));
-					toplamTutar += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+					toplamTutar += double.Parse(sqlCeDataReader["TOPLAM"].ToString());
 				}
 				sqlCeDataReader.Close();
 				sqlCeConnection.Close();
