@@ -707,12 +707,12 @@ namespace TorbeLix
                     "CH.ACIKLAMA,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' " +
                     "AND CH.MUSTERIKODU=@musteriKodu AND CH.TARIH='" + String.Format("{0:yyyy-MM-dd}", DateTime.Today) + "'", conn);
                     cmd.Parameters.AddWithValue("@musteriKodu", musteriKodu);
-                    float toplamTahsilat = 0;
+                    double toplamTahsilat = 0;
                     dr = cmd.ExecuteReader();
                     while (dr.Read())
                     {
                         writer.WriteLine(" " + (dr["ACIKLAMA"].ToString() + bosluk(10)).Substring(0, 10) + " " + (bosluk(10 - dr["TOPLAM"].ToString().Length) + dr["TOPLAM"].ToString()).Substring(0, 10));
-                        toplamTahsilat += float.Parse(dr["TOPLAM"].ToString());
+                        toplamTahsilat += double.Parse(dr["TOPLAM"].ToString());
                     }
                     dr.Close();
                     conn.Close();
@@ -759,13 +759,13 @@ namespace TorbeLix
                     "CH.ACIKLAMA, CH.ACIKLAMA2,CH.ALACAK AS TOPLAM,CH.KAYITZAMANI FROM CARIHAREKETLER CH, MUSTERI M WHERE CH.MUSTERIKODU=M.MUSTERIKODU AND CH.GELENMI<>'E' AND EVRAKTIPI='TAHSILAT' AND CH.HAREKETTURU='A' " +
                     "AND CH.MUSTERIKODU=@musteriKodu AND CH.TARIH='" + String.Format("{0:yyyy-MM-dd}", DateTime.Today) + "'", conn);
                     cmd.Parameters.AddWithValue("@musteriKodu", musteriKodu);
-                    float toplamTahsilat = 0;
+                    double toplamTahsilat = 0;
                     dr = cmd.ExecuteReader();
                     while (dr.Read())
                     {
                         writer.WriteLine(" " + (dr["ACIKLAMA"].ToString() + bosluk(10)).Substring(0, 10) + "      " + (dr["ACIKLAMA2"].ToString() + bosluk(30)).Substring(0, 30) + "      " + (bosluk(15 - dr["TOPLAM"].ToString().Length) + dr["TOPLAM"].ToString()).Substring(0, 15));
 
-                        toplamTahsilat += float.Parse(dr["TOPLAM"].ToString());
+                        toplamTahsilat += double.Parse(dr["TOPLAM"].ToString());
                     }
                     dr.Close();
                     conn.Close();
