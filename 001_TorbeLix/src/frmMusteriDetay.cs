@@ -1079,10 +1079,10 @@ namespace TorbeLix
                 while (reader.Read())
                 {
                     // ALACAK and BORC arrive as text formatted by CONVERT style 1, with thousands
-                    // separators, and are parsed back with the device culture. Any parse failure
+                    // separators, and are parsed back with the invariant culture. Any parse failure
                     // lands in the catch, which leaves the list cleared and shows no totals.
-                    num += float.Parse(reader["ALACAK"].ToString());
-                    num2 += float.Parse(reader["BORC"].ToString());
+                    num += float.Parse(reader["ALACAK"].ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
+                    num2 += float.Parse(reader["BORC"].ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                     var item = new ListViewItem
                     {
                         Text = reader["EVRAKSERI"].ToString()
