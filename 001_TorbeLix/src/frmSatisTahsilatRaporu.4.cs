@@ -89,6 +89,7 @@ namespace TorbeLix
                         (objRd["USTBIRIMKODU"].ToString() + bosluk(6)).Substring(0,6));
                 }
                 objRd.Close();
+                objConn.Close();
                 tw.WriteLine (bosluk(60));
                 // The trailing blank lines leave blank paper after the last printed line.
                 tw.WriteLine (bosluk(60));
