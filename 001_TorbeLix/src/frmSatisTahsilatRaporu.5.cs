@@ -72,6 +72,7 @@ namespace TorbeLix
                     tw.WriteLine(" " + (yDrRaporOku["STOKKODU"].ToString() + bosluk(7)).Substring(0, 7) + " " + (yDrRaporOku["STOKADI"].ToString() + bosluk(0x11)).Substring(0, 0x11) + " " + (bosluk(8 - yDrRaporOku["YUKLENEN"].ToString().Length) + yDrRaporOku["YUKLENEN"].ToString()).Substring(0, 8) + " " + (bosluk(8 - yDrRaporOku["SATILAN"].ToString().Length) + yDrRaporOku["SATILAN"].ToString()).Substring(0, 8) + " " + (bosluk(8 - yDrRaporOku["KALAN"].ToString().Length) + yDrRaporOku["KALAN"].ToString()).Substring(0, 8) + " " + (yDrRaporOku["USTBIRIMKODU"].ToString() + bosluk(6)).Substring(0, 6));
                 }
                 yDrRaporOku.Close();
+                yTcDBEDonemi.Close();
                 tw.WriteLine(bosluk(60));
                 tw.WriteLine(bosluk(60));
                 tw.WriteLine(bosluk(60));
