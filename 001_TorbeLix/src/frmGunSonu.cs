@@ -1229,6 +1229,7 @@ namespace TorbeLix
                     }));
                 }
                 sqlCeDataReader.Close();
+                sqlCeConnection.Close();
                 textWriter.WriteLine(this.bosluk(60));
                 textWriter.WriteLine(this.bosluk(60));
                 textWriter.WriteLine(this.bosluk(60));
@@ -1541,6 +1542,7 @@ namespace TorbeLix
                     }));
                 }
                 sqlCeDataReader.Close();
+                sqlCeConnection.Close();
                 textWriter.WriteLine(this.bosluk(60));
                 textWriter.WriteLine(this.bosluk(60));
                 textWriter.WriteLine(this.bosluk(60));
@@ -1841,6 +1843,7 @@ namespace TorbeLix
                     }));
                 }
                 sqlCeDataReader.Close();
+                sqlCeConnection.Close();
                 textWriter.WriteLine(this.bosluk(47));
                 textWriter.WriteLine(this.bosluk(47));
                 textWriter.WriteLine(this.bosluk(47));
