@@ -684,6 +684,7 @@ namespace TorbeLix
                     sayi += "0000";
                     // Parsing the integer part drops leading zeros, so "007" becomes "7".
                     sayiVirgulOncesi = float.Parse(sayi.Substring(0, virgulindexi)).ToString();//Başa kaç tane 0sa siler0 100 olur
+                    if (sayi.StartsWith("-") && !sayiVirgulOncesi.StartsWith("-")) sayiVirgulOncesi = "-" + sayiVirgulOncesi;
                     sayiningPlusBes = sayi.Length - sayiVirgulOncesi.Length - 1;
                     if (sayiningPlusBes <= uzunluk)
                     {
@@ -742,6 +743,7 @@ namespace TorbeLix
                 {
                     sayi += "0000";
                     sayiVirgulOncesi = float.Parse(sayi.Substring(0, virgulindexi)).ToString();//Başa kaç tane 0sa siler0 100 olur
+                    if (sayi.StartsWith("-") && !sayiVirgulOncesi.StartsWith("-")) sayiVirgulOncesi = "-" + sayiVirgulOncesi;
                     sayiningPlusBes = sayi.Length - sayiVirgulOncesi.Length - 1;
                     if (sayiningPlusBes <= uzunluk)
                     {
