@@ -443,7 +443,7 @@ namespace TorbeLix
                 {
                     odemesekli = MessageBoxDefaultButton.Button1;
                 }
-                if (float.Parse(this.txtTahsilatTutar.Text) > 0)
+                if (_float.Parse(this.txtTahsilatTutar.Text) > 0)
                 {
                     //çek veya senet ise tahsilatın vadesi vade tarihinin fisletarihinden fazlalığı ile msgbox ile onay balanacak
                     if (this.cmbTahsilatTipi.Text == "CEK" || this.cmbTahsilatTipi.Text == "SENET")
