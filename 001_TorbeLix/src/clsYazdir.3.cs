@@ -109,9 +109,6 @@ namespace TorbeLix
                         {
                             yazici.Close();
                         }
-                        // Set true whenever the file has lines, whether or not Open succeeded
-                        // above.
-                        hatasiz = true;
                     }
                 }
                 catch (Exception)
