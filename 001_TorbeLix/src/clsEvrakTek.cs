@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -1050,8 +1051,8 @@ namespace TorbeLix
             string sqlYuklenenMiktarTers = "";
             if (evrakTipi == "DEPOTRANSFER")
             {
-                sqlYuklenenMiktar = ",YUKLENENMIKTAR=(YUKLENENMIKTAR+" + eklenenMiktar + ")";
-                sqlYuklenenMiktarTers = ",YUKLENENMIKTAR=(YUKLENENMIKTAR-" + eklenenMiktar + ")";
+                sqlYuklenenMiktar = ",YUKLENENMIKTAR=(YUKLENENMIKTAR+" + eklenenMiktar.ToString(CultureInfo.InvariantCulture) + ")";
+                sqlYuklenenMiktarTers = ",YUKLENENMIKTAR=(YUKLENENMIKTAR-" + eklenenMiktar.ToString(CultureInfo.InvariantCulture) + ")";
             }
 
             SqlCeConnection conn = new SqlCeConnection(frmGiris.ceConnStringSirket);
@@ -1062,32 +1063,32 @@ namespace TorbeLix
                 {
                     if (normalIade == "NORMAL" && alisSatisTipi == "SATIS")
                     {
-                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar + ")" + sqlYuklenenMiktarTers + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar.ToString(CultureInfo.InvariantCulture) + ")" + sqlYuklenenMiktarTers + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                     }
                     else if (normalIade == "NORMAL" && alisSatisTipi == "ALIS")
                     {
-                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar + ") " + sqlYuklenenMiktar + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar.ToString(CultureInfo.InvariantCulture) + ") " + sqlYuklenenMiktar + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                     }
                     else if (normalIade == "IADE" && alisSatisTipi == "SATIS")
                     {
                         if (bireBirmi == "0")
                         {
-                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                         else
                         {
-                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR-" + birebirMiktar + "),IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar + "),BIREBIR=(BIREBIR-" + birebirMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR-" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + "),IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + "),BIREBIR=(BIREBIR-" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                     }
                     else if (normalIade == "IADE" && alisSatisTipi == "ALIS")
                     {
                         if (bireBirmi == "0")
                         {
-                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                         else
                         {
-                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR-" + birebirMiktar + "),IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar + "),BIREBIR=(BIREBIR+" + birebirMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR-" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + "),IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + "),BIREBIR=(BIREBIR+" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                     }
                 }
@@ -1095,32 +1096,32 @@ namespace TorbeLix
                 {
                     if (normalIade == "NORMAL" && alisSatisTipi == "SATIS")
                     {
-                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar + ")" + sqlYuklenenMiktarTers + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar.ToString(CultureInfo.InvariantCulture) + ")" + sqlYuklenenMiktarTers + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                     }
                     else if (normalIade == "NORMAL" && alisSatisTipi == "ALIS")
                     {
-                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar + ") " + sqlYuklenenMiktar + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                        sql = "UPDATE ARACSTOK SET MIKTAR=(" + aractakiMiktar.ToString(CultureInfo.InvariantCulture) + ") " + sqlYuklenenMiktar + " WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                     }
                     else if (normalIade == "IADE" && alisSatisTipi == "SATIS")
                     {
                         if (bireBirmi == "0")
                         {
-                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                         else
                         {
-                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR+" + birebirMiktar + "),IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar + "),BIREBIR=(BIREBIR+" + birebirMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR+" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + "),IADEMIKTAR=(IADEMIKTAR+" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + "),BIREBIR=(BIREBIR+" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                     }
                     else if (normalIade == "IADE" && alisSatisTipi == "ALIS")
                     {
                         if (bireBirmi == "0")
                         {
-                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                         else
                         {
-                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR+" + birebirMiktar + "),IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar + "),BIREBIR=(BIREBIR-" + birebirMiktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                            sql = "UPDATE ARACSTOK SET MIKTAR=(MIKTAR+" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + "),IADEMIKTAR=(IADEMIKTAR-" + iadeMiktar.ToString(CultureInfo.InvariantCulture) + "),BIREBIR=(BIREBIR-" + birebirMiktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                         }
                     }
                 }
@@ -1145,11 +1146,11 @@ namespace TorbeLix
                 string sql = "";
                 if (bireBirmi == "0")
                 {
-                    sql = "UPDATE ARACSTOK SET MIKTAR='" + miktar + "' WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                    sql = "UPDATE ARACSTOK SET MIKTAR='" + miktar.ToString(CultureInfo.InvariantCulture) + "' WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                 }
                 else
                 {
-                    sql = "UPDATE ARACSTOK SET BIREBIR=(BIREBIR+" + miktar + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
+                    sql = "UPDATE ARACSTOK SET BIREBIR=(BIREBIR+" + miktar.ToString(CultureInfo.InvariantCulture) + ") WHERE STOKKODU='" + stokKodu + "' AND DEPOKODU='" + depoKodu + "'";
                 }
                 SqlCeCommand cmd = new SqlCeCommand(sql, conn);
                 cmd.ExecuteNonQuery();
