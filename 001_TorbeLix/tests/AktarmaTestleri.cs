@@ -159,6 +159,10 @@ namespace TorbeLix.Tests
             Ekran.Tikla(Hazirla(), "btnParametreCek_Click");
             TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO SIPARISMASTER (EVRAKSERI,EVRAKSIRA,AKTARILDI,EVRAKTIPI) VALUES ('DT','1',1,'SIPARIS')");
             TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO SIPARISMASTER (EVRAKSERI,EVRAKSIRA,AKTARILDI,EVRAKTIPI) VALUES ('DT','2',0,'SIPARIS')");
+            // The "transferred only" box unticked on an earlier opening is ticked again, and so in force.
+            frmDbTemizleme onceki = new frmDbTemizleme();
+            Ekran.Kontrol<CheckBox>(onceki, "chkAktarmaDurumu").Checked = false;
+            Ekran.Tikla(onceki, "checkBox1_CheckStateChanged");
             frmDbTemizleme temizleme = new frmDbTemizleme();
             TextBox sifre = Ekran.Kontrol<TextBox>(temizleme, "txtSifre");
             Button siparisSil = Ekran.Kontrol<Button>(temizleme, "btnSiparisSifirla");

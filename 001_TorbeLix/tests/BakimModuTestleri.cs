@@ -95,7 +95,7 @@ namespace TorbeLix.Tests
             Ekran.Tikla(bakim, "btnSorguCalistir_Click");
             Assert.Equal("x", izgara[0, 0]);
 
-            // A command fills no table, so it runs again through the fallback: on the Norvelia database, not the company's.
+            // A command fills no table: it runs once, on the Norvelia database, not the company's, and is confirmed.
             Ekran.Kontrol<RadioButton>(bakim, "rbSirket").Checked = false;
             Ekran.Kontrol<RadioButton>(bakim, "rbNorvelia").Checked = true;
             Ekran.Kontrol<TextBox>(bakim, "txtSorgu").Text = "DELETE FROM NOTLAR";
@@ -103,6 +103,9 @@ namespace TorbeLix.Tests
             Assert.Equal(0, Say(frmGiris.ceConnStringNorvelia, "SELECT COUNT(*) FROM NOTLAR"));
             Assert.Equal(1, Say(frmGiris.ceConnStringSirket, "SELECT COUNT(*) FROM NOTLAR"));
             Assert.Contains("İşlem Yapıldı.", MesajKutusu.Metinler);
+            Ekran.Kontrol<TextBox>(bakim, "txtSorgu").Text = "INSERT INTO NOTLAR (NOT1) VALUES ('y')";
+            Ekran.Tikla(bakim, "btnSorguCalistir_Click");
+            Assert.Equal(1, Say(frmGiris.ceConnStringNorvelia, "SELECT COUNT(*) FROM NOTLAR"));
         }
 
         [Fact]

@@ -274,6 +274,17 @@ namespace TorbeLix.Tests
             Ekran.Tikla(adresle, "btnKaydet_Click");
             Assert.Equal(5, Say("SELECT MIKTAR FROM ADRESYERLESIM WHERE STOKKODU='S003' AND ADRESKODU='A-01-01' AND DEPOKODU='D01' AND TIPI='ADRESLEME' AND EVRAKSERI='A'"));
             Assert.Single(Ekran.Kontrol<ListView>(adresle, "lvListeAdresler").Items.Cast<ListViewItem>());
+
+            // The same stock and address under a second document is stored, and added to, as its own row.
+            foreach (string miktar in new[] { "3", "2" })
+            {
+                Ekran.Kontrol<TextBox>(adresle, "txtEvrakSira").Text = "9";
+                Enter(adresle, "txtBarkod", "8690000003001");
+                Ekran.Kontrol<TextBox>(adresle, "txtAdres").Text = "A-01-01";
+                Ekran.Kontrol<TextBox>(adresle, "txtMiktar").Text = miktar;
+                Ekran.Tikla(adresle, "btnKaydet_Click");
+            }
+            Assert.Equal(5, Say("SELECT MIKTAR FROM ADRESYERLESIM WHERE STOKKODU='S003' AND EVRAKSIRA='9'"));
         }
 
         [Fact]

@@ -161,6 +161,27 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void TartiliBarkoddanSonraAdParcasiylaArananUrunlerBulunur()
+        {
+            Hazirla();
+            Evrak(MusteriSec("C001"), "btnSatisYap_Click", f =>
+            {
+                Ekran.Kontrol<CheckBox>(f, "chkSadeceAdiIleBaslayanAra").Checked = false;
+                Satir(f, "2700006012500", null, null);
+                Satir(f, "SUTLU", "2", null);
+                Satir(f, "200 ML", "3", null);
+                // An emptied quantity box with Enter is no crash.
+                Ekran.Kontrol<TextBox>(f, "txtMiktar").Text = "";
+                Ekran.Tus(f, "txtMiktar_KeyDown", Keys.Enter);
+                Toplamlar(f);
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+            });
+
+            // A weighed barcode, then a name part, then a name part starting with 20: each finds its product.
+            Assert.Equal("S002 3.0;S003 2.0;S006 1.25", Oku("SELECT GROUP_CONCAT(STOKKODU||' '||MIKTAR,';') FROM (SELECT * FROM STOKHAR ORDER BY STOKKODU)"));
+        }
+
+        [Fact]
         public void SiparisteBedelsizKampanyaUygulanirSiparisTablolarinaYazilir()
         {
             Hazirla();

@@ -29,6 +29,12 @@ namespace TorbeLix.Tests
             typeof(frmGiris).GetMethod("acilisEkraniniAc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(giris, null);
             frmAcilis acilis = Application.OpenForms.OfType<frmAcilis>().Single();
             TextBox km = Ekran.Kontrol<TextBox>(acilis, "txtAracKm");
+            // With no GPS position, "Git" leaves the screen open; an emptied km box is refused.
+            Ekran.Tikla(acilis, "btnGit_Click");
+            Assert.False(acilis.IsDisposed);
+            km.Text = "";
+            Ekran.Tikla(acilis, "btnKaydet_Click");
+            Assert.Contains("Km Değeri Geçersiz", MesajKutusu.Metinler);
             km.Text = "1000";
             Ekran.Tikla(acilis, "btnKaydet_Click");
             Assert.Contains("Yeni Km Son Km Den Küçük Olamaz", MesajKutusu.Metinler);
