@@ -112,11 +112,12 @@ namespace TorbeLix
 
 
             int kayitSayisi;
+            bool aktarimHatasi = false;
             do
             {
                 kayitSayisi = AktarilmamisKayitSayisi(evrakDetay);
 
-                for (int i = 0; i < (Math.Abs((kayitSayisi / 5)) + 1); i++)
+                for (int i = 0; i < (Math.Abs((kayitSayisi / 5)) + 1) && !aktarimHatasi; i++)
                 {
                     mbtws.Url = frmGiris.kullanilacalWS;
 
@@ -142,14 +143,14 @@ namespace TorbeLix
                                           + "KDVDAHILMI,YAZDIRMASAYISI,EVRAKTIPI,ODEMETIPI,NORMALIADE,ZAMAN,SEVKMUSTERIKODU,IRSALIYESERI, IRSALIYENO, IRSALIYETARIHI,HAREKETOZELKODU,BAGLISIPARISID,YETKIKODU,PROJEKODU,TERMINALID,OKUMAMIKTARI,KASAMIKTARI) "
                                             + "VALUES('" + tirnakCiftle(rs1["SATIRTIPI"].ToString()) + "','" + tirnakCiftle(rs1["FISNO"].ToString())
                                             + "','" + tirnakCiftle(rs1["EVRAKSERI"].ToString().Trim()) + "','" + tirnakCiftle(rs1["EVRAKSIRA"].ToString()) + "','" + tirnakCiftle(rs1["STOKKODU"].ToString()) + "','" + tirnakCiftle(rs1["MUSTERIKODU"].ToString()) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["TARIH"])
-                                            + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["TESLIMTARIHI"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["ODEMETARIHI"]) + "','" + _float.Parse(rs1["MIKTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["AKTARILACAKFIYAT"].ToString()).ToString().Replace(",", ".")
-                                            + "','" + _float.Parse(rs1["AKTARILACAKBIRIMFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + tirnakCiftle(rs1["BIRIMKODU"].ToString()) + "','" + _float.Parse(rs1["ISKONTO1"].ToString()).ToString().Replace(",", ".")
-                                            + "','" + _float.Parse(rs1["ISKONTO2"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTO3"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTO4"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTOM"].ToString()).ToString().Replace(",", ".") + "','" + tirnakCiftle(rs1["DEPOKODU"].ToString().Replace(",", "."))
+                                            + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["TESLIMTARIHI"]) + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["ODEMETARIHI"]) + "','" + rs1["MIKTAR"].ToString().Replace(",", ".") + "','" + rs1["AKTARILACAKFIYAT"].ToString().Replace(",", ".")
+                                            + "','" + rs1["AKTARILACAKBIRIMFIYAT"].ToString().Replace(",", ".") + "','" + tirnakCiftle(rs1["BIRIMKODU"].ToString()) + "','" + rs1["ISKONTO1"].ToString().Replace(",", ".")
+                                            + "','" + rs1["ISKONTO2"].ToString().Replace(",", ".") + "','" + rs1["ISKONTO3"].ToString().Replace(",", ".") + "','" + rs1["ISKONTO4"].ToString().Replace(",", ".") + "','" + rs1["ISKONTOM"].ToString().Replace(",", ".") + "','" + tirnakCiftle(rs1["DEPOKODU"].ToString().Replace(",", "."))
                                             + "','" + tirnakCiftle(rs1["HEDEFDEPO"].ToString()) + "','" + tirnakCiftle(rs1["PLASIYERKODU"].ToString()) + "','" + tirnakCiftle(rs1["SIRANO"].ToString()) + "','" + tirnakCiftle(rs1["TIPI"].ToString()) + "','" + tirnakCiftle(rs1["GIRISCIKISTIPI"].ToString())
-                                            + "','" + _float.Parse(rs1["IADEFIYAT"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["KDVORANI"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["AKTARILACAKKDVTUTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["AKTARILACAKARATOPLAM"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["AKTARILACAKGENELTOPLAM"].ToString()).ToString().Replace(",", ".") + "','" + rs1["ACIKLAMA"].ToString().Replace("'", "''")
-                                            + "','" + tirnakCiftle(rs1["DOVIZTIPI"].ToString()) + "','" + _float.Parse(rs1["DOVIZKURU"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["DOVIZTUTARI"].ToString()).ToString().Replace(",", ".") + "','" + tirnakCiftle(rs1["OZELKOD"].ToString())
+                                            + "','" + rs1["IADEFIYAT"].ToString().Replace(",", ".") + "','" + rs1["KDVORANI"].ToString().Replace(",", ".") + "','" + rs1["AKTARILACAKKDVTUTAR"].ToString().Replace(",", ".") + "','" + rs1["AKTARILACAKARATOPLAM"].ToString().Replace(",", ".") + "','" + rs1["AKTARILACAKGENELTOPLAM"].ToString().Replace(",", ".") + "','" + rs1["ACIKLAMA"].ToString().Replace("'", "''")
+                                            + "','" + tirnakCiftle(rs1["DOVIZTIPI"].ToString()) + "','" + rs1["DOVIZKURU"].ToString().Replace(",", ".") + "','" + rs1["DOVIZTUTARI"].ToString().Replace(",", ".") + "','" + tirnakCiftle(rs1["OZELKOD"].ToString())
                                             + "','" + tirnakCiftle(rs1["MUHASEBEKODU"].ToString()) + "','" + tirnakCiftle(rs1["IPTAL"].ToString()) + "','" + tirnakCiftle(rs1["ACIK"].ToString()) + "','" + tirnakCiftle(rs1["AKTARILDI"].ToString())
-                                            + "','" + _float.Parse(rs1["ISKONTO1TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTO2TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTO3TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTO4TUTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTOMTUTAR"].ToString()).ToString().Replace(",", ".") + "','" + _float.Parse(rs1["ISKONTOTOPLAMI"].ToString()).ToString().Replace(",", ".") + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["KAYITZAMANI"])
+                                            + "','" + rs1["ISKONTO1TUTAR"].ToString().Replace(",", ".") + "','" + rs1["ISKONTO2TUTAR"].ToString().Replace(",", ".") + "','" + rs1["ISKONTO3TUTAR"].ToString().Replace(",", ".") + "','" + rs1["ISKONTO4TUTAR"].ToString().Replace(",", ".") + "','" + rs1["ISKONTOMTUTAR"].ToString().Replace(",", ".") + "','" + rs1["ISKONTOTOPLAMI"].ToString().Replace(",", ".") + "','" + String.Format("{0:yyyy-MM-dd HH:mm:ss}", rs1["KAYITZAMANI"])
                                             + "','" + tirnakCiftle(rs1["FATURALASTIMI"].ToString()) + "','" + tirnakCiftle(rs1["MAMULMU"].ToString()) + "','" + tirnakCiftle(rs1["ANASTOKKODU"].ToString()) + "','" + tirnakCiftle(rs1["URETIMKONTROL"].ToString()) + "','" + tirnakCiftle(rs1["ADSSTOKIPTAL"].ToString()) + "','" + tirnakCiftle(rs1["KDVDAHILMI"].ToString()) + "','" + tirnakCiftle(rs1["YAZDIRMASAYISI"].ToString()) + "','" + tirnakCiftle(rs1["EVRAKTIPI"].ToString()) + "','" + tirnakCiftle(rs1["ODEMETIPI"].ToString())
                                             + "','" + tirnakCiftle(rs1["NORMALIADE"].ToString()) + "','" + tirnakCiftle(rs1["ZAMAN"].ToString()) + "','" + tirnakCiftle(rs1["SEVKMUSTERIKODU"].ToString()) + "','" + tirnakCiftle(rs1["IRSALIYESERI"].ToString()) + "','" + tirnakCiftle(rs1["IRSALIYENO"].ToString()) + "','" + String.Format("{0:yyyy-MM-dd}", rs1["IRSALIYETARIHI"]) + "','" + tirnakCiftle(rs1["HAREKETOZELKODU"].ToString()) + "','" + tirnakCiftle(rs1["BAGLISIPARISID"].ToString()) + "','" + tirnakCiftle(rs1["YETKIKODU"].ToString())
                                             + "','" + tirnakCiftle(rs1["PROJEKODU"].ToString()) + "','" + tirnakCiftle(rs1["ID"].ToString())
@@ -173,8 +174,12 @@ namespace TorbeLix
                                         ex.Message.ToString();
 
                                     }
+                                    if (!donenCeva)
+                                    {
+                                        aktarimHatasi = true;
+                                    }
                                 }
-                                while (!donenCeva);
+                                while (!donenCeva && !aktarimHatasi);
                             }
      
                             string sql1 = "";
@@ -209,6 +214,7 @@ namespace TorbeLix
                     catch (SqlCeException ex)
                     {
                         con.Close();
+                        aktarimHatasi = true;
                         clsSistem.sqlExceptionGoster(ex, sql, evrakDetay + " Aktar", "clsIslemler");
 
                     }
@@ -217,7 +223,7 @@ namespace TorbeLix
                 }
                 kayitSayisi = AktarilmamisKayitSayisi(evrakDetay);
             } 
-            while(kayitSayisi>0);
+            while(kayitSayisi>0 && !aktarimHatasi);
         }
 
 

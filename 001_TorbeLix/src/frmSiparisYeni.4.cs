@@ -77,9 +77,9 @@ namespace TorbeLix
                 if (!fiyatlistesindeVarMi)
                 {
 
-                    // This second try drops the special code and payment type filters. It has no
-                    // ORDER BY, so when several rows match, which one TOP(1) returns is not fixed.
-                    sqlcum = "SELECT TOP(1) SF.* FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B WHERE SF.STOKKODU=B.STOKKODU AND B.BIRIMKODU=SF.BIRIMLER AND " + stokBilgi + " AND SF.BIRIMLER=@birimKodu" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi";
+                    // This second try drops the special code and payment type filters. As in the
+                    // first try, a row for this customer is taken before the general '0' row.
+                    sqlcum = "SELECT TOP(1) SF.* FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B WHERE SF.STOKKODU=B.STOKKODU AND B.BIRIMKODU=SF.BIRIMLER AND " + stokBilgi + " AND SF.BIRIMLER=@birimKodu" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi ORDER BY SF.MUSTERIKODU DESC";
                     try
                     {
                         komut = new SqlCeCommand(sqlcum, baglanti);
@@ -107,7 +107,7 @@ namespace TorbeLix
                             // (STOKSEVIYESIBIRIMI). It is keyed by stokKodu2 from the selected
                             // unit item, never by barcode, and it also accepts rows with an empty
                             // OZELKOD.
-                            sqlcum = "SELECT TOP(1) SF.*,S.STOKSEVIYESIBIRIMI FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B,ARACSTOK S WHERE S.STOKKODU=B.STOKKODU AND S.STOKSEVIYESIBIRIMI=B.BIRIMKODU AND SF.STOKKODU=S.STOKKODU AND SF.STOKKODU=B.STOKKODU AND SF.STOKKODU=@stokKodu2" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi" + " AND (SF.OZELKOD='' OR SF.OZELKOD=@ozelKod)";
+                            sqlcum = "SELECT TOP(1) SF.*,S.STOKSEVIYESIBIRIMI FROM STOK_FIYAT_LISTELERI SF,BIRIMLER B,ARACSTOK S WHERE S.STOKKODU=B.STOKKODU AND S.STOKSEVIYESIBIRIMI=B.BIRIMKODU AND SF.STOKKODU=S.STOKKODU AND SF.STOKKODU=B.STOKKODU AND SF.STOKKODU=@stokKodu2" + " AND (SF.MUSTERIKODU='0'" + " OR SF.MUSTERIKODU=@musteriKodu) AND SF.TIPI=@tipi" + " AND (SF.OZELKOD='' OR SF.OZELKOD=@ozelKod) ORDER BY SF.MUSTERIKODU DESC";
 
                             try
                             {
@@ -135,7 +135,9 @@ namespace TorbeLix
                                         // Setting cmbBirim.Text can change the selection and raise
                                         // cmbBirim_SelectedIndexChanged, which calls this method
                                         // again with the new unit.
-                                        cmbBirim.Text = okuyucu["STOKSEVIYESIBIRIMI"].ToString();
+                                        string anaBirimKodu = okuyucu["STOKSEVIYESIBIRIMI"].ToString();
+                                        cmbBirim.Text = anaBirimKodu;
+                                        if (cmbBirim.Text == anaBirimKodu) fiyat = float.Parse(okuyucu["FIYAT"].ToString());
                                     }
                                     else
                                     {
@@ -397,9 +399,11 @@ namespace TorbeLix
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Enter || e.KeyCode == System.Windows.Forms.Keys.Return)
             {
-                // float.Parse throws on text that is not a number, and nothing in this handler
-                // catches it.
-                if (float.Parse(txtMiktar.Text) > 0)
+                // Text that is not a number is treated as a quantity of 0.
+                float miktarDegeri = 0;
+                try { miktarDegeri = float.Parse(txtMiktar.Text); }
+                catch { }
+                if (miktarDegeri > 0)
                 {
                     cmbBirim.Focus();
                 }
@@ -439,7 +443,10 @@ namespace TorbeLix
             {
                 // Only the quantity is checked here, not the price. A quantity of 0 or less keeps
                 // focus on the price field.
-                if (float.Parse(txtMiktar.Text) > 0)
+                float miktarDegeri = 0;
+                try { miktarDegeri = float.Parse(txtMiktar.Text); }
+                catch { }
+                if (miktarDegeri > 0)
                 {
                     if (cbSeriOkuma.Checked)
                     {
