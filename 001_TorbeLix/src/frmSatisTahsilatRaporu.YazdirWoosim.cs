@@ -401,19 +401,19 @@ namespace TorbeLix
               textWriter.WriteLine(this.bosluk(23) + "CEK   : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num19).Length) + string.Format("{0:0.00}", (object)num19));
               textWriter.WriteLine(this.bosluk(23) + "SENET : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num15).Length) + string.Format("{0:0.00}", (object)num15));
               // For example, 200 cash + 50 card + 0 cheque + 30 note prints TOPLAM 280.00.
-              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (object)(num14 + num17 + num19 + num15)).Length) + string.Format("{0:0.00}", (object)(num14 + num17 + num19 + num15)));
+              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (num14 + num17 + num19 + num15)).Length) + string.Format("{0:0.00}", (num14 + num17 + num19 + num15)));
               textWriter.WriteLine("OZEL KOD G DOKUMU ------------------------------------------------------------");
               textWriter.WriteLine(this.bosluk(23) + "NAKIT : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num16).Length) + string.Format("{0:0.00}", (object)num16));
               textWriter.WriteLine(this.bosluk(23) + "KKARTI: " + this.bosluk(11 - string.Format("{0:0.00}", (object)num18).Length) + string.Format("{0:0.00}", (object)num18));
               textWriter.WriteLine(this.bosluk(23) + "CEK   : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num20).Length) + string.Format("{0:0.00}", (object)num20));
               textWriter.WriteLine(this.bosluk(23) + "SENET : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num21).Length) + string.Format("{0:0.00}", (object)num21));
-              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (object)(num16 + num18 + num20 + num21)).Length) + string.Format("{0:0.00}", (object)(num16 + num18 + num20 + num21)));
+              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (num16 + num18 + num20 + num21)).Length) + string.Format("{0:0.00}", (num16 + num18 + num20 + num21)));
               textWriter.WriteLine("TOPLAM HEPSI------------------------------------------------------------------");
               textWriter.WriteLine(this.bosluk(23) + "NAKIT : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num1).Length) + string.Format("{0:0.00}", (object)num1));
               textWriter.WriteLine(this.bosluk(23) + "KKARTI: " + this.bosluk(11 - string.Format("{0:0.00}", (object)num3).Length) + string.Format("{0:0.00}", (object)num3));
               textWriter.WriteLine(this.bosluk(23) + "CEK   : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num2).Length) + string.Format("{0:0.00}", (object)num2));
               textWriter.WriteLine(this.bosluk(23) + "SENET : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num4).Length) + string.Format("{0:0.00}", (object)num4));
-              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (object)(num1 + num3 + num2 + num4)).Length) + string.Format("{0:0.00}", (object)(num1 + num3 + num2 + num4)));
+              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (num1 + num3 + num2 + num4)).Length) + string.Format("{0:0.00}", (num1 + num3 + num2 + num4)));
               sqlCeDataReader1.Close();
               sqlCeConnection1.Close();
               // Trailing blank lines add empty space after the last printed line.
@@ -514,19 +514,19 @@ namespace TorbeLix
               textWriter.WriteLine(this.bosluk(23) + "KKARTI: " + this.bosluk(11 - string.Format("{0:0.00}", (object)num7).Length) + string.Format("{0:0.00}", (object)num7));
               textWriter.WriteLine(this.bosluk(23) + "CEK   : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num9).Length) + string.Format("{0:0.00}", (object)num9));
               textWriter.WriteLine(this.bosluk(23) + "SENET : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num11).Length) + string.Format("{0:0.00}", (object)num11));
-              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (object)(num5 + num7 + num9 + num11)).Length) + string.Format("{0:0.00}", (object)(num5 + num7 + num9 + num11)));
+              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (num5 + num7 + num9 + num11)).Length) + string.Format("{0:0.00}", (num5 + num7 + num9 + num11)));
               textWriter.WriteLine("OZEL KOD G DOKUMU ------------------------------------------------------------");
               textWriter.WriteLine(this.bosluk(23) + "NAKIT : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num6).Length) + string.Format("{0:0.00}", (object)num6));
               textWriter.WriteLine(this.bosluk(23) + "KKARTI: " + this.bosluk(11 - string.Format("{0:0.00}", (object)num8).Length) + string.Format("{0:0.00}", (object)num8));
               textWriter.WriteLine(this.bosluk(23) + "CEK   : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num10).Length) + string.Format("{0:0.00}", (object)num10));
               textWriter.WriteLine(this.bosluk(23) + "SENET : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num12).Length) + string.Format("{0:0.00}", (object)num12));
-              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (object)(num6 + num8 + num10 + num12)).Length) + string.Format("{0:0.00}", (object)(num6 + num8 + num10 + num12)));
+              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (num6 + num8 + num10 + num12)).Length) + string.Format("{0:0.00}", (num6 + num8 + num10 + num12)));
               textWriter.WriteLine("TOPLAM HEPSI------------------------------------------------------------------");
               textWriter.WriteLine(this.bosluk(23) + "NAKIT : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num1).Length) + string.Format("{0:0.00}", (object)num1));
               textWriter.WriteLine(this.bosluk(23) + "KKARTI: " + this.bosluk(11 - string.Format("{0:0.00}", (object)num3).Length) + string.Format("{0:0.00}", (object)num3));
               textWriter.WriteLine(this.bosluk(23) + "CEK   : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num2).Length) + string.Format("{0:0.00}", (object)num2));
               textWriter.WriteLine(this.bosluk(23) + "SENET : " + this.bosluk(11 - string.Format("{0:0.00}", (object)num4).Length) + string.Format("{0:0.00}", (object)num4));
-              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (object)(num1 + num3 + num2 + num4)).Length) + string.Format("{0:0.00}", (object)(num1 + num3 + num2 + num4)));
+              textWriter.WriteLine(this.bosluk(23) + "TOPLAM: " + this.bosluk(11 - string.Format("{0:0.00}", (num1 + num3 + num2 + num4)).Length) + string.Format("{0:0.00}", (num1 + num3 + num2 + num4)));
               sqlCeDataReader1.Close();
               sqlCeConnection1.Close();
               textWriter.WriteLine(this.bosluk(47));

@@ -143,25 +143,25 @@ namespace TorbeLix
       float num18 = num16 - num17;
       float num19 = num18 * num13;
       float num20 = num18 - num19;
-      this.txtGenelIskonto1.Text = _String.Format("{0:0.0000}", (object) num15);
-      this.txtGenelIskonto2.Text = _String.Format("{0:0.0000}", (object) num17);
-      this.txtGenelIskonto3.Text = _String.Format("{0:0.0000}", (object) num19);
+      this.txtGenelIskonto1.Text = _String.Format("{0:0.0000}", num15);
+      this.txtGenelIskonto2.Text = _String.Format("{0:0.0000}", num17);
+      this.txtGenelIskonto3.Text = _String.Format("{0:0.0000}", num19);
       // This resets the working subtotal to the line-discounted subtotal. The next press then
       // starts again from the base amount instead of discounting an already discounted figure.
-      this.txtGeciciAraToplam.Text = _String.Format("{0:0.0000}", (object) _float.Parse(this.txtIskontoluAraToplam.Text));
-      this.txtGenelIskontoToplam.Text = _String.Format("{0:0.0000}", (object) ((double) num15 + (double) num17 + (double) num19));
-      this.txtSiparisAltiiskontoToplam.Text = _String.Format("{0:0.0000}", (object) ((double) num15 + (double) num17 + (double) num19));
+      this.txtGeciciAraToplam.Text = _String.Format("{0:0.0000}", _float.Parse(this.txtIskontoluAraToplam.Text));
+      this.txtGenelIskontoToplam.Text = _String.Format("{0:0.0000}", ((double) num15 + (double) num17 + (double) num19));
+      this.txtSiparisAltiiskontoToplam.Text = _String.Format("{0:0.0000}", ((double) num15 + (double) num17 + (double) num19));
       // The VAT and the grand total are scaled by the same ratio as the subtotal. For example,
       // 837.9 / 1000 = 0.8379, so VAT of 180 becomes 150.82. If the base subtotal is zero, float
       // division gives NaN or infinity rather than throwing.
       float num21 = num20 / _float.Parse(this.txtIskontoluAraToplam.Text);
-      this.txtEvrakIskontoluAraToplam.Text = _String.Format("{0:0.0000}", (object) num20);
+      this.txtEvrakIskontoluAraToplam.Text = _String.Format("{0:0.0000}", num20);
       // The Evrak* boxes and the plain total boxes get the same values, so both sets stay in step.
-      this.txtEvrakIskontoluKdvToplam.Text = _String.Format("{0:0.0000}", (object) (float) ((double) _float.Parse(this.txtIskontoluKdvToplam.Text) * (double) num21));
-      this.txtEvrakIskontoluGenelToplam.Text = _String.Format("{0:0.0000}", (object) (float) ((double) _float.Parse(this.txtIskontoluGenelToplam.Text) * (double) num21));
-      this.txtAraToplam.Text = _String.Format("{0:0.0000}", (object) num20);
-      this.txtKdvToplam.Text = _String.Format("{0:0.0000}", (object) (float) ((double) _float.Parse(this.txtIskontoluKdvToplam.Text) * (double) num21));
-      this.txtGenelToplam.Text = _String.Format("{0:0.0000}", (object) (float) ((double) _float.Parse(this.txtIskontoluGenelToplam.Text) * (double) num21));
+      this.txtEvrakIskontoluKdvToplam.Text = _String.Format("{0:0.0000}", (float) ((double) _float.Parse(this.txtIskontoluKdvToplam.Text) * (double) num21));
+      this.txtEvrakIskontoluGenelToplam.Text = _String.Format("{0:0.0000}", (float) ((double) _float.Parse(this.txtIskontoluGenelToplam.Text) * (double) num21));
+      this.txtAraToplam.Text = _String.Format("{0:0.0000}", num20);
+      this.txtKdvToplam.Text = _String.Format("{0:0.0000}", (float) ((double) _float.Parse(this.txtIskontoluKdvToplam.Text) * (double) num21));
+      this.txtGenelToplam.Text = _String.Format("{0:0.0000}", (float) ((double) _float.Parse(this.txtIskontoluGenelToplam.Text) * (double) num21));
     }
 
     private void btnEvrakSil_Click_1(object sender, EventArgs e)
@@ -194,17 +194,17 @@ namespace TorbeLix
                   {
                     // Each line is deleted through a separate connection while this reader is
                     // still open on its own connection.
-                    this.sirketSqlCalistir("DELETE FROM " + this.tabloDetay + " WHERE ID=@p0", ((DbDataReader) sqlCeDataReader)["ID"]);
+                    this.sirketSqlCalistir("DELETE FROM " + this.tabloDetay + " WHERE ID=@p0", sqlCeDataReader["ID"]);
                     if (this.evrakTipi == "FATURA" || this.evrakTipi == "IRSALIYE")
                     {
                       // For sales, the line quantity goes back into vehicle stock, and for
                       // purchases it is taken out. If no master record exists, the current stock
                       // is passed through unchanged.
                       if (TorbeLix.clsEvrakTek.evrakMasterVarmi(this.evrakSeri, this.evrakSira, this.musteriKodu, this.evrakTipi, this.alisSatisTipi, this.tabloMaster, this.tabloDetay))
-                        num = this.alisSatisTipi == "SATIS" ? TorbeLix.clsEvraklar.aracStokMiktari(((DbDataReader) sqlCeDataReader)["STOKKODU"].ToString(), ((DbDataReader) sqlCeDataReader)["DEPOKODU"].ToString()) + double.Parse(((DbDataReader) sqlCeDataReader)["MIKTAR"].ToString()) : TorbeLix.clsEvraklar.aracStokMiktari(((DbDataReader) sqlCeDataReader)["STOKKODU"].ToString(), ((DbDataReader) sqlCeDataReader)["DEPOKODU"].ToString()) - double.Parse(((DbDataReader) sqlCeDataReader)["MIKTAR"].ToString());
+                        num = this.alisSatisTipi == "SATIS" ? TorbeLix.clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString()) + double.Parse(sqlCeDataReader["MIKTAR"].ToString()) : TorbeLix.clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString()) - double.Parse(sqlCeDataReader["MIKTAR"].ToString());
                       else
-                        num = TorbeLix.clsEvraklar.aracStokMiktari(((DbDataReader) sqlCeDataReader)["STOKKODU"].ToString(), ((DbDataReader) sqlCeDataReader)["DEPOKODU"].ToString());
-                      TorbeLix.clsEvrakTek.aracStokgundanDusYadaEkle(((DbDataReader) sqlCeDataReader)["STOKKODU"].ToString(), num, ((DbDataReader) sqlCeDataReader)["DEPOKODU"].ToString(), ((DbDataReader) sqlCeDataReader)["BIREBIR"].ToString(), this.normalIade, this.alisSatisTipi, double.Parse(((DbDataReader) sqlCeDataReader)["MIKTAR"].ToString()), double.Parse(((DbDataReader) sqlCeDataReader)["MIKTAR"].ToString()), true, double.Parse(((DbDataReader) sqlCeDataReader)["MIKTAR"].ToString()), this.evrakTipi);
+                        num = TorbeLix.clsEvraklar.aracStokMiktari(sqlCeDataReader["STOKKODU"].ToString(), sqlCeDataReader["DEPOKODU"].ToString());
+                      TorbeLix.clsEvrakTek.aracStokgundanDusYadaEkle(sqlCeDataReader["STOKKODU"].ToString(), num, sqlCeDataReader["DEPOKODU"].ToString(), sqlCeDataReader["BIREBIR"].ToString(), this.normalIade, this.alisSatisTipi, double.Parse(sqlCeDataReader["MIKTAR"].ToString()), double.Parse(sqlCeDataReader["MIKTAR"].ToString()), true, double.Parse(sqlCeDataReader["MIKTAR"].ToString()), this.evrakTipi);
                     }
                   }
                 }
@@ -248,7 +248,7 @@ namespace TorbeLix
       {
         ((DataSet) this.ds).Tables["STOKHAR"].Clear();
         // The grid is bound again to the cleared table before the totals are recomputed.
-        this.dgSepet.DataSource = (object) ((DataSet) this.ds).Tables["STOKHAR"];
+        this.dgSepet.DataSource = ((DataSet) this.ds).Tables["STOKHAR"];
         this.siparisToplamlariHesapla();
       }
     }
@@ -407,7 +407,7 @@ namespace TorbeLix
         float num2 = 0.0f;
         SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
         while (sqlCeDataReader.Read())
-          num2 += float.Parse(((DbDataReader) sqlCeDataReader)["TOPLAM"].ToString());
+          num2 += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
         sqlCeDataReader.Close();
         ((DbConnection) sqlCeConnection).Close();
         num1 = num2;
@@ -457,7 +457,7 @@ namespace TorbeLix
         SqlCeDataReader sqlCeDataReader = sqlCeCommand.ExecuteReader();
         cmbSablon_comboBox.Items.Clear();
         while (sqlCeDataReader.Read())
-          cmbSablon_comboBox.Items.Add((object) ((DbDataReader) sqlCeDataReader)["SABLONADI"].ToString());
+          cmbSablon_comboBox.Items.Add(sqlCeDataReader["SABLONADI"].ToString());
         if (cmbSablon_comboBox.Items.Count > 0)
           cmbSablon_comboBox.SelectedIndex = 0;
         sqlCeDataReader.Close();
