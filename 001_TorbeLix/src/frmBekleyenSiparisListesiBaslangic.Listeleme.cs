@@ -919,7 +919,7 @@ namespace TorbeLix
 
                     string selectedMusteriUnvan = lvListe.Items[i].SubItems[4].Text;
 
-                    string selectedEvrakTarihi = lvListe.Items[i].SubItems[6].Text;
+                    string selectedKalemSayisi = lvListe.Items[i].SubItems[6].Text;
 
 
 
@@ -947,7 +947,7 @@ namespace TorbeLix
 
                             liste.SubItems.Add(selectedMusteriUnvan);
 
-                            liste.SubItems.Add(selectedEvrakTarihi);
+                            liste.SubItems.Add(selectedKalemSayisi);
 
 
 
