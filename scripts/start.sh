@@ -8,9 +8,9 @@
 # preloaded. Without a display it runs under Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build 001_TorbeLix/TorbeLix.csproj -v q -nologo
+dotnet build TorbeLix/TorbeLix.csproj -v q -nologo
 dotnet build stubs/Server/Server.csproj -v q -nologo
-bin=001_TorbeLix/bin/Debug
+bin=TorbeLix/bin/Debug
 mkdir -p "$bin/Yazici" "$bin/Ftp"
 trap 'kill $(jobs -p) 2>/dev/null || true' EXIT
 mono stubs/Server/bin/Debug/net48/Server.exe 8741 "$bin/TorbeLix.exe" &

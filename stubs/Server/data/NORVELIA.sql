@@ -53,7 +53,7 @@ INSERT INTO TICARISISTEM (NORVELIASIRKETADI,SISTEM,KULLANICIADI,SIFRE,SIRKETADI,
 
 -- Print templates: page geometry. Forms pick a template by TABLOMASTERADI + TABLOADI and read MAXSATIR, MAXSTUN,
 -- MAXKALEM, ENUZUN, ENKISA, ILKSAYFABOSLUGU. The layout itself is <ceSirketDbYol>Sablonlar\<SABLONADI>.txt on the device
--- (001_TorbeLix/Sablonlar). A printed page is the MAXSATIR template lines plus MAXKALEM item rows: 46 + 20 = 66.
+-- (TorbeLix/Sablonlar). A printed page is the MAXSATIR template lines plus MAXKALEM item rows: 46 + 20 = 66.
 CREATE TABLE SABLONMASTER (
     ID int IDENTITY(1,1) PRIMARY KEY,
     SABLONADI nvarchar(50) NULL,
