@@ -97,7 +97,7 @@ namespace TorbeLix
             }
             float miktarr = stoktanKactaneAlmis(stokKodu);
             // Counts campaign units of the reward stock already on the document under
-            // uygulamaKampanyaKodu. Step 97 needs this to avoid granting the same reward twice.
+            // uygulamaKampanyaKodu, so the same reward is not granted twice.
             float kampanyadaMiktarr = stoktanKactaneAlmisKampanyadan(dizi[4], uygulamaKampanyaKodu);
             // The miktar argument is replaced by the total already taken of this stock, so the
             // campaign is computed on the whole document and not only on the line just entered.
