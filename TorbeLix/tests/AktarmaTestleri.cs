@@ -133,6 +133,29 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void SunucuyaUlasilamayincaGonderimBiterEvrakBekler()
+        {
+            Hazirla();
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO FATURAMASTER (EVRAKSERI,EVRAKSIRA,MUSTERIKODU,TARIH,AKTARILDI,PLASIYERKODU,EVRAKTIPI) VALUES ('TF','706','C003',GETDATE(),0,'P01','FATURA')");
+            frmGiris.kullanilacakCesa = "http://127.0.0.1:9/sqlcesa35.dll";
+            frmGiris.kullanilacalWS = "http://127.0.0.1:9/ws/service1.asmx";
+
+            // The send gives up on the unreachable server instead of trying again for ever; the invoice waits for the next send.
+            Exception hata = null;
+            System.Threading.Thread gonderim = new System.Threading.Thread(() =>
+            {
+                try { new clsIslemler().evrakMasterAktarHepsi("FATURAMASTER", "FATURA", false); }
+                catch (Exception e) { hata = e; }
+            }) { IsBackground = true };
+            gonderim.Start();
+            bool bitti = gonderim.Join(TimeSpan.FromSeconds(30));
+            if (!bitti) gonderim.Abort();
+            Assert.True(bitti);
+            Assert.Null(hata);
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM FATURAMASTER WHERE EVRAKSIRA='706' AND AKTARILDI=0"));
+        }
+
+        [Fact]
         public void ImzaVeFotoFtpIleGonderilir()
         {
             frmAktarma aktarma = Hazirla();
