@@ -121,6 +121,21 @@ namespace TorbeLix
             return ReturnVal;
         }
         /// <summary>
+        /// The web service's connection test; an unreachable service (WebException) counts as no
+        /// connection.
+        /// </summary>
+        public static bool baglantiTestiYap(TorbeLix.WS.Service1 ws)
+        {
+            try
+            {
+                return ws.baglantiTesti();
+            }
+            catch (System.Net.WebException)
+            {
+                return false;
+            }
+        }
+        /// <summary>
         /// mesaj çıkarmadan bağlantı varmı kontrolü yapar.
         /// </summary>
         /// <param name="baglantiDurumu">Internet kontrolu yapılycak mı</param>

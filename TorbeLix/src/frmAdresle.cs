@@ -506,18 +506,6 @@ namespace TorbeLix
                 seriNoWsKontrol();
             }
         }
-        private static bool baglantiTestiYap(TorbeLix.WS.Service1 servis)
-        {
-            try
-            {
-                return servis.baglantiTesti();
-            }
-            catch (System.Net.WebException)
-            {
-                return false;
-            }
-        }
-
         /// <summary>
         /// For LOGO systems, the lot number is checked against the central web service. The
         /// external URL is used when chkBaglantiDurumu is ticked and the internal one when it is
@@ -539,7 +527,7 @@ namespace TorbeLix
                             servis.Url = frmGiris.WebServisUrlDis;
                             // The connection test runs first, so an unreachable service gives a
                             // message instead of a lookup result.
-                            if (baglantiTestiYap(servis))
+                            if (clsIslemler.baglantiTestiYap(servis))
                             {
                                 bool logoServinoVarmi = servis.logodaSeriVarmi(txtStokKodu.Text, txtPartiNo.Text);
                                 // A serial that exists moves on to the address box. An unknown one
@@ -572,7 +560,7 @@ namespace TorbeLix
                             Cursor.Current = Cursors.WaitCursor;
                             TorbeLix.WS.Service1 servis = new TorbeLix.WS.Service1();
                             servis.Url = frmGiris.WebServisUrlIc;
-                            if (baglantiTestiYap(servis))
+                            if (clsIslemler.baglantiTestiYap(servis))
                             {
                                 bool logoServinoVarmi = servis.logodaSeriVarmi(txtStokKodu.Text, txtPartiNo.Text);
                                 if (logoServinoVarmi)

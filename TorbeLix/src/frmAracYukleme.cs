@@ -207,7 +207,7 @@ namespace TorbeLix
                     {
                         ws.Url = frmGiris.WebServisUrlIc;
                     }
-                    if (baglantiTestiYap())
+                    if (clsIslemler.baglantiTestiYap(ws))
                     {
                         Sql = "UPDATE SEVKIYATIZLEME SET TESLIMKOLISAYISI =" + lvListeKontrol.Items.Count + ",ACIK=2,TESLIMZAMANI='" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + "',TESLIMALAN='" + sqlMetni(txtDepodanTeslimAlan.Text.Replace(",", "")) + "',ACIKLAMA='" + sqlMetni(txtAciklama.Text.Replace(",", "")) + "',ENLEM='" + sqlMetni(enlem.ToString().Replace(",", ".")) + "',BOYLAM='" + sqlMetni(boylam.ToString().Replace(",", ".")) + "',TESLIMEDENTERMINAL='" + sqlMetni(frmGiris.plasiyerKodu) + "' WHERE MUSTERIKODU='" + sqlMetni(musteriKodu) + "' AND FATURAEVRAKSERI='" + sqlMetni(faturaEvrakSeri) + "' AND FATURAEVRAKSIRA='" + sqlMetni(faturaEvrakSira) + "'";
                         clsIslemler.sevkiyatIzlemeAktar(Sql);
@@ -325,7 +325,7 @@ namespace TorbeLix
                     ws.Url = frmGiris.WebServisUrlIc;
                 }
 
-                if (baglantiTestiYap())
+                if (clsIslemler.baglantiTestiYap(ws))
                 {
                     Sql = "UPDATE SEVKIYATIZLEME SET TESLIMKOLISAYISI =" + lvListeKontrol.Items.Count + ",ACIK=2,TESLIMZAMANI='" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + "',TESLIMALAN='" + sqlMetni(txtTeslimAlan.Text.Replace(",", "")) + "',ACIKLAMA='" + sqlMetni(txtAciklama.Text.Replace(",", "")) + "',ENLEM='" + sqlMetni(enlem.ToString().Replace(",", ".")) + "',BOYLAM='" + sqlMetni(boylam.ToString().Replace(",", ".")) + "',TESLIMEDENTERMINAL='" + sqlMetni(frmGiris.plasiyerKodu) + "' WHERE MUSTERIKODU='" + sqlMetni(musteriKodu) + "' AND FATURAEVRAKSERI='" + sqlMetni(faturaEvrakSeri) + "' AND FATURAEVRAKSIRA='" + sqlMetni(faturaEvrakSira) + "' AND ACIK=1";
                     clsIslemler.sevkiyatIzlemeAktar(Sql);
@@ -559,7 +559,7 @@ namespace TorbeLix
             {
                 ws.Url = frmGiris.WebServisUrlIc;
             }
-            if (baglantiTestiYap())
+            if (clsIslemler.baglantiTestiYap(ws))
             {
                 Sql = "UPDATE SEVKIYATIZLEME SET KOLISAYISI='" + sqlMetni(txtEtiketSayisi.Text) + "',YUKLENENKOLISAYISI='" + sqlMetni(txtEtiketSayisi.Text) + "' WHERE MUSTERIKODU='" + sqlMetni(musteriKodu) + "' AND FATURAEVRAKSERI='" + sqlMetni(faturaEvrakSeri) + "' AND FATURAEVRAKSIRA='" + sqlMetni(faturaEvrakSira) + "' AND ACIK=0";
                 clsIslemler.sevkiyatIzlemeAktar(Sql);
@@ -586,18 +586,6 @@ namespace TorbeLix
         private void btnKapat_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private bool baglantiTestiYap()
-        {
-            try
-            {
-                return ws.baglantiTesti() == true;
-            }
-            catch (WebException)
-            {
-                return false;
-            }
         }
 
         private static string sqlMetni(string deger)

@@ -356,18 +356,6 @@ namespace TorbeLix
             }
         }
 
-        private static bool baglantiTestiYap(TorbeLix.WS.Service1 ws)
-        {
-            try
-            {
-                return ws.baglantiTesti();
-            }
-            catch (System.Net.WebException)
-            {
-                return false;
-            }
-        }
-
         /// <summary>
         /// Checks a scanned serial. A serial-tracked item always counts as quantity 1. Under LOGO
         /// the serial must exist in the central system before it is accepted into bulunanSeriNo.
@@ -395,7 +383,7 @@ namespace TorbeLix
                             ws.Url = frmGiris.WebServisUrlDis;
 
 
-                            if (baglantiTestiYap(ws))
+                            if (clsIslemler.baglantiTestiYap(ws))
                             {
 
                                 bool logodaVarmi = ws.logodaSeriVarmi(txtStokKodu.Text, txtSeriNo.Text);
@@ -432,7 +420,7 @@ namespace TorbeLix
                             ws.Url = frmGiris.WebServisUrlIc;
 
 
-                            if (baglantiTestiYap(ws))
+                            if (clsIslemler.baglantiTestiYap(ws))
                             {
 
                                 bool logodaVarmi = ws.logodaSeriVarmi(txtStokKodu.Text, txtSeriNo.Text);

@@ -1375,18 +1375,6 @@ namespace TorbeLix
 
         #region Serials
 
-        private static bool baglantiTestiYap(TorbeLix.WS.Service1 ws)
-        {
-            try
-            {
-                return ws.baglantiTesti();
-            }
-            catch (System.Net.WebException)
-            {
-                return false;
-            }
-        }
-
         /// <summary>
         /// A serial of the stock in the line editor: under LOGO it must exist in the ERP; a serial
         /// already read for this kind of document is refused. An accepted serial adds one unit.
@@ -1411,7 +1399,7 @@ namespace TorbeLix
             {
                 TorbeLix.WS.Service1 ws = new TorbeLix.WS.Service1();
                 ws.Url = chkBaglantiDurumu.Checked ? frmGiris.WebServisUrlDis : frmGiris.WebServisUrlIc;
-                if (!baglantiTestiYap(ws))
+                if (!clsIslemler.baglantiTestiYap(ws))
                 {
                     MessageBox.Show("MERKEZ ILE BAGLANTI SAGLANAMADI");
                     return;

@@ -75,11 +75,6 @@ namespace TorbeLix
             return sonuc;
         }
 
-        private static string filtreKacis(string deger)
-        {
-            return deger.Replace("'", "''");
-        }
-
         private static string likeKacis(string deger)
         {
             string sonuc = "";
@@ -263,12 +258,12 @@ namespace TorbeLix
                     {
                         // Weighed scans match only the 7-character product part against BARKOD,
                         // because the full text includes the amount.
-                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + filtreKacis(barkod) + "')";
+                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + tirnakKacir(barkod) + "')";
                     }
                     else if (cbSeriOkuma.Checked && !miktarBarkodumu)//metin barkoddan okunmus ise sadece barkoda bakilir
                     {
                         // No stock filter is added in serial-read mode.
-                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + filtreKacis(txtStokAra.Text) + "')";
+                        ds.Tables["URUNLER"].DefaultView.RowFilter = "(BARKOD='" + tirnakKacir(txtStokAra.Text) + "')";
                     }
                     else
                     {
