@@ -359,8 +359,9 @@ namespace TorbeLix
             return cevap;
         }
         /// <summary>
-        /// When evrakseri and evrakSira are both empty, every row in the table is sent and
-        /// evrakTipi is ignored. Otherwise only rows matching all three values are sent.
+        /// Only rows not yet sent (AKTARILDI 0) are sent. When evrakseri and evrakSira are both
+        /// empty, all of them are sent and evrakTipi is ignored. Otherwise only rows matching all
+        /// three values are sent.
         /// </summary>
         public static bool stokhar_Beden_hareket_aktar(string evrakseri, string evrakSira, string evrakTipi, bool aktarilaniSil)
         {
@@ -380,9 +381,9 @@ namespace TorbeLix
                 string txt = "";
                 string sql = "";
                 if (evrakseri == "" && evrakSira == "")
-                    sql = "SELECT * FROM STOKHAR_BEDEN_HAREKETLERI";
+                    sql = "SELECT * FROM STOKHAR_BEDEN_HAREKETLERI WHERE AKTARILDI=0";
                 else
-                    sql = "SELECT * FROM STOKHAR_BEDEN_HAREKETLERI WHERE EVRAKSERI='" + tirnak(evrakseri) + "' AND EVRAKSIRA='" + tirnak(evrakSira) + "' AND EVRAKTIPI='" + tirnak(evrakTipi) + "'";
+                    sql = "SELECT * FROM STOKHAR_BEDEN_HAREKETLERI WHERE EVRAKSERI='" + tirnak(evrakseri) + "' AND EVRAKSIRA='" + tirnak(evrakSira) + "' AND EVRAKTIPI='" + tirnak(evrakTipi) + "' AND AKTARILDI=0";
 
                 SqlCeRemoteDataAccess rda = new SqlCeRemoteDataAccess(frmGiris.kullanilacakCesa, frmGiris.ceConnStringSirket);
                 SqlCeCommand CeCommand = new SqlCeCommand(sql, CeConnection);

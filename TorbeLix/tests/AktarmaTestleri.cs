@@ -76,6 +76,18 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void BedenHareketiIsaretlenerekGonderilinceTekrarGitmez()
+        {
+            Hazirla();
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO STOKHAR_BEDEN_HAREKETLERI (EVRAKSERI,EVRAKSIRA,STOKKODU,MIKTAR,EVRAKTIPI,AKTARILDI) VALUES ('BT','707','S001',2,'FATURA',0)");
+
+            Assert.True(clsIslemler.stokhar_Beden_hareket_aktar("", "", "", false));
+            Assert.True(clsIslemler.stokhar_Beden_hareket_aktar("", "", "", false));
+
+            Assert.Equal(1, SunucudaSay("STOKHAR_BEDEN_HAREKETLERI", "EVRAKSERI='BT' AND EVRAKSIRA='707'"));
+        }
+
+        [Fact]
         public void TahsilatKontrolluAktarIleGonderilir()
         {
             frmAktarma aktarma = Hazirla();
