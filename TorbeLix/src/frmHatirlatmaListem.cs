@@ -340,7 +340,8 @@ namespace TorbeLix
 
             string aktifMi = "0";
             
-            // New rows are always inserted with AKTIF set to 2, while updates write 0.
+            // New rows are always inserted with AKTIF set to 2; updates leave AKTIF as it is, so an
+            // edited reminder stays open (only Görevi Sonlandır sets 0).
             aktifMi = "2";
 
 
@@ -352,7 +353,7 @@ namespace TorbeLix
             }
             else
             {
-                clsIslemler.sqlCalistir("UPDATE HATIRLATMALAR SET PLASIYERKODU='" + (frmGiris.plasiyerKodu ?? "").Replace("'", "''") + "',MUSTERIKODU='" + txtMusteriKodu.Text.Replace("'", "''") + "',TARIH='" + string.Format("{0:yyyy-MM-dd}", dateTimePicker1.Value) + "',ACIKLAMA='" + txtAciklama.Text.Replace("'", "''") + "',AKTIF=0 WHERE ID=" + hatirlatmaID, false);
+                clsIslemler.sqlCalistir("UPDATE HATIRLATMALAR SET PLASIYERKODU='" + (frmGiris.plasiyerKodu ?? "").Replace("'", "''") + "',MUSTERIKODU='" + txtMusteriKodu.Text.Replace("'", "''") + "',TARIH='" + string.Format("{0:yyyy-MM-dd}", dateTimePicker1.Value) + "',ACIKLAMA='" + txtAciklama.Text.Replace("'", "''") + "' WHERE ID=" + hatirlatmaID, false);
             }
             hatirlatmaID = 0;
 

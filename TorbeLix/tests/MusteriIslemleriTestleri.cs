@@ -316,6 +316,23 @@ namespace TorbeLix.Tests
             f.Close();
         }
 
+        [Fact]
+        public void HatirlatmaKaydetleDuzenleninceAcikKalir()
+        {
+            hazirla();
+            frmHatirlatmaListem.kaydetButonuAktifmi = true;
+            frmHatirlatmaListem.musteriKodu = "C002";
+            frmHatirlatmaListem f = new frmHatirlatmaListem();
+            f.Show();
+            Ekran.Tikla(f, "btnSorgula_Click_1");
+            sec(Ekran.Kontrol<ListView>(f, "lvListeEvraklar"), 0);
+            Ekran.Tikla(f, "lvListeEvraklar_SelectedIndexChanged_1");
+            Ekran.Kontrol<TextBox>(f, "txtAciklama").Text = "KATALOG VE FIYAT LISTESI";
+            Ekran.Tikla(f, "btnKaydet_Click");
+            Assert.Equal("1", oku("SELECT AKTIF FROM HATIRLATMALAR WHERE ACIKLAMA='KATALOG VE FIYAT LISTESI'").ToString());
+            f.Close();
+        }
+
         private static void ciz(Control alan, int x1, int x2)
         {
             System.Reflection.BindingFlags uye = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
