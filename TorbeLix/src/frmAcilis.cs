@@ -71,9 +71,8 @@ namespace TorbeLix
                     {
                         
                         int i = 1;
-                        // Tries COM1 to COM9. Each pass closes the previous port first, so the
-                        // port left open and navigasyonPortNo are the highest-numbered port that
-                        // opened. A message is shown for every port that opens.
+                        // Tries COM1 to COM9 and stops at the first port that opens, so that
+                        // port is left open and recorded in navigasyonPortNo. A message names it.
                         while (i < 10)
                         {
                             try
@@ -84,7 +83,7 @@ namespace TorbeLix
                                 serialPort1.Open();
                                 frmGiris.navigasyonPortNo = "COM" + i.ToString();
                                 MessageBox.Show("GPS Port No COM" + i.ToString());
-                                
+                                break;
                             }
                             catch
                             {
