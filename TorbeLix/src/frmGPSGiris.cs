@@ -25,8 +25,9 @@ namespace TorbeLix
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
             // Runs on every keystroke, so the buttons show only once the whole text equals the
-            // code exactly. Nothing here hides them again if the text changes afterwards.
-            if (txtSifre.Text == "535353")
+            // device's code (gpsSifre in Norvelia.ini) exactly. Nothing here hides them again if the
+            // text changes afterwards.
+            if (txtSifre.Text == frmGiris.gpsSifre)
             {
                 btnGPSAyar.Visible = true;
                 btnGPSIzleyici.Visible = true;

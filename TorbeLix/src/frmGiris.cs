@@ -58,6 +58,7 @@ namespace TorbeLix
 		public static string blueToothPort2 = "COM1";
 		public static string navigasyonVarmi = "Hayır";
 		public static string navigasyonPortNo = "";
+		public static string gpsSifre = "535353";
 		public static string faturaSablon = "";
 		public static string irsaliyeSablon = "";
 		public static string siparisSablon = "";
@@ -320,6 +321,7 @@ namespace TorbeLix
 					case "blueToothPort": blueToothPort = deger; break;
 					case "blueToothPort2": blueToothPort2 = deger; break;
 					case "navigasyonVarmi": navigasyonVarmi = deger; break;
+					case "gpsSifre": gpsSifre = deger; break;
 					case "faturaSablon": faturaSablon = deger; break;
 					case "irsaliyeSablon": irsaliyeSablon = deger; break;
 					case "siparisSablon": siparisSablon = deger; break;

@@ -73,6 +73,24 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void GpsAraclariCihazinKendiKoduylaAcilir()
+        {
+            frmGiris.gpsSifre = "2468";
+            try
+            {
+                frmGPSGiris giris = new frmGPSGiris();
+                giris.Show();
+                Ekran.Kontrol<TextBox>(giris, "txtSifre").Text = "2468";
+                Assert.True(Ekran.Kontrol<Button>(giris, "btnGPSAyar").Visible);
+                giris.Close();
+            }
+            finally
+            {
+                frmGiris.gpsSifre = "535353";
+            }
+        }
+
+        [Fact]
         public void GorevYoneticisiSureciListelerVeSonlandirir()
         {
             Process uyuyan = Process.Start(new ProcessStartInfo("sleep", "60") { UseShellExecute = false });
