@@ -17,9 +17,11 @@ namespace TorbeLix
 
         public static int pidionYazdirmaDenemeSayisi = 0;
 
+        private string tabloAdi;
+
         public string TabloAdi
         {
-            get { return TabloAdi; }
+            get { return tabloAdi; }
         }
 
         /// <summary>
