@@ -1022,10 +1022,7 @@ namespace TorbeLix
                         ustsatir = turkcelestir(ustsatir);
                         dosyaYazici.WriteLine(ustsatir);
                         // A template line that starts with @Dinamik marks where the item rows go.
-                        // A line that does not start with "@Dinamik" needs at least nine
-                        // characters, or Substring throws. Lines missing from the template are
-                        // padded with asterisks at read time for this reason.
-                        if (satir.Substring(0, 8) == "@Dinamik" || satir.Substring(0, 9) == "@Dinamik2")
+                        if (satir.StartsWith("@Dinamik"))
                         {
                             if (satir.Trim() != "")
                             {
@@ -1186,13 +1183,13 @@ namespace TorbeLix
                                         line = dinamikfile.ReadLine();
                                         if (line != null)
                                         {
-                                            if (line.Substring(0, 8) == "@Dinamik" || line.Substring(0, 9) == "@Dinamik2")
+                                            if (line.StartsWith("@Dinamik"))
                                             {
                                                 // A ninth character of "2", as in "@Dinamik2", makes
                                                 // each item row span two printed lines. Every other
                                                 // marker gives one line. The last marker found in
                                                 // the template decides.
-                                                irsaliyeCarpan = line.Substring(8, 1) == "2" ? 2 : 1;
+                                                irsaliyeCarpan = line.StartsWith("@Dinamik2") ? 2 : 1;
                                                 lineTrans = dinamikfile.ReadLine();
                                             }
                                         }

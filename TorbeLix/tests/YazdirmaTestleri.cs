@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -108,6 +109,25 @@ namespace TorbeLix.Tests
 
             Assert.False(faturaYazdir("7", "/dev/null", "1"));
             Assert.Contains("Şablon Bulunamadı!!!", MesajKutusu.Metinler);
+        }
+
+        [Fact]
+        public void SablondakiKisaSatirlarlaEvrakYazdirilir()
+        {
+            string dizin = Yazdirma.SirketKur(sunucu);
+            Yazdirma.EvrakKaydet("FATURAMASTER", "STOKHAR", "FATURA", "F", "7", 2);
+            string sablon = dizin + "Sablonlar/FATURA.txt";
+            // An empty first line and a bare @Dinamik marker, both shorter than nine characters.
+            string[] satirlar = File.ReadAllLines(sablon);
+            satirlar[0] = "";
+            File.WriteAllLines(sablon, satirlar.Select(s => s == "@Dinamik**" ? "@Dinamik" : s));
+            using (SeriYazici yazici = new SeriYazici("COM1"))
+            {
+                Assert.True(faturaYazdir("7", yazici.Ad, "1"));
+                string cikti = yazici.Metin();
+                Assert.Contains("S004        TOZ DETERJAN 3 KG                2.00 ADET       10.50       21.00", cikti);
+                Assert.Contains("GENEL TOPLAM  :       47.46", cikti);
+            }
         }
 
         [Fact]
