@@ -923,11 +923,12 @@ namespace TorbeLix
                                 "    ",
                                 (this.bosluk(11 - string.Format("{0:0.00}", sqlCeDataReader["TOPLAM"]).Length) + string.Format("{0:0.00}", sqlCeDataReader["TOPLAM"])).Substring(0, 11)
                             }));
-                            // Return rows are added with the same sign as sales here. The
-                            // 60-column, JoliMark and Argox layouts subtract them instead. A NULL
-                            // sum makes float.Parse throw FormatException.
-                            num5 += float.Parse(sqlCeDataReader["ARATOPLAM"].ToString());
-                            num6 += float.Parse(sqlCeDataReader["TOPLAM"].ToString());
+                            // Return rows subtract from both totals, as in the 60-column,
+                            // JoliMark and Argox layouts. A NULL sum makes float.Parse throw
+                            // FormatException.
+                            float isaret = (text3 == "IADE  ") ? -1f : 1f;
+                            num5 += isaret * float.Parse(sqlCeDataReader["ARATOPLAM"].ToString());
+                            num6 += isaret * float.Parse(sqlCeDataReader["TOPLAM"].ToString());
                         }
                         textWriter.WriteLine(this.bosluk(100));
                         // The label ends at column 88 and the value is right-aligned to end at 99,

@@ -159,5 +159,24 @@ namespace TorbeLix.Tests
             Assert.Contains("150.00", cikti);
             Assert.DoesNotContain("70.00", cikti);
         }
+
+        [Fact]
+        public void GunSonuSatisRaporuIadeyiToplamlardanDuser()
+        {
+            Yazdirma.SirketKur(sunucu);
+            Yazdirma.EvrakKaydet("IRSALIYEMASTER", "STOKHAR", "IRSALIYE", "I", "1", 2);
+            Yazdirma.EvrakKaydet("IRSALIYEMASTER", "STOKHAR", "IRSALIYE", "I", "2", 1);
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "UPDATE STOKHAR SET PLASIYERKODU='P01', IPTAL=0");
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "UPDATE STOKHAR SET NORMALIADE='IADE' WHERE EVRAKSIRA='2'");
+            string cikti = raporAc<frmGunSonu>("btnGunSonu_Click", "btnGunSonu", f =>
+            {
+                Ekran.Tikla(f, "btnGunSonuSatis_Click");
+                Ekran.Kontrol<RadioButton>(f, "radioEpson").Checked = true;
+                Ekran.Tikla(f, "btnYazdir_Click");
+            });
+            // 42.00 and 47.46 sold, 21.00 and 22.68 returned.
+            Assert.Contains("ARA TOPLAM:      21.00", cikti);
+            Assert.Contains("GENEL TOPLAM:      24.78", cikti);
+        }
     }
 }
