@@ -70,9 +70,10 @@ namespace TorbeLix
                 PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.PIDION1300 ||
                 PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B)
             {
-                // Dutch, or either Pidion model, always takes this 32-column layout, whatever the
-                // language. The branches below are tested only when this condition is false.
-                if (PlasiyerBilgileri.dil == PlasiyerBilgileri.dilSecenekleri.NL ||
+                // Dutch on any model but the Argox, or either Pidion model whatever the language,
+                // takes this 32-column layout; Dutch Argox takes its own layout below. The
+                // branches below are tested only when this condition is false.
+                if ((PlasiyerBilgileri.dil == PlasiyerBilgileri.dilSecenekleri.NL && PlasiyerBilgileri.yazici2 != PlasiyerBilgileri.yaziciTipleri.ARGOX3230B) ||
                     PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.PIDION1300 ||
                     PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.PIDION1500)
                 {
