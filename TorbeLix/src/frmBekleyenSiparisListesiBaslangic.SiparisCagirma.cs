@@ -124,16 +124,15 @@ namespace TorbeLix
                 else
                     strCariKriter = " AND M.DEFINITION_ LIKE '" + this.txtCariUnvan.Text.Replace("'", "''") + "%'";
 
-                // TRCODE is only set for the four SIPARIS and IRSALIYE combinations. A FATURA
-                // selection leaves it at whatever value it had before, so the FATURA query below
-                // depends on that earlier value.
+                // TRCODE is set for each document type and direction. Invoices take the same
+                // codes as dispatch notes, as LOGO numbers both alike.
                 if (this.cmbAlisSatisTipi.Text == "SATIS" && this.cmbEvrakTipi.Text == "SIPARIS")
                     TRCODE = "1";
                 else if (this.cmbAlisSatisTipi.Text == "ALIS" && this.cmbEvrakTipi.Text == "SIPARIS")
                     TRCODE = "2";
-                else if (this.cmbAlisSatisTipi.Text == "SATIS" && this.cmbEvrakTipi.Text == "IRSALIYE")
+                else if (this.cmbAlisSatisTipi.Text == "SATIS" && (this.cmbEvrakTipi.Text == "IRSALIYE" || this.cmbEvrakTipi.Text == "FATURA"))
                     TRCODE = "8";
-                else if (this.cmbAlisSatisTipi.Text == "ALIS" && this.cmbEvrakTipi.Text == "IRSALIYE")
+                else if (this.cmbAlisSatisTipi.Text == "ALIS" && (this.cmbEvrakTipi.Text == "IRSALIYE" || this.cmbEvrakTipi.Text == "FATURA"))
                     TRCODE = "6"; 
                 
                 string strGunKriter = "";

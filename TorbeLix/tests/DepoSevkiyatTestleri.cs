@@ -138,6 +138,19 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void BekleyenSatisFaturasiListelenir()
+        {
+            Hazirla();
+            frmBekleyenSiparisListesiBaslangic bsl = new frmBekleyenSiparisListesiBaslangic();
+            bsl.Show();
+            Ekran.Kontrol<ComboBox>(bsl, "cmbEvrakTipi").SelectedIndex = 2;
+            Ekran.Tikla(bsl, "btnSipCagir_Click");
+            // The ERP's sales invoice F4001 (TRCODE 8) is listed.
+            Assert.Contains(Ekran.Kontrol<ListView>(bsl, "lvListe").Items.Cast<ListViewItem>(), s => s.SubItems[2].Text == "4001");
+            bsl.Close();
+        }
+
+        [Fact]
         public void DahaSonraDevamEdilenSevkiyatKaldigiYerdenSurer()
         {
             Hazirla();
