@@ -124,8 +124,10 @@ namespace TorbeLix
                     if (chkKdvDahil.Checked)
                     {
                         // When prices include VAT, the VAT is stripped first so the discounts
-                        // apply to the net price. Example: 118 at 18% gives 118 / 1.18 = 100.
+                        // apply to, and are measured from, the net price. Example: 118 at 18%
+                        // gives 118 / 1.18 = 100.
                         birimFiyat = birimFiyat / (1 + (kdvOrani / 100));
+                        iskontoTutarlari[5] = birimFiyat;
                     }
 
                     //iskontoların hesaplanması

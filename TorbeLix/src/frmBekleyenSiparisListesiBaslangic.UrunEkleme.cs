@@ -106,10 +106,10 @@ namespace TorbeLix
                     if (this.chkKdvDahil.Checked)
                     {
                         // With VAT-inclusive prices the VAT is removed before discounting.
-                        // Example: 118 at 18% gives 100. The discount amounts below still subtract
-                        // this net price from the gross array[5], so the VAT part is counted in
-                        // the first discount amount.
+                        // Example: 118 at 18% gives 100. The discount amounts below are measured
+                        // from this net price too.
                         num11 /= 1f + num12 / 100f;
+                        array[5] = num11;
                     }
                     // Exchange rate defaulted to 1 when zero. It is read but not used in this
                     // method.

@@ -96,6 +96,8 @@ namespace TorbeLix.Tests
             Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = true;
             Enter(bsl, "txtBarkod", "8690000001002");
             Assert.Equal(12, Say("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S001'"));
+            // Prices include VAT here: S001 has no discount, so no discount amount either.
+            Assert.Equal(0, Say("SELECT ISKONTO1TUTAR FROM DS2001DETAY WHERE STOKKODU='S001'"));
             Enter(bsl, "txtBarkod", "8690000003002");
             Assert.Equal(1, Say("SELECT COUNT(*) FROM DS2001DETAY WHERE STOKKODU='S003' AND MIKTAR2=0"));
             Assert.StartsWith("Sevk edebileceğiniz miktar: 10 ADET", MesajKutusu.Metinler.Single());
@@ -111,6 +113,7 @@ namespace TorbeLix.Tests
             Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "4";
             Ekran.Tikla(bsl, "btnGuncelle_Click");
             Assert.Equal(24, Say("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S001'"));
+            Assert.Equal(0, Say("SELECT ISKONTO1TUTAR FROM DS2001DETAY WHERE STOKKODU='S001'"));
 
             Ekran.Kontrol<TabControl>(bsl, "tabControl1").SelectedIndex = 4;
             Ekran.Tikla(bsl, "btnEvrakKaydet_Click");
