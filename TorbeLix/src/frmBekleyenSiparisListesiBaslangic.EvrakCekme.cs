@@ -125,7 +125,7 @@ namespace TorbeLix
                         string birimSelect = "";
                         if (chkIkinciBirim.Checked)
                         {
-                            birim = "-1*(S.sip_miktar/(CASE WHEN ST.sto_birim2_katsayi = 0 THEN 1  ELSE 1 END)) AS IKINCIBIRIMMIKTAR,CAST(0 AS DECIMAL(18,2)) AS IKINCIBIRIMTESLIMMIKTAR,ST.sto_birim2_ad AS IKINCIBIRIMKODU ,";
+                            birim = "-1*(S.sip_miktar/(CASE WHEN ST.sto_birim2_katsayi = 0 THEN 1  ELSE ST.sto_birim2_katsayi END)) AS IKINCIBIRIMMIKTAR,CAST(0 AS DECIMAL(18,2)) AS IKINCIBIRIMTESLIMMIKTAR,ST.sto_birim2_ad AS IKINCIBIRIMKODU ,";
                             birimSelect = ",ST.sto_birim2_katsayi,ST.sto_birim2_ad";
                         }
 
