@@ -200,7 +200,7 @@ namespace TorbeLix
                     mastDovizTipi = dr["DOVIZTIPI"].ToString();
                     dovizTipi = dr["DOVIZTIPI"].ToString();
                     kdvDahilMiText = dr["KDVDAHILMI"].ToString();
-                    mastKdvDahilMi = bool.Parse(kdvDahilMiText);
+                    mastKdvDahilMi = kdvDahilMiText.ToLower() == "true" || kdvDahilMiText == "1";
                     mastOdemeTipi = dr["ODEMETIPI"].ToString();
                     detayMiktari = _float.Parse(dr["MIKTAR2"]);
                     detayDonukCarpan = _float.Parse(dr["FIYAT"]);
