@@ -65,6 +65,12 @@ namespace TorbeLix
                 btnEvrakKaydet.Enabled = false;
                 Cursor.Current = Cursors.WaitCursor;
                 evrakKaydet();
+                if (!evrakKaydedildiMi)
+                {
+                    Cursor.Current = Cursors.Default;
+                    btnEvrakKaydet.Enabled = true;
+                    return;
+                }
                 string str2 = "0";
                 string str3 = "";
                 try
@@ -296,6 +302,7 @@ namespace TorbeLix
             {
                 conn.Close();
                 clsSistem.sqlExceptionGoster(ex, sql, "Evrak Detay Kaydet", Name);
+                return;
             }
             try
             {

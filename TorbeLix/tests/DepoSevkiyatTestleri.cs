@@ -141,6 +141,24 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void SatirlariOkunamayanEvrakKaydedilmezSevkiyatAcikKalir()
+        {
+            Hazirla();
+            frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2002");
+            Enter(bsl, "txtBarkod", "8690000004001");
+            Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "2";
+            Ekran.Tikla(bsl, "btnEkle_Click");
+            // A database error on reading the lines: their table is gone.
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "DROP TABLE DS2002DETAY");
+            Ekran.Kontrol<TabControl>(bsl, "tabControl1").SelectedIndex = 4;
+            Ekran.Tikla(bsl, "btnEvrakKaydet_Click");
+            Assert.DoesNotContain("Evrak Kaydedildi!", MesajKutusu.Metinler);
+            Assert.Equal(0, Say("SELECT COUNT(*) FROM FATURAMASTER WHERE EVRAKSERI='DF'"));
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM SEVKIYATLARIMIZ WHERE EVRAKSIRA='2002' AND AKTARILDI=0"));
+            bsl.Close();
+        }
+
+        [Fact]
         public void BekleyenSatisFaturasiListelenir()
         {
             Hazirla();
