@@ -397,10 +397,10 @@ namespace TorbeLix
             }
             else
             {
-                // With no prior record, the series is set to "1" and the sequence slot is set to
-                // the sales rep code.
-                evrakBilgileriTahsilat[0] = "1";
-                evrakBilgileriTahsilat[1] = frmGiris.plasiyerKodu;
+                // With no prior record, the sales rep code is the series and numbering starts
+                // at 1.
+                evrakBilgileriTahsilat[0] = frmGiris.plasiyerKodu;
+                evrakBilgileriTahsilat[1] = "1";
             }
 
             ceReaderCariEvrakSeriSira.Close();
