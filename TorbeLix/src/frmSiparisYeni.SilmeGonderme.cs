@@ -315,49 +315,58 @@ namespace TorbeLix
 
                         while (dr1.Read())
                         {
-                            clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false);
+                            // sqlCalistir tells a failed delete only by its result.
+                            if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false))
+                            {
+                                throw new Exception("Evrak satırı silinemedi.");
+                            }
                         }
                         dr1.Close();
 
                         ceConn.Close();
 
+                        bool silindi = true;
                         if (evrakTipi == "FATURA" || (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "1"))
                         {
-                            clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND EVRAKTIPI='" + evrakTipi + "'", false);
 
 
-                            clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND EVRAKTIPI='TAHSILAT'", false);
 
-                            clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-                            clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
                         }
                         else if (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "0")
                         {
-                            clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                 " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                 " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
 
-                            clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND EVRAKTIPI='TAHSILAT'", false);
                         }
                         else if (evrakTipi == "SIPARIS")
                         {
-                            clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                 " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                 " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
 
-                            clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND EVRAKTIPI='TAHSILAT'", false);
+                        }
+                        if (!silindi)
+                        {
+                            throw new Exception("Evrak başlığı ya da cari hareketleri silinemedi.");
                         }
 
                         Close();
@@ -368,6 +377,10 @@ namespace TorbeLix
                         ceConn.Close();
                         MessageBox.Show("Evrak silinirken hata oluştu, evrak kısmen silinmiş olabilir.\n" + ee.Message, "Hata"
                                             , MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                        // The form stays open with the document's state, so closing it again
+                        // retries the delete.
+                        e.Cancel = true;
+                        return;
                     }
 
                     evrakKaydedildiMi = false;

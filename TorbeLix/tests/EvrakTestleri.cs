@@ -90,7 +90,9 @@ namespace TorbeLix.Tests
             Ekran.Tikla(listele("MUSTERI SIPARISI"), "btnDegistir_Click");
             frmSiparisYeni duzenleme = Application.OpenForms.OfType<frmSiparisYeni>().Single();
             Assert.Equal("S-3", Ekran.Kontrol<TextBox>(duzenleme, "txtEvrakSeri").Text + "-" + Ekran.Kontrol<TextBox>(duzenleme, "txtEvrakSira").Text);
-            // Closing re-saves the document, which reads columns this hand-made order leaves empty.
+            // Closing re-saves the document, which reads columns this hand-made order leaves empty;
+            // the screen's closed handler still clears the number it was opened with.
+            Ekran.Tikla(duzenleme, "frmSiparisYeni_Closed");
             duzenleme.Dispose();
         }
 

@@ -234,5 +234,25 @@ namespace TorbeLix.Tests
             Assert.Contains("Kaydedilmiş evrak tamamen silinecektir.", MesajKutusu.Metinler);
             Assert.Equal("0 0 52.0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)||' '||(SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01')"));
         }
+
+        [Fact]
+        public void KapatirkenSilinemeyenFaturaAcikKalirYenidenKapatincaSilinir()
+        {
+            Hazirla();
+            Evrak(MusteriSec("C001"), "btnSatisYap_Click", f =>
+            {
+                Satir(f, "8690000001001", "1", null);
+                Toplamlar(f);
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+                Satir(f, "8690000002001", "1", null);
+                TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "CREATE TRIGGER silinmez BEFORE DELETE ON STOKHAR BEGIN SELECT RAISE(ABORT, 'kilitli'); END");
+                Ekran.Tikla(f, "btnEvrakKapat_Click");
+                TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "DROP TRIGGER silinmez");
+            });
+
+            // The failed delete is told and the screen stays open; the second close deletes the document.
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Evrak silinirken hata oluştu"));
+            Assert.Equal("0 0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)"));
+        }
     }
 }

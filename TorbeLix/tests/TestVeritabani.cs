@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Data.Common;
+using System.Reflection;
 using System.Data.SqlServerCe;
 
 namespace TorbeLix.Tests
@@ -48,6 +50,20 @@ namespace TorbeLix.Tests
                     cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
                 }
                 return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// Runs SQL on the SQLite file under the SQL CE stand-in as it is, for what SQL CE has no
+        /// words for (a trigger that makes a statement fail).
+        public static void SqliteCalistir(string baglanti, string sql)
+        {
+            using (SqlCeConnection conn = new SqlCeConnection(baglanti))
+            {
+                conn.Open();
+                DbConnection sqlite = (DbConnection)typeof(SqlCeConnection).GetProperty("Inner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(conn);
+                DbCommand cmd = sqlite.CreateCommand();
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
             }
         }
 
