@@ -340,9 +340,9 @@ namespace TorbeLix.yeni
             bool KDVHaricMi = false;
             bool fiyatVar = false;
             // The first lookup must match the customer's special code, and rows priced for every
-            // customer carry MUSTERIKODU '0'. If more than one row matches, only the first row
-            // read is used.
-            sqlText = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI=@fiyatListesiTipi AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND OZELKOD=@cariOzelKodu";
+            // customer carry MUSTERIKODU '0'. If more than one row matches, the customer's own row
+            // is read before the general one.
+            sqlText = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI=@fiyatListesiTipi AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND OZELKOD=@cariOzelKodu ORDER BY MUSTERIKODU DESC";
             SqlCeConnection sqlConn = new SqlCeConnection(frmGiris.ceConnStringSirket);
             try
             {
@@ -370,7 +370,7 @@ namespace TorbeLix.yeni
                 // stays 0.
                 if (!fiyatVar)
                 {
-                    sqlText = "SELECT * FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND TIPI=@fiyatListesiTipi";
+                    sqlText = "SELECT * FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND TIPI=@fiyatListesiTipi ORDER BY MUSTERIKODU DESC";
                     try
                     {
                         SqlCeCommand sqlCmdGenel = new SqlCeCommand(sqlText, sqlConn);
@@ -423,7 +423,7 @@ namespace TorbeLix.yeni
             string sqlText = "";
             float stokFiyat = 0;
             bool KDVHaricMi = false;
-            sqlText = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI=@fiyatListesiTipi AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND OZELKOD=@cariOzelKodu";
+            sqlText = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI=@fiyatListesiTipi AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND OZELKOD=@cariOzelKodu ORDER BY MUSTERIKODU DESC";
             SqlCeConnection sqlConn = new SqlCeConnection(frmGiris.ceConnStringSirket);
             try
             {

@@ -11,8 +11,8 @@ namespace TorbeLix.yeni
 	{
 		/// <summary>
 		/// Returns the list price for a stock item and unit, net of tax and multiplied by parite.
-		/// The list is chosen by fiyatListesiTipi, and either the general (MUSTERIKODU='0') or the
-		/// customer's own row is accepted.
+		/// The list is chosen by fiyatListesiTipi; the customer's own row comes before the general
+		/// (MUSTERIKODU='0') one.
 		/// </summary>
 		private float fiyatBul(string stokKodu, string birimKodu, string musteriKodu)
 		{
@@ -20,7 +20,7 @@ namespace TorbeLix.yeni
 			float fiyat=0;
 			bool kdvdahil=false;
 
-			sorgu = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI='" + fiyatListesiTipi.ToString() + "' AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu)";
+			sorgu = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI='" + fiyatListesiTipi.ToString() + "' AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) ORDER BY MUSTERIKODU DESC";
 
 			SqlCeConnection conn = new SqlCeConnection(frmGiris.ceConnStringSirket);
 			SqlCeDataReader dr;
@@ -33,9 +33,8 @@ namespace TorbeLix.yeni
 				cmd.Parameters.AddWithValue("@birimKodu", birimKodu ?? "");
 				cmd.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
 				dr = cmd.ExecuteReader();
-				// Only the first matching row is read. When both a customer-specific row and a
-				// MUSTERIKODU='0' row match, the query gives no order, so either may be the one
-				// read.
+				// Only the first matching row is read: the customer's own row when there is one,
+				// else the MUSTERIKODU='0' row.
 				if(dr.Read())
 				{
 					fiyat = float.Parse(dr["FIYAT"].ToString());
