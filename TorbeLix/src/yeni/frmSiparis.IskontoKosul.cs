@@ -380,6 +380,9 @@ namespace TorbeLix.yeni
                 }
                 else if (kodTuru == "5") { ekKosul = ekKosul + " AND KATEGORIKODU='" + kosulKodu + "'"; }
 
+                // The condition applies when a campaign row passes the filter above; other kinds
+                // add no filter, so any campaign row will do.
+                sorgu = "SELECT * FROM KAMPANYALAR WHERE 1=1" + ekKosul;
                 System.Data.SqlServerCe.SqlCeConnection ceConn = new System.Data.SqlServerCe.SqlCeConnection(frmGiris.ceConnStringSirket);
                 try
                 {
