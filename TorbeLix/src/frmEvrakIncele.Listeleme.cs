@@ -353,8 +353,8 @@ namespace TorbeLix
                     lvListeTahsilat.Items.Add(lvi);
                     // float.Parse uses the device culture, so the stored text must match its
                     // decimal separator. A value that cannot be parsed, including an empty one,
-                    // jumps to the catch. In that case the rows added so far remain and the total
-                    // box is not updated.
+                    // jumps to the catch. In that case the rows added so far remain, the total
+                    // box is not updated and the error is shown.
                     toplamBorcAlacak += float.Parse(dr["ALACAK"].ToString()) - float.Parse(dr["BORC"].ToString());
                 }
                 // Written only after every row has been read, with two decimals.
@@ -362,9 +362,10 @@ namespace TorbeLix
                 dr.Close();
                 cn.Close();
             }
-            catch
+            catch (Exception ex)
             {
                 cn.Close();
+                MessageBox.Show("Tahsilatlar okunurken hata oluştu, liste ve toplam eksik olabilir.\n" + ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
         }
 

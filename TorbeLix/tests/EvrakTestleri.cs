@@ -96,6 +96,26 @@ namespace TorbeLix.Tests
             duzenleme.Dispose();
         }
 
+        [Fact]
+        public void TahsilatIncelenirkenOkunamayanTutarBildirilir()
+        {
+            Yazdirma.SirketKur(sunucu);
+            tahsilatKaydet(gun, "5", 150);
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "UPDATE CARIHAREKETLER SET BORC=NULL");
+            string toplam = null;
+            Ekran.Acilinca<frmEvrakIncele>(f =>
+            {
+                toplam = Ekran.Kontrol<Label>(f, "txtTahsilatToplam").Text;
+                f.Close();
+                return true;
+            });
+            Ekran.Tikla(listele("TAHSILAT"), "btnincele_Click");
+
+            // An empty amount leaves the total unwritten, and the screen says so.
+            Assert.Equal("", toplam);
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Tahsilatlar okunurken hata oluştu"));
+        }
+
         /// Opens the report screen T from frmRaporlar's button, runs islem on it for the day from
         /// inside its modal loop and returns what reached the second printer.
         private static string raporAc<T>(string olay, string dugme, Action<T> islem) where T : Form
