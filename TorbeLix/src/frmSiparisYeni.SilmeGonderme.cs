@@ -45,7 +45,12 @@ namespace TorbeLix
                             {
 
 
-                                clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false);
+                                // sqlCalistir tells a failed delete only by its result; the line's
+                                // stock is given back only once the line is gone.
+                                if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false))
+                                {
+                                    throw new Exception("Evrak satırı silinemedi.");
+                                }
 
                                 if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
                                 {
@@ -74,43 +79,48 @@ namespace TorbeLix
 
                             ceConn.Close();
 
+                            bool silindi = true;
                             if (evrakTipi == "FATURA" || (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "1"))
                             {
-                                clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                         " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                         " AND EVRAKTIPI='" + evrakTipi + "'", false);
 
 
-                                clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                         " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                         " AND EVRAKTIPI='TAHSILAT'", false);
 
-                                clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                         " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                         " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-                                clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                         " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                         " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
                             }
                             else if (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "0")
                             {
-                                clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
 
-                                clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                         " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                         " AND EVRAKTIPI='TAHSILAT'", false);
                             }
                             else if (evrakTipi == "SIPARIS")
                             {
-                                clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                     " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                     " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
 
-                                clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
                                                         " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
                                                         " AND EVRAKTIPI='TAHSILAT'", false);
+                            }
+                            if (!silindi)
+                            {
+                                throw new Exception("Evrak başlığı ya da cari hareketleri silinemedi.");
                             }
 
                             Close();

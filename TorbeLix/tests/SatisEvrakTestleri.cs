@@ -254,5 +254,24 @@ namespace TorbeLix.Tests
             Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Evrak silinirken hata oluştu"));
             Assert.Equal("0 0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)"));
         }
+
+        [Fact]
+        public void SilinemeyenFaturaninStoguGeriVerilmezBasligiSilinmez()
+        {
+            Hazirla();
+            Evrak(MusteriSec("C001"), "btnSatisYap_Click", f =>
+            {
+                Satir(f, "8690000001001", "1", null);
+                Toplamlar(f);
+                Ekran.Tikla(f, "btnEvrakKaydet_Click");
+                TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "CREATE TRIGGER silinmez BEFORE DELETE ON STOKHAR BEGIN SELECT RAISE(ABORT, 'kilitli'); END");
+                Ekran.Tikla(f, "btnEvrakSil_Click");
+                TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "DROP TRIGGER silinmez");
+            });
+
+            // The line could not be deleted: the error is told, the invoice stays whole and the van keeps the sold stock.
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Evrak silinirken hata oluştu"));
+            Assert.Equal("1 1 51.0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)||' '||(SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01')"));
+        }
     }
 }
