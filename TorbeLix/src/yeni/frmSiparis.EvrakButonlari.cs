@@ -245,7 +245,11 @@ namespace TorbeLix.yeni
                             while (readerStok2.Read())
                             {
                                 Application.DoEvents();
-                                clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + readerStok2["ID"].ToString() + "'", false);
+                                // sqlCalistir tells a failed delete only by its result.
+                                if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + readerStok2["ID"].ToString() + "'", false))
+                                {
+                                    throw new Exception("Evrak satırı silinemedi.");
+                                }
                                 if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
                                 {
                                     clsEvrakTek.aracStokgundanDus(readerStok2["STOKKODU"].ToString(), (clsEvraklar.aracStokMiktari(readerStok2["STOKKODU"].ToString(), readerStok2["DEPOKODU"].ToString()) + float.Parse(readerStok2["MIKTAR"].ToString())),readerStok2["DEPOKODU"].ToString());
