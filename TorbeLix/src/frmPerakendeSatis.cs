@@ -1097,8 +1097,8 @@ namespace TorbeLix
 
         /// <summary>
         /// Writes the price of a stock and unit into the given box. tipi 1 is the sale price, which
-        /// is also kept in stokBilgileri[12]; tipi 0 goes to the read-only txtAlisFiyat. The first
-        /// matching row wins, and with no match the price is 0.
+        /// is also kept in stokBilgileri[12]; tipi 0 goes to the read-only txtAlisFiyat. The
+        /// customer's own row comes before the general one ('0'), and with no match the price is 0.
         /// </summary>
         private void fiyatYaz(string odemeTipi, string stokKodu, string birimKodu, TextBox txtFiyat, int tipi)
         {
@@ -1109,7 +1109,7 @@ namespace TorbeLix
             {
                 text = " AND ODEMETIPI=@odemeTipi";
             }
-            string cmdText = "SELECT * FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND TIPI=@tipi" + text;
+            string cmdText = "SELECT * FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) AND TIPI=@tipi" + text + " ORDER BY MUSTERIKODU DESC";
             float num = 0f;
             bool rIcret = false;
             SqlCeConnection sqlCeConnection = new SqlCeConnection(frmGiris.ceConnStringSirket);

@@ -18,7 +18,7 @@ namespace TorbeLix
       float fiyat = 0;
       bool KDVdahilMi = false;
 
-      sqltxt = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI=@tipi AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu)";
+      sqltxt = "SELECT FIYAT, KDVDAHIL FROM STOK_FIYAT_LISTELERI WHERE STOKKODU=@stokKodu AND BIRIMLER=@birimKodu AND TIPI=@tipi AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) ORDER BY MUSTERIKODU DESC";
 
       SqlCeConnection ceMusteriSatisGenel;
       SqlCeDataReader ceDR;
@@ -33,8 +33,8 @@ namespace TorbeLix
         ceKomut.Parameters.AddWithValue("@tipi", "" + EvrakBilgileri.fiyatListesiTipi);
         ceKomut.Parameters.AddWithValue("@musteriKodu", "" + musteriKodu);
         ceDR = ceKomut.ExecuteReader();
-        // Only the first matching row is used. The query has no ORDER BY, so when both a general
-        // ('0') and a customer-specific price exist, which one wins is not fixed by this query.
+        // Only the first matching row is used: the customer-specific price comes before the
+        // general ('0') one.
         if (ceDR.Read())
         {
           fiyat = float.Parse(ceDR["FIYAT"].ToString());

@@ -198,6 +198,7 @@ namespace TorbeLix.Tests
         {
             hazirla();
             Ekran.Tikla(new frmAktarma(), "btnFiyatCek_Click");
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO STOK_FIYAT_LISTELERI (STOKKODU,BIRIMLER,TIPI,FIYAT,KDVDAHIL,MUSTERIKODU) VALUES ('S002','ADET',1,5.0,0,'PA')");
             string stok = "SELECT MIKTAR FROM ARACSTOK WHERE DEPOKODU='A01' AND STOKKODU=";
             double s001 = Convert.ToDouble(oku(stok + "'S001'")), s004 = Convert.ToDouble(oku(stok + "'S004'"));
             frmSatisNoktasiIslemleri menu = new frmSatisNoktasiIslemleri();
@@ -210,6 +211,11 @@ namespace TorbeLix.Tests
                 urunEkle(f, "8690000001001", null);
                 DataGrid sepet = Ekran.Kontrol<DataGrid>(f, "dgSepet");
                 Assert.Equal(1, sepet.VisibleRowCount);
+                // The retail customer's own S002 price (5 + 8% VAT) comes before the general 6.
+                Ekran.Kontrol<CheckBox>(f, "cbSeriOkuma").Checked = false;
+                Ekran.Kontrol<TextBox>(f, "txtStokAra").Text = "S002";
+                olay(f, "txtStokAra_KeyPress", new KeyPressEventArgs('\r'));
+                Assert.Equal("5.4000", Ekran.Kontrol<TextBox>(f, "txtFiyat").Text);
                 // Four S005 by barcode between them are chosen in the basket and deleted again.
                 urunEkle(f, "8690000005001", "4");
                 urunEkle(f, "S004", "3");
