@@ -322,13 +322,36 @@ namespace TorbeLix
                                                                                " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'" +
                                                                                " AND NORMALIADE='" + normalIade + "'", ceConn);
                         SqlCeDataReader dr1 = ceComm1.ExecuteReader();
-
+                        double miktar;
                         while (dr1.Read())
                         {
-                            // sqlCalistir tells a failed delete only by its result.
+                            // sqlCalistir tells a failed delete only by its result. As with the
+                            // delete button, the saved line's stock goes back to the van.
                             if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false))
                             {
                                 throw new Exception("Evrak satırı silinemedi.");
+                            }
+                            if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
+                            {
+                                miktar = 0;
+                                if (clsEvrakTek.evrakMasterVarmi(evrakSeri, evrakSira, musteriKodu, evrakTipi, alisSatisTipi, tabloMaster, tabloDetay) == true)
+                                {
+                                    if (alisSatisTipi == "SATIS")
+                                    {
+                                        miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) + double.Parse(dr1["MIKTAR"].ToString());
+                                    }
+                                    else
+                                    {
+                                        miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) - double.Parse(dr1["MIKTAR"].ToString());
+                                    }
+                                }
+                                else
+                                {
+                                    miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString());
+                                }
+
+                                clsEvrakTek.aracStokgundanDusYadaEkle(dr1["STOKKODU"].ToString(), miktar, dr1["DEPOKODU"].ToString(), dr1["BIREBIR"].ToString(),
+                                                            normalIade, alisSatisTipi, double.Parse(dr1["MIKTAR"].ToString()), double.Parse(dr1["MIKTAR"].ToString()), true, double.Parse(dr1["MIKTAR"].ToString()), evrakTipi);
                             }
                         }
                         dr1.Close();

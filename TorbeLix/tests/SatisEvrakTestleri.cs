@@ -250,9 +250,10 @@ namespace TorbeLix.Tests
                 TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "DROP TRIGGER silinmez");
             });
 
-            // The failed delete is told and the screen stays open; the second close deletes the document.
+            // The failed delete is told and the screen stays open; the second close deletes the document
+            // and gives the saved line's stock back to the van.
             Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Evrak silinirken hata oluştu"));
-            Assert.Equal("0 0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)"));
+            Assert.Equal("0 0 52.0", Oku("SELECT (SELECT COUNT(*) FROM FATURAMASTER)||' '||(SELECT COUNT(*) FROM STOKHAR)||' '||(SELECT MIKTAR FROM ARACSTOK WHERE STOKKODU='S001' AND DEPOKODU='A01')"));
         }
 
         [Fact]
