@@ -374,10 +374,8 @@ namespace TorbeLix
             TextWriter writefile234 = new StreamWriter(dosyayolu);
             writefile234.WriteLine("                         CARI HESAP EKSTRESI                          ");
             writefile234.WriteLine("                                                  Tarih:" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
-            // The period always starts on 1 January of the current year whatever ilkTarih is, and
-            // ilkTarih is never used. The "{0:dd.MM.yyyy}" format has no effect on a string, so
-            // the text is printed as it is built.
-            writefile234.WriteLine(staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", ("01.01." + System.DateTime.Today.Year.ToString())), 12) + "-" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
+            // The period printed is ilkTarih to sonTarih, the movements the query below lists.
+            writefile234.WriteLine(staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (ilkTarih)), 12) + "-" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
             writefile234.WriteLine("Kodu :" + musteriKodu);
             writefile234.WriteLine("Unvan :" + unvan);
             writefile234.WriteLine("======================================================================");
@@ -394,10 +392,12 @@ namespace TorbeLix
                 conn.Open();
                 // The amounts come back as text made by CONVERT style 1, with thousands commas
                 // (e.g. "1,234.50"). float.Parse here uses the invariant culture.
-                string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu ORDER BY TARIH ASC";
+                string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu AND TARIH BETWEEN @ilkTarih AND @sonTarih ORDER BY TARIH ASC";
 
                 SqlCeCommand cmd = new SqlCeCommand(strListe, conn);
                 cmd.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
+                cmd.Parameters.AddWithValue("@ilkTarih", string.Format("{0:yyyy-MM-dd 00:00:00}", ilkTarih));
+                cmd.Parameters.AddWithValue("@sonTarih", string.Format("{0:yyyy-MM-dd 23:59:59}", sonTarih));
                 SqlCeDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
@@ -473,7 +473,7 @@ namespace TorbeLix
             TextWriter writefile234 = new StreamWriter(dosyayolu);
             writefile234.WriteLine("                         CARI HESAP EKSTRESI                          ");
             writefile234.WriteLine("                                                Tarih:" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
-            writefile234.WriteLine(staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", ("01.01." + System.DateTime.Today.Year.ToString())), 12) + "-" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
+            writefile234.WriteLine(staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (ilkTarih)), 12) + "-" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
             writefile234.WriteLine("Kodu :" + musteriKodu);
             writefile234.WriteLine("Unvan :" + unvan);
             writefile234.WriteLine("======================================================================");
@@ -488,10 +488,12 @@ namespace TorbeLix
             {
                 conn.Open();
 
-                string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu ORDER BY TARIH ASC";
+                string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu AND TARIH BETWEEN @ilkTarih AND @sonTarih ORDER BY TARIH ASC";
 
                 SqlCeCommand cmd = new SqlCeCommand(strListe, conn);
                 cmd.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
+                cmd.Parameters.AddWithValue("@ilkTarih", string.Format("{0:yyyy-MM-dd 00:00:00}", ilkTarih));
+                cmd.Parameters.AddWithValue("@sonTarih", string.Format("{0:yyyy-MM-dd 23:59:59}", sonTarih));
                 SqlCeDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
@@ -564,7 +566,7 @@ namespace TorbeLix
 
             writefile234.WriteLine("              CARI HESAP EKSTRESI              ");
             writefile234.WriteLine("              Tarih:" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
-            writefile234.WriteLine(staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", ("01.01." + System.DateTime.Today.Year.ToString())), 12) + "-" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
+            writefile234.WriteLine(staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (ilkTarih)), 12) + "-" + staticSoldanOkuSolaDayali(string.Format("{0:dd.MM.yyyy}", (sonTarih)), 12));
             writefile234.WriteLine(" Kodu :" + musteriKodu);
             writefile234.WriteLine(" Unvan:" + unvan);
             writefile234.WriteLine("================================================");
@@ -578,10 +580,12 @@ namespace TorbeLix
             {
                 conn.Open();
 
-                string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu ORDER BY TARIH ASC";
+                string strListe = "SELECT EVRAKSERI, EVRAKSIRANO, TARIH, CONVERT(NVARCHAR,CONVERT(MONEY, ALACAK),1) AS ALACAK, CONVERT(NVARCHAR,CONVERT(MONEY, BORC),1) AS BORC, ACIKLAMA, HAREKETTURU FROM CARIHAREKETLER WHERE MUSTERIKODU=@musteriKodu AND TARIH BETWEEN @ilkTarih AND @sonTarih ORDER BY TARIH ASC";
 
                 SqlCeCommand cmd = new SqlCeCommand(strListe, conn);
                 cmd.Parameters.AddWithValue("@musteriKodu", musteriKodu ?? "");
+                cmd.Parameters.AddWithValue("@ilkTarih", string.Format("{0:yyyy-MM-dd 00:00:00}", ilkTarih));
+                cmd.Parameters.AddWithValue("@sonTarih", string.Format("{0:yyyy-MM-dd 23:59:59}", sonTarih));
                 SqlCeDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {

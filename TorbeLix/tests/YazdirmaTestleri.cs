@@ -142,7 +142,13 @@ namespace TorbeLix.Tests
                 clsYazdir yaz = new clsYazdir();
                 yaz.FisYazdir("FATURAMASTER", "STOKHAR", "F", "9", "FATURA", "SATIS", "NORMAL");
                 clsEvrakTek.chYazdir("T", "5", "TAHSILAT", "C001", 60, yazici.Ad, "ADP400", "1");
+                // A collection of 70 dated before the statement's period stays out of it; a
+                // statement of December 2023 holds only that one, in each of the three layouts.
+                clsEvrakTek.chKaydet("C001", new DateTime(2023, 12, 20), new DateTime(2023, 12, 20), "T6", "NAKIT", 0, 70, 0, "A", 0, "P01", "TL", 1, 0, 0, 0, "T", "6", "", "K01", 0, "", "", "", "", "", new DateTime(2023, 12, 20), "", "", 0, "TAHSILAT", "0", "0", "", "", "NORMAL");
                 yaz.cariHareketYazdir("C001", "YILDIZ MARKET", "TL", "1", new DateTime(2024, 1, 1), DateTime.Today);
+                yaz.cariHareketYazdir("C001", "YILDIZ MARKET", "TL", "1", new DateTime(2023, 12, 1), new DateTime(2023, 12, 31));
+                yaz.cariHareketYazdirWOOSIM("C001", "YILDIZ MARKET", "TL", "1", new DateTime(2023, 12, 1), new DateTime(2023, 12, 31));
+                yaz.cariHareketYazdirArgox("C001", "YILDIZ MARKET", "TL", "1", new DateTime(2023, 12, 1), new DateTime(2023, 12, 31));
                 string cikti = yazici.Metin();
 
                 Assert.Equal(2, kacKez(cikti, "COLA 1 LT                  2 ADE11.34   22.68"));
@@ -152,6 +158,9 @@ namespace TorbeLix.Tests
                 Assert.Equal(2, kacKez(cikti, "TOPLAM TAHSILAT :     150"));
                 Assert.Contains("T5              NAKIT            0.00             150.00", cikti);
                 Assert.Contains("Bakiye:530.00TL", cikti);
+                Assert.Equal(3, kacKez(cikti, "01.12.2023  -31.12.2023"));
+                Assert.Equal(2, kacKez(cikti, "Bakiye:-70.00TL"));
+                Assert.Contains("Bakiye:   -70.00TL", cikti);
             }
         }
 
