@@ -77,12 +77,13 @@ namespace TorbeLix
             }
             catch
             {
-                // Any failure, including a missing file or a port that will not open, is swallowed
-                // here. The user sees no message, only the absence of the "printing" notice.
+                // Any failure, including a missing file or a port that will not open, ends here
+                // with the same message evrakOlustur shows when its built-in printer fails.
                 if (sp.IsOpen)
                 {
                     sp.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
 
 

@@ -111,6 +111,19 @@ namespace TorbeLix.Tests
             Assert.Contains("Şablon Bulunamadı!!!", MesajKutusu.Metinler);
         }
 
+        [Theory]
+        [InlineData("2")]
+        public void YaziciAcilamazsaHataGosterilir(string yazdirmaTipi)
+        {
+            Yazdirma.SirketKur(sunucu);
+            Yazdirma.EvrakKaydet("FATURAMASTER", "STOKHAR", "FATURA", "F", "7", 2);
+            // A printer port in a folder that does not exist, which cannot be opened.
+            faturaYazdir("7", Path.Combine(Path.GetTempPath(), "yazici-yok", "COM1"), yazdirmaTipi);
+
+            Assert.Contains("Evrak Yazdırılamadı", MesajKutusu.Metinler);
+            Assert.DoesNotContain("Evrak Yazdırılıyor.", MesajKutusu.Metinler);
+        }
+
         [Fact]
         public void SablondakiKisaSatirlarlaEvrakYazdirilir()
         {
