@@ -172,6 +172,7 @@ namespace TorbeLix
                 {
                     sp.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
 
 

@@ -113,6 +113,7 @@ namespace TorbeLix.Tests
 
         [Theory]
         [InlineData("2")]
+        [InlineData("5")]
         public void YaziciAcilamazsaHataGosterilir(string yazdirmaTipi)
         {
             Yazdirma.SirketKur(sunucu);
