@@ -185,8 +185,8 @@ namespace TorbeLix
         /// <param name="maxStun"></param>
         public void direkYazdir0(String comPort, String dosyayolu, int maxStun)
         {
-            // Unlike the overload above, this one opens no SerialPort. Every failure is swallowed
-            // with no message.
+            // Unlike the overload above, this one opens no SerialPort. Every failure shows the
+            // same message as the overloads above.
             try
             {
                 SmartDevicePrintEngine PrintEngine1 = new SmartDevicePrintEngine();
@@ -241,7 +241,9 @@ namespace TorbeLix
                 MessageBox.Show("Evrak Yazdırılıyor.");
             }
             catch 
-            { }
+            {
+                MessageBox.Show("Evrak Yazdırılamadı");
+            }
 
 
         }

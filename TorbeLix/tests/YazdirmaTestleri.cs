@@ -114,6 +114,7 @@ namespace TorbeLix.Tests
         [Theory]
         [InlineData("2")]
         [InlineData("5")]
+        [InlineData("0")]
         public void YaziciAcilamazsaHataGosterilir(string yazdirmaTipi)
         {
             Yazdirma.SirketKur(sunucu);
