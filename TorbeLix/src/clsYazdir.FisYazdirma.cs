@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.IO.Ports;
+using System.Windows.Forms;
 
 namespace TorbeLix
 {
@@ -9,8 +10,8 @@ namespace TorbeLix
         /// <summary>
         /// Prints the slip on the 68-column layout. Reads one sales document with its lines,
         /// customer and vehicle stock, then writes it line by line to the Bluetooth serial port. If
-        /// anything throws, the catch closes the database connection and the port, and nothing more is
-        /// printed.
+        /// anything throws, the catch closes the database connection and the port, nothing more is
+        /// printed and "Evrak Yazdırılamadı" is shown.
         /// </summary>
         public void FisYazdirWoosim(string tabloMaster, string tabloDetay,
                                      string evrakSeri, string evrakSira, string evrakTipi,string alisSatisTipi,string normalIade)
@@ -231,6 +232,7 @@ namespace TorbeLix
                 baglanti.Close();
                 if (port != null && port.IsOpen)
                     port.Close();
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
 
@@ -403,6 +405,7 @@ namespace TorbeLix
                 baglanti.Close();
                 if (port != null && port.IsOpen)
                     port.Close();
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
         /// <summary>
@@ -577,6 +580,7 @@ namespace TorbeLix
                 baglanti.Close();
                 if (port != null && port.IsOpen)
                     port.Close();
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
 

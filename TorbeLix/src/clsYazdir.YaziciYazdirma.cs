@@ -618,6 +618,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
         //// Metin String'i Yazdırır
@@ -652,6 +653,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
         public void direkYazdirTopluTextGonder(string comPort, string dosyayolu, int maxStun)
@@ -688,6 +690,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
         public void direkYazdir1(string comPort, string dosyayolu, int maxStun)
@@ -746,6 +749,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
         public void direkYazdirQSPRINTER(string comPort, string dosyayolu, int maxStun)
@@ -785,6 +789,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
 
@@ -829,6 +834,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
 
@@ -902,6 +908,7 @@ namespace TorbeLix
                 {
                     port.Close();
                 }
+                MessageBox.Show("Evrak Yazdırılamadı");
             }
         }
 

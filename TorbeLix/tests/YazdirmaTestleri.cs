@@ -115,6 +115,7 @@ namespace TorbeLix.Tests
         [InlineData("2")]
         [InlineData("5")]
         [InlineData("0")]
+        [InlineData("1")]
         public void YaziciAcilamazsaHataGosterilir(string yazdirmaTipi)
         {
             Yazdirma.SirketKur(sunucu);
@@ -124,6 +125,17 @@ namespace TorbeLix.Tests
 
             Assert.Contains("Evrak Yazdırılamadı", MesajKutusu.Metinler);
             Assert.DoesNotContain("Evrak Yazdırılıyor.", MesajKutusu.Metinler);
+        }
+
+        [Fact]
+        public void BilgiFisiYaziciAcilamazsaHataGosterilir()
+        {
+            Yazdirma.SirketKur(sunucu);
+            Yazdirma.EvrakKaydet("FATURAMASTER", "STOKHAR", "FATURA", "F", "9", 3);
+            frmGiris.blueToothPort2 = Path.Combine(Path.GetTempPath(), "yazici-yok", "COM2");
+            new clsYazdir().FisYazdir("FATURAMASTER", "STOKHAR", "F", "9", "FATURA", "SATIS", "NORMAL");
+
+            Assert.Contains("Evrak Yazdırılamadı", MesajKutusu.Metinler);
         }
 
         [Fact]
