@@ -1080,7 +1080,8 @@ namespace TorbeLix
                 {
                     // ALACAK and BORC arrive as text formatted by CONVERT style 1, with thousands
                     // separators, and are parsed back with the invariant culture. Any parse failure
-                    // lands in the catch, which leaves the list cleared and shows no totals.
+                    // lands in the catch, which shows the error; the list keeps the rows read
+                    // before it and gets no totals.
                     num += float.Parse(reader["ALACAK"].ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                     num2 += float.Parse(reader["BORC"].ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                     var item = new ListViewItem
@@ -1147,9 +1148,11 @@ namespace TorbeLix
                 item4.SubItems.Add("");
                 lv.Items.Add(item4);
             }
-            catch
+            catch (Exception exception1)
             {
                 conn.Close();
+                MessageBox.Show("Cari hareket listeleme hatası, liste eksik olabilir : " + exception1.Message, "Hata", MessageBoxButtons.OK,
+                    MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
             // Runs after both success and failure, so the wait cursor is always cleared and the
             // query button is always enabled again.

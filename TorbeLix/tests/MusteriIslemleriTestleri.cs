@@ -130,6 +130,12 @@ namespace TorbeLix.Tests
             Assert.Equal("YILDIZ MARKET. MODA", oku("SELECT UNVAN FROM SUNUCUMUSTERI"));
             Assert.Equal("info@c001.example", oku("SELECT EMAIL FROM SUNUCUMUSTERI"));
             Assert.Equal("H", oku("SELECT GUNCELLENDIMI FROM MUSTERI WHERE MUSTERIKODU='C001'"));
+
+            // An amount that cannot be read stops the statement without totals, and the screen says so.
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "UPDATE CARIHAREKETLER SET BORC=NULL WHERE MUSTERIKODU='C001'");
+            Ekran.Tikla(f, "btnSorgula_Click");
+            Assert.Empty(ekstre.Items);
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Cari hareket listeleme hatası"));
             f.Close();
         }
 
