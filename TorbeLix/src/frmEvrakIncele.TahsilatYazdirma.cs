@@ -227,8 +227,8 @@ namespace TorbeLix
 				sqlCeConnection.Close();
 				textWriter.WriteLine(this.bosluk(60));
 				// The total is right-aligned in 8 characters. For example, "150,00" (6 characters)
-				// gets 2 leading spaces. Substring keeps only the first 8 characters.
-				textWriter.WriteLine("TOPLAM TAHSILAT : " + (this.bosluk(8 - this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2).Length) + this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2)).Substring(0, 8));
+				// gets 2 leading spaces. A longer total, such as "100000.75", is printed whole.
+				textWriter.WriteLine("TOPLAM TAHSILAT : " + (this.bosluk(8 - this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2).Length) + this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2)));
 				textWriter.WriteLine(("BAKIYENIZ       :   " + this.lblBakiye.Text + this.bosluk(60)).Substring(0, 60));
 				textWriter.WriteLine(this.bosluk(60));
 				textWriter.WriteLine(this.bosluk(60));

@@ -271,8 +271,8 @@ namespace TorbeLix
                 Stream1.WriteLine(bosluk(60));
                 // The total is right-aligned in 8 characters. Example: a 6-character amount text
                 // gets 2 leading spaces. The formatted value is built twice, and both copies have
-                // to stay identical for the padding to be right.
-                Stream1.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(toplamhangi.ToString(), 2).Length) + clsYazdir.sayiCevir(toplamhangi.ToString(), 2)).Substring(0, 8));
+                // to stay identical for the padding to be right. A longer total is printed whole.
+                Stream1.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(toplamhangi.ToString(), 2).Length) + clsYazdir.sayiCevir(toplamhangi.ToString(), 2)));
                 // Padded and cut to exactly 60 characters, like the customer lines.
                 Stream1.WriteLine(("BAKIYENIZ      :   " + lblUstBakiye.Text + bosluk(60)).Substring(0, 60));
                 Stream1.WriteLine(bosluk(60));
@@ -312,7 +312,7 @@ namespace TorbeLix
                 CeDr.Close();
                 CeConnSirket.Close();
                 Stream1.WriteLine(bosluk(60));
-                Stream1.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(toplamhangi.ToString(), 2).Length) + clsYazdir.sayiCevir(toplamhangi.ToString(), 2)).Substring(0, 8));
+                Stream1.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(toplamhangi.ToString(), 2).Length) + clsYazdir.sayiCevir(toplamhangi.ToString(), 2)));
                 Stream1.WriteLine(("BAKIYENIZ      :   " + lblUstBakiye.Text + bosluk(60)).Substring(0, 60));
                 Stream1.WriteLine(bosluk(60));
                 Stream1.WriteLine(bosluk(60));

@@ -128,7 +128,7 @@ namespace TorbeLix
                 dr.Close();
                 connection.Close();
                 toplananEvraklar.WriteLine(bosluk(60));
-                toplananEvraklar.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - toplam.ToString().Length) + toplam.ToString()).Substring(0, 8));
+                toplananEvraklar.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - toplam.ToString().Length) + toplam.ToString()));
                 toplananEvraklar.WriteLine(("BAKIYENIZ       :   " + lblUstBakiye.Text + bosluk(60)).Substring(0, 60));
                 toplananEvraklar.WriteLine(bosluk(60));
                 toplananEvraklar.WriteLine(bosluk(60));

@@ -408,9 +408,9 @@ namespace TorbeLix
                 myReader2.Close();
                 myConnx.Close();
                 TextWrite.WriteLine(bosluk(60));
-                // The amount is left-padded to an 8-character field and then cut at 8. For
-                // example, "125,50" (6 characters) gets two leading spaces.
-                TextWrite.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2).Length) + clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2)).Substring(0, 8));
+                // The amount is left-padded to an 8-character field; a longer amount is printed
+                // whole. For example, "125,50" (6 characters) gets two leading spaces.
+                TextWrite.WriteLine("TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2).Length) + clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2)));
                 TextWrite.WriteLine(("BAKIYENIZ       :   " + lblUstBakiye.Text + bosluk(60)).Substring(0, 60));
                 TextWrite.WriteLine(bosluk(60));
                 TextWrite.WriteLine(bosluk(60));

@@ -116,6 +116,46 @@ namespace TorbeLix.Tests
             Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Tahsilatlar okunurken hata oluştu"));
         }
 
+        /// Prints the receipt of the inspected collection with the given printer type and radio
+        /// button, and returns what reached the second printer.
+        private static string makbuzYazdir(PlasiyerBilgileri.yaziciTipleri yazici, string radyo)
+        {
+            PlasiyerBilgileri.yaziciTipleri onceki = PlasiyerBilgileri.yazici2;
+            PlasiyerBilgileri.yazici2 = yazici;
+            try
+            {
+                using (SeriYazici seri = new SeriYazici("com2"))
+                {
+                    frmGiris.blueToothPort2 = seri.Ad;
+                    Ekran.Acilinca<frmEvrakIncele>(f =>
+                    {
+                        Ekran.Kontrol<RadioButton>(f, radyo).Checked = true;
+                        Ekran.Tikla(f, "btnYazdirTahsilat_Click");
+                        f.Close();
+                        return true;
+                    });
+                    Ekran.Tikla(listele("TAHSILAT"), "btnincele_Click");
+                    return seri.Metin();
+                }
+            }
+            finally
+            {
+                PlasiyerBilgileri.yazici2 = onceki;
+            }
+        }
+
+        [Fact]
+        public void TahsilatMakbuzuYuzBinlikToplamiTamYazar()
+        {
+            Yazdirma.SirketKur(sunucu);
+            // Cash and a cheque of one collection document.
+            tahsilatKaydet(gun, "5", 60000.55f);
+            clsEvrakTek.chKaydet("C001", gun, gun, "T5", "CEK", 0, 40000.2f, 0, "A", 0, "P01", "TL", 1, 0, 0, 0, "T", "5", "", "CEK01", 0, "", "", "ZIRAAT", "", "C-77", gun, "", "", 0, "TAHSILAT", "0", "0", "T", "5", "NORMAL");
+
+            // The whole total 100000.75, not its first eight characters (100000.7).
+            Assert.Contains("TOPLAM TAHSILAT : 100000.75", makbuzYazdir(PlasiyerBilgileri.yaziciTipleri.JOLIMARK, "radioJolieMark"));
+        }
+
         /// Opens the report screen T from frmRaporlar's button, runs islem on it for the day from
         /// inside its modal loop and returns what reached the second printer.
         private static string raporAc<T>(string olay, string dugme, Action<T> islem) where T : Form
