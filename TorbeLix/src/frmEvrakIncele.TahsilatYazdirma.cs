@@ -437,9 +437,9 @@ namespace TorbeLix
 				sqlCeDataReader.Close();
 				sqlCeConnection.Close();
 				textWriter.WriteLine(this.bosluk(60));
-				// The total is right-aligned in 8 characters, the same way as the other wide
-				// layout, and then "-TL" is added after it.
-				textWriter.WriteLine(" TOPLAM TAHSILAT : " + (this.bosluk(8 - this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2).Length) + this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2)).Substring(0, 8) + "-TL");
+				// The total is right-aligned in 8 characters, or printed whole when longer, the same
+				// way as the other wide layout, and then "-TL" is added after it.
+				textWriter.WriteLine(" TOPLAM TAHSILAT : " + (this.bosluk(8 - this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2).Length) + this.clsYazdir.sayiCevir(toplamTutar.ToString(), 2)) + "-TL");
 				// The salesperson line is padded to 45 columns and then cut to exactly 45.
 				textWriter.WriteLine((" Satis Elemani:" + TorbeLix.frmGiris.plasiyerKodu + " " + TorbeLix.PlasiyerBilgileri.adi + this.bosluk(45)).Substring(0, 45));
 				textWriter.WriteLine("===================================================================================");

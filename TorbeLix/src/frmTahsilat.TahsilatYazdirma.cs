@@ -460,7 +460,7 @@ namespace TorbeLix
                 TextWrite.WriteLine(bosluk(60));
                 // This uses the same 8-character right-aligned amount field as the JOLIMARK
                 // layout, followed by the currency suffix.
-                TextWrite.WriteLine(" TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2).Length) + clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2)).Substring(0, 8) + "-TL");
+                TextWrite.WriteLine(" TOPLAM TAHSILAT : " + (bosluk(8 - clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2).Length) + clsYazdir.sayiCevir(TOPLAMGENEL2.ToString(), 2)) + "-TL");
                 // The salesperson line is cut to 45 characters, so long names are truncated.
                 TextWrite.WriteLine((" Satis Elemani:" + frmGiris.plasiyerKodu + " " + PlasiyerBilgileri.adi + bosluk(45)).Substring(0, 45));
                 TextWrite.WriteLine("===================================================================================");

@@ -154,6 +154,7 @@ namespace TorbeLix.Tests
 
             // The whole total 100000.75, not its first eight characters (100000.7).
             Assert.Contains("TOPLAM TAHSILAT : 100000.75", makbuzYazdir(PlasiyerBilgileri.yaziciTipleri.JOLIMARK, "radioJolieMark"));
+            Assert.Contains(" TOPLAM TAHSILAT : 100000.75-TL", makbuzYazdir(PlasiyerBilgileri.yaziciTipleri.WOOSIM, "radioWoosimTahsilat"));
         }
 
         /// Opens the report screen T from frmRaporlar's button, runs islem on it for the day from

@@ -86,6 +86,14 @@ namespace TorbeLix.Tests
                 Assert.Contains(" NAKIT          120.00", cikti);
                 Assert.Contains(" TOPLAM TAHSILAT :   320.00-TL", cikti);
             }
+            // A total of more than eight characters is printed whole, not as 100319.5.
+            tahsilEt(f, "KREDIKARTI", "99999.55");
+            using (SeriYazici yazici = new SeriYazici("com2"))
+            {
+                frmGiris.blueToothPort2 = yazici.Ad;
+                Ekran.Tikla(f, "btnTahsilatYazdir_Click");
+                Assert.Contains(" TOPLAM TAHSILAT : 100319.55-TL", yazici.Metin());
+            }
             f.Close();
             Assert.Equal("1", oku("SELECT EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='DEKONT' AND OZELKOD='R'"));
         }
