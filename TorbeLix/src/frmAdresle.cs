@@ -102,7 +102,7 @@ namespace TorbeLix
         public String kullanilacakUrl = frmGiris.localCesa;     
         /// <summary>
         /// The static fields below hold the current barcode lookup. BilgiKontrol fills them, and a
-        /// successful save or update resets them to zero or empty.
+        /// successful save or update resets them to zero or empty, and the factors to 1.
         /// </summary>
         public static int secilenBirimNo = 1;
         public static string bulunanStokKodu = "";
@@ -113,11 +113,11 @@ namespace TorbeLix
         public static decimal payda1 = 0;
         public static decimal pay1 = 0;
         /// <summary>
-        /// The unit conversion factor, PAYDA / PAY from BIRIMLER. It starts at 1, but a failed
-        /// lookup or a save sets it to 0.
+        /// The unit conversion factor, PAYDA / PAY from BIRIMLER. It is 1 (no conversion) until a
+        /// barcode lookup sets it, and a failed lookup or a save sets it back to 1.
         /// </summary>
         public static decimal cevrimDegeri = 1;
-        public static decimal cevrimMiktar = 0;
+        public static decimal cevrimMiktar = 1;
         public static int baglantiVarmi = 0;
         public static int serinoTakibiVarmi = 0;
         /// <summary>
@@ -427,8 +427,8 @@ namespace TorbeLix
                 }
                 else
                 {
-                    // An unknown barcode clears every lookup field and sets the factors to 0. The
-                    // caller checks bulunanStokKodu == "" to detect this case.
+                    // An unknown barcode clears every lookup field and sets the factors back to 1.
+                    // The caller checks bulunanStokKodu == "" to detect this case.
                     bulunanStokKodu = "";
                     bulunanStokAdi = "";
                     bulunanBirim = "";
@@ -436,8 +436,8 @@ namespace TorbeLix
                     txtStokAdi.Text = "";
                     payda1 = 0;
                     pay1 = 0;
-                    cevrimDegeri = 0;
-                    cevrimMiktar = 0;
+                    cevrimDegeri = 1;
+                    cevrimMiktar = 1;
                     serinoTakibiVarmi = 0;
                 }
                 reader.Close();
@@ -675,8 +675,8 @@ namespace TorbeLix
                 txtBarkod.Text = "";
                 payda1 = 0;
                 pay1 = 0;
-                cevrimDegeri = 0;
-                cevrimMiktar = 0;
+                cevrimDegeri = 1;
+                cevrimMiktar = 1;
                 secilenBirimNo = 1;
                 conn.Close();
             }
@@ -756,8 +756,8 @@ namespace TorbeLix
                 txtBarkod.Text = "";
                 payda1 = 0;
                 pay1 = 0;
-                cevrimDegeri = 0;
-                cevrimMiktar = 0;
+                cevrimDegeri = 1;
+                cevrimMiktar = 1;
                 secilenBirimNo = 1;
                 conn.Close();
             }

@@ -319,6 +319,13 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(adresle, "btnKaydet_Click");
             }
             Assert.Equal(5, Say("SELECT MIKTAR FROM ADRESYERLESIM WHERE STOKKODU='S003' AND EVRAKSIRA='9'"));
+
+            // A stock code typed by hand after a save, with no barcode read, is stored as typed.
+            Ekran.Kontrol<TextBox>(adresle, "txtStokKodu").Text = "S003";
+            Ekran.Kontrol<TextBox>(adresle, "txtAdres").Text = "A-01-02";
+            Ekran.Kontrol<TextBox>(adresle, "txtMiktar").Text = "4";
+            Ekran.Tikla(adresle, "btnKaydet_Click");
+            Assert.Equal(4, Say("SELECT MIKTAR FROM ADRESYERLESIM WHERE STOKKODU='S003' AND ADRESKODU='A-01-02'"));
         }
 
         [Fact]
