@@ -83,11 +83,12 @@ namespace TorbeLix
             // on paper depends on that code page matching the printer.
             System.IO.TextWriter TextWrite = new System.IO.StreamWriter(yolG, false, Encoding.Default);
 
-            // This outer block covers ADP400, and ARGOX3230B only for Dutch. Other languages reach
-            // the Argox layout further down. The inner branches choose the layout by language and model.
-            if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ADP400 || (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B && PlasiyerBilgileri.dil == PlasiyerBilgileri.dilSecenekleri.NL))//adppp 400
+            // This outer block covers ADP400, and ARGOX3230B only for Dutch or with the German
+            // option checked. Other Argox cases reach the Argox layout further down. The inner
+            // branches choose the layout: German when its option is checked, else by language and model.
+            if (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ADP400 || (PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.ARGOX3230B && (PlasiyerBilgileri.dil == PlasiyerBilgileri.dilSecenekleri.NL || chkAlmanca.Checked)))//adppp 400
             {
-                if (chkAlmanca.Checked && PlasiyerBilgileri.yazici2 == PlasiyerBilgileri.yaziciTipleri.PIDION1300)
+                if (chkAlmanca.Checked)
                 {
 
                     TextWrite.WriteLine(bosluk(32));

@@ -94,6 +94,28 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(f, "btnTahsilatYazdir_Click");
                 Assert.Contains(" TOPLAM TAHSILAT : 100319.55-TL", yazici.Metin());
             }
+            // With the German option checked, the ADP400 and the Argox print the German receipt.
+            Ekran.Kontrol<CheckBox>(f, "chkAlmanca").Checked = true;
+            PlasiyerBilgileri.yaziciTipleri yazici2 = PlasiyerBilgileri.yazici2;
+            try
+            {
+                foreach (PlasiyerBilgileri.yaziciTipleri model in new[] { PlasiyerBilgileri.yaziciTipleri.ADP400, PlasiyerBilgileri.yaziciTipleri.ARGOX3230B })
+                {
+                    PlasiyerBilgileri.yazici2 = model;
+                    using (SeriYazici yazici = new SeriYazici("com2"))
+                    {
+                        frmGiris.blueToothPort2 = yazici.Ad;
+                        Ekran.Tikla(f, "btnTahsilatYazdir_Click");
+                        string cikti = yazici.Metin();
+                        Assert.Contains("NACHWEIS DER ZAHLUNGS", cikti);
+                        Assert.Contains("KASSE  : 100319.55", cikti);
+                    }
+                }
+            }
+            finally
+            {
+                PlasiyerBilgileri.yazici2 = yazici2;
+            }
             f.Close();
             Assert.Equal("1", oku("SELECT EVRAKSIRA FROM EVRAKSERITAKIP WHERE TIPI='DEKONT' AND OZELKOD='R'"));
         }
