@@ -501,12 +501,14 @@ namespace TorbeLix
                 }
                 dgSepet.DataSource = ds.Tables["STOKHAR"];
             }
-            catch
+            catch (Exception ex)
             {
+                conn.Close();
+                MessageBox.Show("Evrak satırları yüklenirken hata oluştu!\n" + ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                return;
             }
             #endregion
-            // If the load above failed, the table may not exist and this loop throws, because it
-            // sits outside any try block.
+            // A failed load has returned above with its error shown, so the table exists here.
             foreach (DataRow drw in ds.Tables["STOKHAR"].Rows)
             {
                 if (int.Parse(drw["ID"].ToString()) > idNo)

@@ -127,6 +127,19 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void SatirlariYuklenemeyenEvrakHataSoyleyerekAcilir()
+        {
+            Hazirla();
+            // The line query reads a van stock column that is gone, so loading the lines fails.
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "ALTER TABLE ARACSTOK DROP COLUMN NEGATIFSATIS");
+            bool acildi = false;
+            Evrak(MusteriSec("C001"), "btnSatisYap_Click", f => acildi = true);
+
+            Assert.True(acildi);
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Evrak satırları yüklenirken hata oluştu!"));
+        }
+
+        [Fact]
         public void SatisFaturasiKaydedilinceBaslikSatirlarCariVeAracStoguYazilir()
         {
             Hazirla();

@@ -142,12 +142,14 @@ namespace TorbeLix.yeni
                 }
                 dgSepet.DataSource = ds.Tables["STOKHAR"];
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                sqlConn.Close();
+                MessageBox.Show("Evrak satırları yüklenirken hata oluştu!\n" + ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                return;
             }
 
-            // This loop runs even if loading failed. It then only sees whatever rows remain in
-            // STOKHAR.
+            // A failed load has returned above with its error shown, so the table exists here.
             foreach (DataRow satir in ds.Tables["STOKHAR"].Rows)
 			{
                 if (int.Parse(satir["ID"].ToString()) > idNo)
