@@ -145,8 +145,8 @@ namespace TorbeLix.yeni
 			}
 
 			// txtGeciciAraToplam must already hold the subtotal, as set by
-			// siparisToplamlariHesapla, before this runs. Its text is overwritten a few lines
-			// below, so the order matters.
+			// siparisToplamlariHesapla, before this runs. It keeps that base below (only
+			// reformatted), so pressing the button again starts from the same subtotal.
 			tutar = float.Parse(txtGeciciAraToplam.Text);
 			iskonto1 = tutar * f_iskonto1;
 			tutar -= iskonto1;
@@ -159,7 +159,8 @@ namespace TorbeLix.yeni
 			txtGenelIskonto2.Text = clsFormat.altFiyatCevir(iskonto2);
 			txtGenelIskonto3.Text = clsFormat.altFiyatCevir(iskonto3);
 
-			txtGeciciAraToplam.Text = clsFormat.altFiyatCevir(float.Parse(txtIskontoluAraToplam.Text));
+			txtGeciciAraToplam.Text = clsFormat.altFiyatCevir(float.Parse(txtGeciciAraToplam.Text));
+			txtGeciciAraToplamDoviz.Text = clsFormat.altFiyatCevir(float.Parse(txtGeciciAraToplam.Text)*parite);
 
 			txtGenelIskontoToplam.Text = clsFormat.altFiyatCevir(iskonto1 + iskonto2 + iskonto3);
 			txtSiparisAltiiskontoToplam.Text = clsFormat.altFiyatCevir(iskonto1 + iskonto2 + iskonto3);
