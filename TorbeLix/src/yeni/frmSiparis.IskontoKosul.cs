@@ -26,10 +26,10 @@ namespace TorbeLix.yeni
             altKategoriKod = clsEvrakTek.stokKartindanBul(stokKodu, "ALTKATEGORIKODU2");
             iskOzelKod = clsEvrakTek.musteriKartindanBul(musteriKodu, "ISKONTOKODU");
 
-            // An empty category code leaves kondisyon empty, so the category steps become "(1=1)".
-            // They then match rows for this customer or for customer '0' whatever their item or
-            // category is.
+            // Without a category code the category steps are given a code that no row is expected
+            // to have, so they find nothing (as frmSiparisYeni does).
             if (altKategoriKod != "") { kondisyon = " AND KATEGORIKODU=@kategoriKodu"; }
+            else { kondisyon = " AND KATEGORIKODU='xxxxxxxxxxxxxxxxxxxxx'"; }
 
             System.Data.SqlServerCe.SqlCeConnection ceConn = new System.Data.SqlServerCe.SqlCeConnection(frmGiris.ceConnStringSirket);
             try
@@ -91,7 +91,7 @@ namespace TorbeLix.yeni
                     cmdSorgu = new System.Data.SqlServerCe.SqlCeCommand(sqlSorgu, ceConn);
                     // The @kategoriKodu parameter is added only when the SQL text contains it, so
                     // the parameter list matches the query.
-                    if (kondisyon != "") { sorguParametresiEkle(cmdSorgu, "@kategoriKodu", altKategoriKod); }
+                    if (altKategoriKod != "") { sorguParametresiEkle(cmdSorgu, "@kategoriKodu", altKategoriKod); }
                     sorguParametresiEkle(cmdSorgu, "@musteriKodu", musteriKodu);
                     sorguParametresiEkle(cmdSorgu, "@iskontoKodu", iskOzelKod);
                     dr = cmdSorgu.ExecuteReader();
@@ -114,7 +114,7 @@ namespace TorbeLix.yeni
                     {
                         sqlSorgu = "SELECT * FROM ISKONTOLAR WHERE (1=1 " + kondisyon + ") AND AKTIF=1 AND (MUSTERIKODU='0' OR MUSTERIKODU=@musteriKodu) ORDER BY MUSTERIKODU DESC,KATEGORIKODU DESC";
                         cmdSorgu = new System.Data.SqlServerCe.SqlCeCommand(sqlSorgu, ceConn);
-                        if (kondisyon != "") { sorguParametresiEkle(cmdSorgu, "@kategoriKodu", altKategoriKod); }
+                        if (altKategoriKod != "") { sorguParametresiEkle(cmdSorgu, "@kategoriKodu", altKategoriKod); }
                         sorguParametresiEkle(cmdSorgu, "@musteriKodu", musteriKodu);
                         dr = cmdSorgu.ExecuteReader();
                         if (dr.Read())
