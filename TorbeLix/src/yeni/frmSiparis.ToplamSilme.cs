@@ -528,6 +528,8 @@ namespace TorbeLix.yeni
 		{
 			// The grid's columns 1 to 3 are passed as series, sequence and description, so the
 			// column order of CARIHAREKETLER's SELECT * matters.
+			if(dgTahsilat.VisibleRowCount == 0)
+				return;
 			int rowno = dgTahsilat.CurrentCell.RowNumber;
 			if(MessageBox.Show("Seçili tahsilat silinsin mi ?", "Tahsilat Sil", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
