@@ -799,15 +799,23 @@ namespace TorbeLix
 
                 if (versiyon < 2111)
                 {
-                    // One check on SAYIM.SERINO guards four adds on two tables. ETIKET.SERINO is
-                    // also added in the 2110 step, so on a database that went through that step
-                    // the ETIKET adds here meet a column that already exists.
+                    // Each add has its own check: ETIKET.SERINO may already come from the 2110
+                    // step, and SAYIM may already have both columns while ETIKET lacks LOTNO.
                     if (!clsIslemler.tabloKolonVarMi("SAYIM", "SERINO"))
                     {
                         clsIslemler.sqlCalistir("ALTER TABLE SAYIM ADD SERINO NVARCHAR (50) NULL", false);
+                    }
+                    if (!clsIslemler.tabloKolonVarMi("ETIKET", "SERINO"))
+                    {
                         clsIslemler.sqlCalistir("ALTER TABLE ETIKET ADD SERINO NVARCHAR (50) NULL", false);
+                    }
 
+                    if (!clsIslemler.tabloKolonVarMi("SAYIM", "LOTNO"))
+                    {
                         clsIslemler.sqlCalistir("ALTER TABLE SAYIM ADD LOTNO NVARCHAR (50) NULL", false);
+                    }
+                    if (!clsIslemler.tabloKolonVarMi("ETIKET", "LOTNO"))
+                    {
                         clsIslemler.sqlCalistir("ALTER TABLE ETIKET ADD LOTNO NVARCHAR (50) NULL", false);
                     }
                     clsIslemler.sqlCalistir("DELETE FROM VERSIYON", false);
@@ -867,7 +875,7 @@ namespace TorbeLix
 
                 if (versiyon < 2117)
                 {
-                    // SAYIM.LOTNO is also added under the 2111 guard. This separate check adds it
+                    // SAYIM.LOTNO is also added in the 2111 step. This separate check adds it
                     // only when that earlier path did not.
                     if (!clsIslemler.tabloKolonVarMi("SAYIM", "LOTNO"))
                     {

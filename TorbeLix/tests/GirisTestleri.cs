@@ -47,6 +47,8 @@ namespace TorbeLix.Tests
             Assert.True(clsIslemler.tabloVarMi("ACILISKAPANIS"));
             Assert.True(clsIslemler.tabloKolonVarMi("URETIMTERMINAL", "IEEVRAKSERI"));
             Assert.True(clsIslemler.tabloKolonVarMi("DATDETAY", "KDVTOPLAMI"));
+            // SAYIM is made with SERINO and LOTNO; ETIKET gets SERINO in step 2110 and LOTNO in 2111.
+            Assert.True(clsIslemler.tabloKolonVarMi("ETIKET", "LOTNO"));
         }
 
         [Fact]
