@@ -103,9 +103,10 @@ namespace TorbeLix
                 rdaM = null;
                 connM.Close();
             }
-            catch
+            catch (Exception ex)
             {
                 connM.Close();
+                MessageBox.Show(evrakDetay + " aktarılırken hata oluştu, aktarılmayan satırlar cihazda kaldı!\n" + ex.Message.ToString(), "Hata");
             }
             connM.Dispose();
             connM = null;
@@ -257,9 +258,10 @@ namespace TorbeLix
                 rdaCARIHAREKET = null;
                 connCARIHAREKET.Close();
             }
-            catch
+            catch (Exception ex)
             {
                 connCARIHAREKET.Close();
+                MessageBox.Show("Fatura cari hareketleri aktarılırken hata oluştu, aktarılmayan satırlar cihazda kaldı!\n" + ex.Message.ToString(), "Hata");
             }
             connCARIHAREKET.Dispose();
             connCARIHAREKET = null;

@@ -168,6 +168,37 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void SirketeSatirAktarimiYarimKalincaHataSoylenir()
+        {
+            Hazirla();
+            string satir = "INSERT INTO STOKHAR (EVRAKSERI,EVRAKSIRA,MUSTERIKODU,STOKKODU,MIKTAR,TARIH,TESLIMTARIHI,ODEMETARIHI,KAYITZAMANI,AKTARILDI,PLASIYERKODU,EVRAKTIPI,ISKONTO4,ISKONTOM,IADEFIYAT,KDVORANI,DOVIZKURU,DOVIZTUTARI,ISKONTO1TUTAR,ISKONTO2TUTAR,ISKONTO3TUTAR,ISKONTO4TUTAR,ISKONTOMTUTAR,ISKONTOTOPLAMI)"
+                + " VALUES ('TH','708','C003',@p0,1,GETDATE(),GETDATE(),GETDATE(),GETDATE(),0,'P01','FATURA',0,0,0,@p1,1,0,0,0,0,0,0,0)";
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, satir, "S002", 8);
+            // The second line's VAT rate was never written.
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, satir, "S003", DBNull.Value);
+
+            new clsIslemler().evrakDetayAktarHepsiSirkete("STOKHAR", false);
+
+            // The first line went; the transfer stopped at the second, which waits on the device, and says so.
+            Assert.Equal(1, SunucudaSay("STOKHAR", "EVRAKSERI='TH' AND EVRAKSIRA='708' AND STOKKODU='S002'"));
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM STOKHAR WHERE AKTARILDI=0 AND STOKKODU='S003'"));
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("STOKHAR aktarılırken hata oluştu"));
+        }
+
+        [Fact]
+        public void SirketeFaturaCariAktarimiSunucuyaUlasamayincaHataSoylenir()
+        {
+            Ekran.Tikla(Hazirla(), "btnMusteriCek_Click");
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "INSERT INTO CARIHAREKETLER (MUSTERIKODU,TARIH,EVRAKSERI,EVRAKSIRANO,BORC,PLASIYERKODU,AKTARILDI,GELENMI,EVRAKTIPI) VALUES ('C003',GETDATE(),'TH','709',40,'P01',0,'H','FATURA')");
+            frmGiris.kullanilacakCesa = "http://127.0.0.1:9/sqlcesa35.dll";
+
+            new clsIslemler().cariHareketAktarSadeceFaturaSirkete(false);
+
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM CARIHAREKETLER WHERE EVRAKSIRANO='709' AND AKTARILDI=0"));
+            Assert.Contains(MesajKutusu.Metinler, m => m.StartsWith("Fatura cari hareketleri aktarılırken hata oluştu"));
+        }
+
+        [Fact]
         public void ImzaVeFotoFtpIleGonderilir()
         {
             frmAktarma aktarma = Hazirla();
