@@ -100,8 +100,11 @@ namespace TorbeLix
                     col.ReadOnly = false;
                 dgSepet.DataSource = ds.Tables["STOKHAR"];
             }
-            catch
+            catch (Exception ex)
             {
+                con.Close();
+                MessageBox.Show("Evrak satırları yüklenirken hata oluştu!\n" + ex.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                return;
             }
 
             // idNo becomes the largest ID in the cart. If the table is empty, idNo keeps its
