@@ -146,9 +146,9 @@ namespace TorbeLix
       this.txtGenelIskonto1.Text = _String.Format("{0:0.0000}", num15);
       this.txtGenelIskonto2.Text = _String.Format("{0:0.0000}", num17);
       this.txtGenelIskonto3.Text = _String.Format("{0:0.0000}", num19);
-      // This resets the working subtotal to the line-discounted subtotal. The next press then
-      // starts again from the base amount instead of discounting an already discounted figure.
-      this.txtGeciciAraToplam.Text = _String.Format("{0:0.0000}", _float.Parse(this.txtIskontoluAraToplam.Text));
+      // The working subtotal keeps its base (only reformatted), so the next press starts again
+      // from the same amount instead of from the subtotal without its exclusions.
+      this.txtGeciciAraToplam.Text = _String.Format("{0:0.0000}", _float.Parse(this.txtGeciciAraToplam.Text));
       this.txtGenelIskontoToplam.Text = _String.Format("{0:0.0000}", ((double) num15 + (double) num17 + (double) num19));
       this.txtSiparisAltiiskontoToplam.Text = _String.Format("{0:0.0000}", ((double) num15 + (double) num17 + (double) num19));
       // The VAT and the grand total are scaled by the same ratio as the subtotal. For example,
