@@ -162,7 +162,7 @@ namespace TorbeLix
                         // increased. KALANANABIRIMMIKTAR subtracts alinanMiktar explicitly
                         // because, in SQL, the right-hand side reads the value from before the
                         // update.
-                        sqlSorgu = "UPDATE " + tabloKontrolDetay + " SET MIKTAR2=(MIKTAR2+" + (alinanMiktar) / satirBirimCarpimi + "),TESLIMANABIRIMMIKTAR=TESLIMANABIRIMMIKTAR+" + _float.Parse(alinanMiktar) + ",KALANANABIRIMMIKTAR=ANABIRIMMIKTAR-TESLIMANABIRIMMIKTAR-" + _float.Parse(alinanMiktar) + " WHERE STOKKODU='" + txtStokKodu.Text.Replace("'", "''") + "' AND ID=" + long.Parse(satirID) + "";
+                        sqlSorgu = "UPDATE " + tabloKontrolDetay + " SET MIKTAR2=(MIKTAR2+" + ((alinanMiktar) / satirBirimCarpimi).ToString().Replace(",", ".") + "),TESLIMANABIRIMMIKTAR=TESLIMANABIRIMMIKTAR+" + alinanMiktar.ToString().Replace(",", ".") + ",KALANANABIRIMMIKTAR=ANABIRIMMIKTAR-TESLIMANABIRIMMIKTAR-" + alinanMiktar.ToString().Replace(",", ".") + " WHERE STOKKODU='" + txtStokKodu.Text.Replace("'", "''") + "' AND ID=" + long.Parse(satirID) + "";
                         TorbeLix.clsIslemler.sqlCalistir(sqlSorgu,false);
                         // Decimal commas are replaced with dots so the numbers stay valid SQL
                         // literals under a locale such as Turkish, which formats floats with a

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -51,6 +52,30 @@ namespace TorbeLix.Tests
         private static int Say(string sql, params object[] degerler)
         {
             return Convert.ToInt32(TestVeritabani.Oku(frmGiris.ceConnStringSirket, sql, degerler));
+        }
+
+        private static double Miktar(string sql)
+        {
+            return Convert.ToDouble(TestVeritabani.Oku(frmGiris.ceConnStringSirket, sql));
+        }
+
+        /// Runs steps as on a device with the Turkish locale, whose decimal mark is a comma (the
+        /// program's start finds the comma there).
+        private static void Turkce(Action adimlar)
+        {
+            CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+            string ondalik = frmGiris.clsDecimalDegeri;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+            frmGiris.clsDecimalDegeri = ",";
+            try
+            {
+                adimlar();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultur;
+                frmGiris.clsDecimalDegeri = ondalik;
+            }
         }
 
         /// Rows of a server table of the company, read back through the program's own pull.
@@ -114,6 +139,21 @@ namespace TorbeLix.Tests
             Ekran.Tikla(bsl, "btnGuncelle_Click");
             Assert.Equal(24, Say("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S001'"));
             Assert.Equal(0, Say("SELECT ISKONTO1TUTAR FROM DS2001DETAY WHERE STOKKODU='S001'"));
+
+            // Under a comma decimal locale a fractional update still reaches the line: 1 piece of
+            // S003 and 2,5 more make 3.5.
+            ListView satirlar = Ekran.Kontrol<ListView>(bsl, "lvListeKontrol");
+            Enter(bsl, "txtBarkod", "8690000003001");
+            Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "1";
+            Ekran.Tikla(bsl, "btnEkle_Click");
+            Turkce(delegate
+            {
+                Sec(satirlar, 1, "S003");
+                Ekran.Tikla(bsl, "btnGuncelle_Click");
+                Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "2,5";
+                Ekran.Tikla(bsl, "btnGuncelle_Click");
+            });
+            Assert.Equal(3.5, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S003'"));
 
             Ekran.Kontrol<TabControl>(bsl, "tabControl1").SelectedIndex = 4;
             Ekran.Tikla(bsl, "btnEvrakKaydet_Click");
