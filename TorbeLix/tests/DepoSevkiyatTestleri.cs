@@ -154,6 +154,18 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(bsl, "btnGuncelle_Click");
             });
             Assert.Equal(3.5, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S003'"));
+            // The order holds S003 by the carton too, as a newer line (ID 9). The piece line (ID 2)
+            // is then updated in a unit other than the stock's newest line: 0,5 more make 4.
+            TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "INSERT INTO DS2001DETAY SELECT * FROM DS2001DETAY WHERE ID=2");
+            TestVeritabani.SqliteCalistir(frmGiris.ceConnStringSirket, "UPDATE DS2001DETAY SET ID=9,BIRIMKODU='KOLI',PAY=1,PAYDA=20,MIKTAR=1,ANABIRIMMIKTAR=20,FIYAT=600,BIRIMFIYAT=600,TESLIMMIKTAR=0,MIKTAR2=0,TESLIMANABIRIMMIKTAR=0,KALANANABIRIMMIKTAR=0,ARATOPLAM=0,KDVTOPLAMI=0,GENELTOPLAM=0 WHERE ROWID=(SELECT MAX(ROWID) FROM DS2001DETAY)");
+            Turkce(delegate
+            {
+                Sec(satirlar, 0, "2");
+                Ekran.Tikla(bsl, "btnGuncelle_Click");
+                Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "0,5";
+                Ekran.Tikla(bsl, "btnGuncelle_Click");
+            });
+            Assert.Equal(4, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=2"));
 
             Ekran.Kontrol<TabControl>(bsl, "tabControl1").SelectedIndex = 4;
             Ekran.Tikla(bsl, "btnEvrakKaydet_Click");
