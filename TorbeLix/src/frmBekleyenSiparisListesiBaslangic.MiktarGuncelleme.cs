@@ -385,6 +385,9 @@ namespace TorbeLix
                             stokBilgileriniYukle(txtStokKodu.Text);
                             lblStokAdi.Text = stokBilgileri[1];
                             txtMiktar.Text = sevkMiktar;
+                            // The selected line is taken after stokAra, which picks the stock's
+                            // newest line.
+                            satirID = lvListeKontrol.Items[i].SubItems[0].Text;
                             btnSil.Text = "--";
                         }
                     }
@@ -393,9 +396,9 @@ namespace TorbeLix
             else if (btnSil.Text == "--")
             {
                 islemTipi = "SIL2";
-                // This clears every row with this stock code in the detail table, not only the
-                // selected row ID.
-                string sqlSorgu = "UPDATE " + tabloKontrolDetay + " SET MIKTAR2=0,TESLIMANABIRIMMIKTAR=0,KALANANABIRIMMIKTAR=0,ARATOPLAM=0,KDVTOPLAMI=0,GENELTOPLAM=0 WHERE STOKKODU='" + this.txtStokKodu.Text.Replace("'", "''") + "'";
+                // This clears only the selected line (satirID) of this stock code, so other lines
+                // of the same stock keep their quantities.
+                string sqlSorgu = "UPDATE " + tabloKontrolDetay + " SET MIKTAR2=0,TESLIMANABIRIMMIKTAR=0,KALANANABIRIMMIKTAR=0,ARATOPLAM=0,KDVTOPLAMI=0,GENELTOPLAM=0 WHERE STOKKODU='" + this.txtStokKodu.Text.Replace("'", "''") + "' AND ID=" + long.Parse(satirID) + "";
                 TorbeLix.clsIslemler.sqlCalistir(sqlSorgu,false);
                 kontrolMiktar = eskiSevkEdilenMiktar = miktar2 = 0;
                 //lVstokKodunu buluyor ve miktarini azaltiyor

@@ -166,6 +166,14 @@ namespace TorbeLix.Tests
                 Ekran.Tikla(bsl, "btnGuncelle_Click");
             });
             Assert.Equal(4, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=2"));
+            // A carton goes on the carton line; deleting that line leaves the piece line's 4.
+            Enter(bsl, "txtBarkod", "8690000003002");
+            Ekran.Tikla(bsl, "btnEkle_Click");
+            Assert.Equal(1, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=9"));
+            Sec(satirlar, 0, "9");
+            foreach (string adim in new[] { "btnSil_Click", "btnSil_Click" }) Ekran.Tikla(bsl, adim);
+            Assert.Equal(0, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=9"));
+            Assert.Equal(4, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=2"));
 
             Ekran.Kontrol<TabControl>(bsl, "tabControl1").SelectedIndex = 4;
             Ekran.Tikla(bsl, "btnEvrakKaydet_Click");
