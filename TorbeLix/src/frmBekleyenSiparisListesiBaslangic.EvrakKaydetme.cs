@@ -407,12 +407,12 @@ namespace TorbeLix
                             else if (trBoyutlarMaster == "B")
                                 cariBorc = mastGenelToplam;
                             clsEvrakTek.evrakMasterKaydet("IRSALIYEMASTER", tabloDetay, txtEvrakSeri.Text, txtEvrakSira.Text, alisSatisTipi, trBoyutlarMaster, evrakTipi, 0f, secilenMusteriKodu, normalIade, detayDonukAraToplam, detayDonukIskontoToplam, detayDonukAraToplamTutar, detayDonuk_Toplam_AraToplam, detayDonuk_Toplam_Kdv, detayDonuk_Toplam_DovizliGenelToplam, mastNetTutar, mastKdvToplami, mastGenelToplam, Iskonto1, Iskonto2, Iskonto3, mastIskontoTutari1, mastIskontoTutari2, mastIskontoTutari3, ToplamSatirIskonto, mastDovizToplam, mastGenelToplamIskonto, dovizTipi, angDovKur, baslamaTarihi, vadeTarihi, sevkTarihi, drMaster["ACIKLAMA"].ToString(), kdvOrani1, mastKdv1Tutari, kdvOrani2, mastKdv2Tutari, kdvOrani3, mastKdv3Tutari, kdvOrani4, mastKdv4Tutari, kdvOrani5, mastKdv5Tutari, mastPlasiyerKodu, mastDepo, mastOdemeTipi, fozelKod, secilenEvrakSeri, secilenEvrakSira, evrakTarihi, false, false, clsIslemler.timeStamp(DateTime.Now), mastKdvDahil, mastSatirSayisi, mastDovEviz, secilenMusteriKodu, satirSay, secilenEvrakTipi, YetkiKodu, projeKodu, mastEnlem, mastBoylam);
-                            // The account amount passed here is the line grand total before header
+                            // The account currency amount is the posted grand total after header
                             // discounts, divided by the last line's exchange rate.
                             clsEvrakTek.chKaydet(secilenMusteriKodu, baslamaTarihi, 
                                 vadeTarihi, txtEvrakSeri.Text + "-" + txtEvrakSira.Text, alisSatisTipi, cariBorc, 
                                 cariAlacak, cariBakiye, trBoyutlarMaster, 1f, mastPlasiyerKodu, 
-                                dovizTipi, angDovKur, detayDonuk_Toplam_DovizliGenelToplam / angDovKur, 0, 0, 
+                                dovizTipi, angDovKur, mastGenelToplam / angDovKur, 0, 0, 
                                 txtEvrakSeri.Text, txtEvrakSira.Text, "", "", 0,
                                 mastOzelKod, "", "", "", "", 
                                 vadeTarihi, "", "", 0, evrakTipi, mastEnlem, mastBoylam,

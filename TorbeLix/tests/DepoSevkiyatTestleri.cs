@@ -175,8 +175,12 @@ namespace TorbeLix.Tests
             Assert.Equal(0, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=9"));
             Assert.Equal(4, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=2"));
 
+            // The order's 10% document discount: the account row's currency amount is the discounted
+            // amount it debits (rate 1).
+            TestVeritabani.Calistir(frmGiris.ceConnStringSirket, "UPDATE MS2001MASTER SET ISKONTO1=10");
             Ekran.Kontrol<TabControl>(bsl, "tabControl1").SelectedIndex = 4;
             Ekran.Tikla(bsl, "btnEvrakKaydet_Click");
+            Assert.Equal(1, Say("SELECT COUNT(*) FROM CARIHAREKETLER WHERE EVRAKSERI='DF' AND EVRAKSIRANO='1' AND BORC>0 AND ABS(BORC-DOVIZTUTARI)<0.01"));
             Assert.Equal(1, Say("SELECT COUNT(*) FROM FATURAMASTER F, IRSALIYEMASTER I WHERE F.EVRAKSERI='DF' AND F.EVRAKSIRA='1' AND F.MUSTERIKODU='C001' AND F.ENLEM='41.01' AND I.EVRAKSERI='DF' AND I.EVRAKSIRA='1' AND I.ENLEM='41.01'"));
             Assert.Equal(24, Say("SELECT SUM(MIKTAR) FROM STOKHAR WHERE EVRAKSERI='DF' AND EVRAKSIRA='1' AND STOKKODU='S001'"));
             Ekran.Kontrol<TextBox>(bsl, "txtEtiketSayisi").Text = "2";
