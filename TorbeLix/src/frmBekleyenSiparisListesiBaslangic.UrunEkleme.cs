@@ -59,11 +59,11 @@ namespace TorbeLix
                 }
                 float num4 = girilenMiktar * floatValue2 / floatValue;
                 bool flag = false;
-                // The over-delivery permission lifts the limit only for GIRIS and CIKIS movements.
-                // In every other case the quantity must fit within num2.
+                // The goods-in over-delivery permission lifts the limit only for GIRIS (incoming)
+                // movements. In every other case the quantity must fit within num2.
                 if (PlasiyerBilgileri.malGirisFazlaIzin)
                 {
-                    if (frmBekleyenSiparisListesiBaslangic.girisCikisTipi == "GIRIS" || frmBekleyenSiparisListesiBaslangic.girisCikisTipi == "CIKIS")
+                    if (frmBekleyenSiparisListesiBaslangic.girisCikisTipi == "GIRIS")
                     {
                         flag = true;
                     }

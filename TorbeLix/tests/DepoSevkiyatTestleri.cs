@@ -194,6 +194,8 @@ namespace TorbeLix.Tests
         public void SiparistenFazlaKoliReddedilir()
         {
             Hazirla();
+            // The goods-in excess permission leaves a sales (outgoing) shipment within its order.
+            PlasiyerBilgileri.malGirisFazlaIzin = true;
             frmBekleyenSiparisListesiBaslangic bsl = SiparisAl("2002");
             // S004: 6 ordered, a carton is 4; after the first carton only 2 pieces are left.
             Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = true;
