@@ -380,6 +380,10 @@ namespace TorbeLix
                         string sevkMiktar = lvListeKontrol.Items[i].SubItems[4].Text;
                         if (stokKodu != "")
                         {
+                            // Serial scanning is off while the line is loaded, as in the update, so
+                            // loading it adds nothing; "--" turns it back on if it was on.
+                            seriOkumaDurumu = cbSeriOkuma.Checked;
+                            cbSeriOkuma.Checked = false;
                             txtStokKodu.Text = stokKodu;
                             stokAra(stokKodu, "STOKKODU");
                             stokBilgileriniYukle(txtStokKodu.Text);
@@ -414,6 +418,10 @@ namespace TorbeLix
                 btnEkle.Enabled = true;
                 satirID = "0";
                 islemTipi = "";
+                if (seriOkumaDurumu == true)
+                {
+                    cbSeriOkuma.Checked = true;
+                }
             }
         }
         #endregion

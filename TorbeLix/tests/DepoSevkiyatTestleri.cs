@@ -174,6 +174,14 @@ namespace TorbeLix.Tests
             foreach (string adim in new[] { "btnSil_Click", "btnSil_Click" }) Ekran.Tikla(bsl, adim);
             Assert.Equal(0, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=9"));
             Assert.Equal(4, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=2"));
+            // With serial scanning on, loading the piece line for its delete adds no piece, the delete
+            // clears it, and scanning is on again after.
+            Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = true;
+            Sec(satirlar, 0, "2");
+            foreach (string adim in new[] { "btnSil_Click", "btnSil_Click" }) Ekran.Tikla(bsl, adim);
+            Assert.Equal(0, Miktar("SELECT MIKTAR2 FROM DS2001DETAY WHERE ID=2"));
+            Assert.True(Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked);
+            Ekran.Kontrol<CheckBox>(bsl, "cbSeriOkuma").Checked = false;
 
             // The order's 10% document discount: the account row's currency amount is the discounted
             // amount it debits (rate 1).
