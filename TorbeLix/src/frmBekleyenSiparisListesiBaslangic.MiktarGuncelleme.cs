@@ -102,7 +102,21 @@ namespace TorbeLix
                     gidebilecekMiktar = kontrolMiktar * satirBirimCarpimi - anaBirimCarpimi;
                 }
                 //alınan miktar
-                alinanMiktar = (float.Parse(txtMiktar.Text) * payda / pay);
+                float girilenMiktar;
+                try
+                {
+                    girilenMiktar = float.Parse(txtMiktar.Text);
+                }
+                catch (FormatException)
+                {
+                    // As in btnEkle_Click: an empty box (Enter leaves it empty) or a lone "-" is
+                    // refused, and the line stays open for a quantity.
+                    islemTipi = "";
+                    MessageBox.Show("Geçersiz miktar", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                    txtMiktar.Focus();
+                    return;
+                }
+                alinanMiktar = (girilenMiktar * payda / pay);
 
                 // The new quantity must not exceed what may still go, as in btnEkle_Click.
                 // Otherwise nothing is written and the permitted amount is shown to the user.

@@ -135,6 +135,10 @@ namespace TorbeLix.Tests
             Ekran.Tikla(bsl, "btnEkle_Click");
             Sec(Ekran.Kontrol<ListView>(bsl, "lvListeKontrol"), 1, "S001");
             Ekran.Tikla(bsl, "btnGuncelle_Click");
+            // An emptied quantity box is refused with a warning, and the line waits for a quantity.
+            Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "";
+            Ekran.Tikla(bsl, "btnGuncelle_Click");
+            Assert.Equal("Geçersiz miktar", MesajKutusu.Metinler.Last());
             Ekran.Kontrol<TextBox>(bsl, "txtMiktar").Text = "4";
             Ekran.Tikla(bsl, "btnGuncelle_Click");
             Assert.Equal(24, Say("SELECT MIKTAR2 FROM DS2001DETAY WHERE STOKKODU='S001'"));
