@@ -289,9 +289,8 @@ namespace TorbeLix
             catch (Exception)
             {
                 hatasiz = false;
-                // oku is still open here only when the exception came before the Close above. If
-                // it came after, oku is null and this Close throws out of the method.
-                oku.Close();
+                // oku is still open here only when the exception came before the Close above.
+                if (oku != null) oku.Close();
                 Thread.Sleep(50);
             }
             return hatasiz;
@@ -390,7 +389,7 @@ namespace TorbeLix
             catch (Exception)
             {
                 hatasiz = false;
-                oku.Close();
+                if (oku != null) oku.Close();
                  Thread.Sleep(50);
             }
             return hatasiz;
@@ -480,7 +479,7 @@ namespace TorbeLix
             catch (Exception)
             {
                 hatasiz = false;
-                oku.Close();
+                if (oku != null) oku.Close();
                 Thread.Sleep(50);
             }
             return hatasiz;

@@ -128,6 +128,29 @@ namespace TorbeLix.Tests
         }
 
         [Fact]
+        public void ArgoxVeZebraYaziciAcilamazsaYazdiriliyorDenmez()
+        {
+            Yazdirma.SirketKur(sunucu);
+            Yazdirma.EvrakKaydet("FATURAMASTER", "STOKHAR", "FATURA", "F", "7", 2);
+            string port = Path.Combine(Path.GetTempPath(), "yazici-yok", "COM1");
+            PlasiyerBilgileri.yaziciTipleri onceki = PlasiyerBilgileri.yazici1;
+            try
+            {
+                // Route "0" with the salesperson's Argox or Zebra: the page engine cannot open the port.
+                foreach (PlasiyerBilgileri.yaziciTipleri yazici in new[] { PlasiyerBilgileri.yaziciTipleri.ARGOX3230B, PlasiyerBilgileri.yaziciTipleri.ZEBRAMZ320 })
+                {
+                    PlasiyerBilgileri.yazici1 = yazici;
+                    faturaYazdir("7", port, "0");
+                }
+            }
+            finally
+            {
+                PlasiyerBilgileri.yazici1 = onceki;
+            }
+            Assert.DoesNotContain("Evrak Yazdırılıyor.", MesajKutusu.Metinler);
+        }
+
+        [Fact]
         public void BilgiFisiYaziciAcilamazsaHataGosterilir()
         {
             Yazdirma.SirketKur(sunucu);
