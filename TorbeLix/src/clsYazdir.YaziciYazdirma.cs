@@ -278,9 +278,11 @@ namespace TorbeLix
                 string birlestir = yazilacakText + "\n" + beklemiyen;
 
               
-                // direkYazdirMetin catches its own exceptions, so reaching the next line does not
-                // mean the text was sent.
-                direkYazdirMetin(comPort, birlestir, maxStun);
+                // direkYazdirMetin catches its own exceptions and tells whether the text was sent.
+                if (!direkYazdirMetin(comPort, birlestir, maxStun))
+                {
+                    return false;
+                }
                 hatasiz = true;
                 Thread.Sleep(50);
                 MessageBox.Show("Evrak Yazdırılıyor.");
@@ -621,7 +623,7 @@ namespace TorbeLix
             }
         }
         //// Metin String'i Yazdırır
-        public void direkYazdirMetin(string comPort, string YazilacakMetin,  int maxStun)
+        public bool direkYazdirMetin(string comPort, string YazilacakMetin,  int maxStun)
         {
             SerialPort port = new SerialPort(comPort, 9600, Parity.None, 8, StopBits.One);
             try
@@ -653,7 +655,9 @@ namespace TorbeLix
                     port.Close();
                 }
                 MessageBox.Show("Evrak Yazdırılamadı");
+                return false;
             }
+            return true;
         }
         public void direkYazdirTopluTextGonder(string comPort, string dosyayolu, int maxStun)
         {

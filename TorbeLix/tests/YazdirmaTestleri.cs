@@ -147,6 +147,11 @@ namespace TorbeLix.Tests
             {
                 PlasiyerBilgileri.yazici1 = onceki;
             }
+            // The Argox's whole-text print: the port's failure is told, and no success after it.
+            string dosya = Path.GetTempFileName();
+            File.WriteAllText(dosya, "SATIR\n");
+            Assert.False(new clsYazdir().YazdirArgox3230B_topluString(dosya, port, 32, "F", "7", 0, 0));
+            Assert.Contains("Evrak Yazdırılamadı", MesajKutusu.Metinler);
             Assert.DoesNotContain("Evrak Yazdırılıyor.", MesajKutusu.Metinler);
         }
 
