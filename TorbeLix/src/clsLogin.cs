@@ -45,7 +45,7 @@ namespace TorbeLix
                 }
                 catch
                 {
-                    cevrilmis = "0.00";
+                    cevrilmis = "0,00";
                 }
 
                 return cevrilmis;
@@ -53,7 +53,7 @@ namespace TorbeLix
             }
             else if (v == -1)
             {
-                return sayi + ".00";
+                return sayi + ",00";
             }
             else
             {
