@@ -20,6 +20,101 @@ namespace TorbeLix
             return deger.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Deletes the saved document: each line, giving its stock back to the van, then its header
+        /// and account rows. A failed delete throws, so the caller shows it.
+        /// </summary>
+        void kayitliEvragiSil(SqlCeConnection ceConn)
+        {
+            ceConn.Open();
+
+            SqlCeCommand ceComm1 = new SqlCeCommand("SELECT * FROM " + tabloDetay +
+                                                                   " WHERE EVRAKSERI='" + tirnakKacir(evrakSeri) + "' AND EVRAKSIRA='" + tirnakKacir(evrakSira) + "'" +
+                                                                   " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'" +
+                                                                   " AND NORMALIADE='" + normalIade + "'", ceConn);
+            SqlCeDataReader dr1 = ceComm1.ExecuteReader();
+            double miktar;
+            while (dr1.Read())
+            {
+                // sqlCalistir tells a failed delete only by its result; the line's stock goes
+                // back to the van only once the line is gone.
+                if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false))
+                {
+                    throw new Exception("Evrak satırı silinemedi.");
+                }
+
+                if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
+                {
+                    miktar = 0;
+                    if (clsEvrakTek.evrakMasterVarmi(evrakSeri, evrakSira, musteriKodu, evrakTipi, alisSatisTipi, tabloMaster, tabloDetay) == true)
+                    {
+                        if (alisSatisTipi == "SATIS")
+                        {
+                            miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) + double.Parse(dr1["MIKTAR"].ToString());
+                        }
+                        else
+                        {
+                            miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) - double.Parse(dr1["MIKTAR"].ToString());
+                        }
+                    }
+                    else
+                    {
+                        miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString());
+                    }
+
+                    clsEvrakTek.aracStokgundanDusYadaEkle(dr1["STOKKODU"].ToString(), miktar, dr1["DEPOKODU"].ToString(), dr1["BIREBIR"].ToString(),
+                                                normalIade, alisSatisTipi, double.Parse(dr1["MIKTAR"].ToString()), double.Parse(dr1["MIKTAR"].ToString()), true, double.Parse(dr1["MIKTAR"].ToString()), evrakTipi);
+                }
+            }
+            dr1.Close();
+
+            ceConn.Close();
+
+            bool silindi = true;
+            if (evrakTipi == "FATURA" || (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "1"))
+            {
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                        " AND EVRAKTIPI='" + evrakTipi + "'", false);
+
+
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                        " AND EVRAKTIPI='TAHSILAT'", false);
+
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                        " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                        " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                        " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                        " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
+            }
+            else if (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "0")
+            {
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                    " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                    " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
+
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                        " AND EVRAKTIPI='TAHSILAT'", false);
+            }
+            else if (evrakTipi == "SIPARIS")
+            {
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                    " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                    " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
+
+                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
+                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
+                                        " AND EVRAKTIPI='TAHSILAT'", false);
+            }
+            if (!silindi)
+            {
+                throw new Exception("Evrak başlığı ya da cari hareketleri silinemedi.");
+            }
+        }
+
         void btnEvrakSil_Click(object sender, EventArgs e)
         {
             if (evrakKaydedildiMi == true)
@@ -33,95 +128,7 @@ namespace TorbeLix
 
                         try
                         {
-                            ceConn.Open();
-
-                            SqlCeCommand ceComm1 = new SqlCeCommand("SELECT * FROM " + tabloDetay +
-                                                                                   " WHERE EVRAKSERI='" + tirnakKacir(evrakSeri) + "' AND EVRAKSIRA='" + tirnakKacir(evrakSira) + "'" +
-                                                                                   " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'" +
-                                                                                   " AND NORMALIADE='" + normalIade + "'", ceConn);
-                            SqlCeDataReader dr1 = ceComm1.ExecuteReader();
-                            double miktar;
-                            while (dr1.Read())
-                            {
-
-
-                                // sqlCalistir tells a failed delete only by its result; the line's
-                                // stock is given back only once the line is gone.
-                                if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false))
-                                {
-                                    throw new Exception("Evrak satırı silinemedi.");
-                                }
-
-                                if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
-                                {
-                                    miktar = 0;
-                                    if (clsEvrakTek.evrakMasterVarmi(evrakSeri, evrakSira, musteriKodu, evrakTipi, alisSatisTipi, tabloMaster, tabloDetay) == true)
-                                    {
-                                        if (alisSatisTipi == "SATIS")
-                                        {
-                                            miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) + double.Parse(dr1["MIKTAR"].ToString());
-                                        }
-                                        else
-                                        {
-                                            miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) - double.Parse(dr1["MIKTAR"].ToString());
-                                        }
-                                    }
-                                    else
-                                    {
-                                        miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString());
-                                    }
-
-                                    clsEvrakTek.aracStokgundanDusYadaEkle(dr1["STOKKODU"].ToString(), miktar, dr1["DEPOKODU"].ToString(), dr1["BIREBIR"].ToString(),
-                                                                normalIade, alisSatisTipi, double.Parse(dr1["MIKTAR"].ToString()), double.Parse(dr1["MIKTAR"].ToString()), true, double.Parse(dr1["MIKTAR"].ToString()), evrakTipi);
-                                }
-                            }
-                            dr1.Close();
-
-                            ceConn.Close();
-
-                            bool silindi = true;
-                            if (evrakTipi == "FATURA" || (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "1"))
-                            {
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                        " AND EVRAKTIPI='" + evrakTipi + "'", false);
-
-
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                        " AND EVRAKTIPI='TAHSILAT'", false);
-
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                        " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                        " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                        " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                        " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-                            }
-                            else if (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "0")
-                            {
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                        " AND EVRAKTIPI='TAHSILAT'", false);
-                            }
-                            else if (evrakTipi == "SIPARIS")
-                            {
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-
-                                silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                        " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                        " AND EVRAKTIPI='TAHSILAT'", false);
-                            }
-                            if (!silindi)
-                            {
-                                throw new Exception("Evrak başlığı ya da cari hareketleri silinemedi.");
-                            }
+                            kayitliEvragiSil(ceConn);
 
                             Close();
 
@@ -315,92 +322,7 @@ namespace TorbeLix
 
                     try
                     {
-                        ceConn.Open();
-
-                        SqlCeCommand ceComm1 = new SqlCeCommand("SELECT * FROM " + tabloDetay +
-                                                                               " WHERE EVRAKSERI='" + tirnakKacir(evrakSeri) + "' AND EVRAKSIRA='" + tirnakKacir(evrakSira) + "'" +
-                                                                               " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'" +
-                                                                               " AND NORMALIADE='" + normalIade + "'", ceConn);
-                        SqlCeDataReader dr1 = ceComm1.ExecuteReader();
-                        double miktar;
-                        while (dr1.Read())
-                        {
-                            // sqlCalistir tells a failed delete only by its result. As with the
-                            // delete button, the saved line's stock goes back to the van.
-                            if (!clsIslemler.sqlCalistir("DELETE FROM " + tabloDetay + " WHERE ID='" + tirnakKacir(dr1["ID"].ToString()) + "'", false))
-                            {
-                                throw new Exception("Evrak satırı silinemedi.");
-                            }
-                            if (evrakTipi == "FATURA" || evrakTipi == "IRSALIYE")
-                            {
-                                miktar = 0;
-                                if (clsEvrakTek.evrakMasterVarmi(evrakSeri, evrakSira, musteriKodu, evrakTipi, alisSatisTipi, tabloMaster, tabloDetay) == true)
-                                {
-                                    if (alisSatisTipi == "SATIS")
-                                    {
-                                        miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) + double.Parse(dr1["MIKTAR"].ToString());
-                                    }
-                                    else
-                                    {
-                                        miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString()) - double.Parse(dr1["MIKTAR"].ToString());
-                                    }
-                                }
-                                else
-                                {
-                                    miktar = clsEvraklar.aracStokMiktari(dr1["STOKKODU"].ToString(), dr1["DEPOKODU"].ToString());
-                                }
-
-                                clsEvrakTek.aracStokgundanDusYadaEkle(dr1["STOKKODU"].ToString(), miktar, dr1["DEPOKODU"].ToString(), dr1["BIREBIR"].ToString(),
-                                                            normalIade, alisSatisTipi, double.Parse(dr1["MIKTAR"].ToString()), double.Parse(dr1["MIKTAR"].ToString()), true, double.Parse(dr1["MIKTAR"].ToString()), evrakTipi);
-                            }
-                        }
-                        dr1.Close();
-
-                        ceConn.Close();
-
-                        bool silindi = true;
-                        if (evrakTipi == "FATURA" || (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "1"))
-                        {
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND EVRAKTIPI='" + evrakTipi + "'", false);
-
-
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND EVRAKTIPI='TAHSILAT'", false);
-
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM FATURAMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-                        }
-                        else if (evrakTipi == "IRSALIYE" && frmGiris.irsaliyeCariyeIslensin == "0")
-                        {
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM IRSALIYEMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND EVRAKTIPI='TAHSILAT'", false);
-                        }
-                        else if (evrakTipi == "SIPARIS")
-                        {
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM SIPARISMASTER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                " AND EVRAKSIRA='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                " AND TIPI='" + alisSatisTipi + "' AND EVRAKTIPI='" + evrakTipi + "'", false);
-
-                            silindi &= clsIslemler.sqlCalistir("DELETE FROM CARIHAREKETLER WHERE EVRAKSERI='" + tirnakKacir(txtEvrakSeri.Text) + "'" +
-                                                    " AND EVRAKSIRANO='" + tirnakKacir(txtEvrakSira.Text) + "' AND NORMALIADE='" + normalIade + "'" +
-                                                    " AND EVRAKTIPI='TAHSILAT'", false);
-                        }
-                        if (!silindi)
-                        {
-                            throw new Exception("Evrak başlığı ya da cari hareketleri silinemedi.");
-                        }
+                        kayitliEvragiSil(ceConn);
 
                         Close();
 
